@@ -32,11 +32,11 @@ public partial class GameScript : MonoBehaviour
         bool flag3 = gameData.townsfolkHasDesk == null;
         if (flag3)
         {
-            this.townsfolkHasDesk = new int[20];
+            townsfolkHasDesk = new int[20];
         }
         else
         {
-            this.townsfolkHasDesk = gameData.townsfolkHasDesk;
+            townsfolkHasDesk = gameData.townsfolkHasDesk;
         }
         bool flag4 = gameData.savedMailSenderId == null || gameData.savedMailSenderId.Length < 20;
         if (flag4)
@@ -112,13 +112,13 @@ public partial class GameScript : MonoBehaviour
         {
             this.tarottUnlock = new int[24];
         }
-        this.poemString = gameData.poemString;
-        bool flag12 = this.poemString == null;
+        poemString = gameData.poemString;
+        bool flag12 = poemString == null;
         if (flag12)
         {
-            this.poemString = new string[5];
+            poemString = new string[5];
         }
-        this.townBeautyLvl = gameData.townBeautyLvl;
+        townBeautyLvl = gameData.townBeautyLvl;
         this.usedSlotMachineThisWeek = gameData.usedSlotMachineThisWeek;
         this.casinoSlotId = gameData.casinoSlotId;
         this.casinoSpinId = gameData.casinoSpinId;
@@ -366,11 +366,11 @@ public partial class GameScript : MonoBehaviour
         bool flag37 = gameData.structureUpgradeEXP == null;
         if (flag37)
         {
-            this.structureUpgradeEXP = new int[60];
+            structureUpgradeEXP = new int[60];
         }
         else
         {
-            this.structureUpgradeEXP = gameData.structureUpgradeEXP;
+            structureUpgradeEXP = gameData.structureUpgradeEXP;
         }
         this.generalShopLevel = gameData.generalShopLevel;
         bool flag38 = gameData.generalShopItemID == null;
@@ -392,31 +392,31 @@ public partial class GameScript : MonoBehaviour
         bool flag39 = gameData.townsfolkTalkedTo == null;
         if (flag39)
         {
-            this.townsfolkTalkedTo = new int[50];
+            townsfolkTalkedTo = new int[50];
         }
         else
         {
-            this.townsfolkTalkedTo = gameData.townsfolkTalkedTo;
+            townsfolkTalkedTo = gameData.townsfolkTalkedTo;
         }
         this.curMuseumWing = gameData.curMuseumWing;
         this.curMuseumRoom = gameData.curMuseumRoom;
         bool flag40 = gameData.townsfolkLevel == null;
         if (flag40)
         {
-            this.townsfolkLevel = new int[50];
+            townsfolkLevel = new int[50];
         }
         else
         {
-            this.townsfolkLevel = gameData.townsfolkLevel;
+            townsfolkLevel = gameData.townsfolkLevel;
         }
         bool flag41 = gameData.townsfolkRomanceLevel == null;
         if (flag41)
         {
-            this.townsfolkRomanceLevel = new int[50];
+            townsfolkRomanceLevel = new int[50];
         }
         else
         {
-            this.townsfolkRomanceLevel = gameData.townsfolkRomanceLevel;
+            townsfolkRomanceLevel = gameData.townsfolkRomanceLevel;
         }
         bool flag42 = gameData.title != null;
         if (flag42)
@@ -433,23 +433,23 @@ public partial class GameScript : MonoBehaviour
             gameData.daysPlayed = 1;
         }
         this.complimentedToday = gameData.complimentedToday;
-        this.canHangOutToday = gameData.canHangOutToday;
-        this.curHouse = gameData.curHouse;
-        this.dayEXP = gameData.dayEXP;
-        this.daysPlayed = gameData.daysPlayed;
-        this.day = gameData.day;
-        this.week = gameData.week;
-        this.season = gameData.season;
-        this.year = gameData.year;
-        this.playerPos = gameData.playerPos;
-        PlayerController.pos = new Vector3(this.playerPos.x, this.playerPos.y, this.playerPos.y * 0.001f);
+        canHangOutToday = gameData.canHangOutToday;
+        curHouse = gameData.curHouse;
+        dayEXP = gameData.dayEXP;
+        daysPlayed = gameData.daysPlayed;
+        day = gameData.day;
+        week = gameData.week;
+        season = gameData.season;
+        year = gameData.year;
+        playerPos = gameData.playerPos;
+        PlayerController.pos = new Vector3(playerPos.x, playerPos.y, playerPos.y * 0.001f);
         this.debugSquare.position = PlayerController.pos;
-        this.playerTransform.position = new Vector3(this.playerPos.x, this.playerPos.y, this.playerPos.y * 0.001f);
+        this.playerTransform.position = new Vector3(playerPos.x, playerPos.y, playerPos.y * 0.001f);
         this.mapData = gameData.mapString;
         this.mapDataObjectString = gameData.mapObjectString;
         this.indoorMapDataObjectString = gameData.indoorMapObjectString;
         this.toolLevel = gameData.toolLevel;
-        this.cutsceneLevel = gameData.cutsceneLevel;
+        cutsceneLevel = gameData.cutsceneLevel;
         this.inventory = gameData.inventory;
         this.itemStandValue = gameData.itemStandValue;
         this.itemStand = gameData.itemStand;
@@ -486,11 +486,11 @@ public partial class GameScript : MonoBehaviour
         bool flag48 = gameData.discoverLevel != null;
         if (flag48)
         {
-            this.discoverLevel = gameData.discoverLevel;
+            discoverLevel = gameData.discoverLevel;
         }
         else
         {
-            this.discoverLevel = new int[1000];
+            discoverLevel = new int[1000];
         }
         bool flag49 = gameData.museumDonatedItem == null;
         if (flag49)
@@ -694,12 +694,12 @@ public partial class GameScript : MonoBehaviour
 
     private void BeginGame()
     {
-        this.isIndoor = false;
+        isIndoor = false;
         this.refreshingDew = false;
-        this.dew = MenuScript.gameData[MenuScript.curSave].dew;
-        this.actualDew = this.dew;
-        this.interacting = false;
-        this.menuOpen = false;
+        dew = MenuScript.gameData[MenuScript.curSave].dew;
+        actualDew = dew;
+        interacting = false;
+        menuOpen = false;
         this.menuEditMode.SetActive(false);
         this.menuBuildOptions.SetActive(false);
         this.dayLightObj.SetActive(true);
@@ -707,7 +707,7 @@ public partial class GameScript : MonoBehaviour
         this.menuSaw.SetActive(false);
         this.menuForge.SetActive(false);
         this.buttonNo.SetActive(false);
-        this.answeringMiniQuestion = false;
+        answeringMiniQuestion = false;
         this.Dialogue_Arrow.SetActive(false);
         bool flag = this.inventory != null;
         if (!flag)
@@ -797,7 +797,7 @@ public partial class GameScript : MonoBehaviour
         this.menuPantryStock.SetActive(false);
         this.menuBuildOptions.SetActive(false);
         this.menuTalk.SetActive(false);
-        this.talking = false;
+        talking = false;
         this.canFindDewdrops = true;
         this.RefreshInventory();
         this.RefreshDew();
@@ -816,7 +816,7 @@ public partial class GameScript : MonoBehaviour
         this.showingEXPstat = -1;
         this.RefreshPlayer();
         this.PopulateValidRecipes();
-        bool flag6 = this.day == 0 || this.cutsceneLevel[0] == 0;
+        bool flag6 = day == 0 || cutsceneLevel[0] == 0;
         if (flag6)
         {
             base.StartCoroutine(this.InitFirstTime());
@@ -834,7 +834,7 @@ public partial class GameScript : MonoBehaviour
         bool flag7 = this.playerTransform.position.x < 8f;
         if (flag7)
         {
-            this.curHouse = 0;
+            curHouse = 0;
         }
     }
 
@@ -857,7 +857,7 @@ public partial class GameScript : MonoBehaviour
         bool flag2 = this.curDonationID == 999;
         if (flag2)
         {
-            bool flag3 = this.actualDew >= this.curDonationQ;
+            bool flag3 = actualDew >= this.curDonationQ;
             if (flag3)
             {
                 flag = true;
@@ -903,8 +903,8 @@ public partial class GameScript : MonoBehaviour
     private IEnumerator AnimateDonate()
     {
         this.audio.PlayOneShot(this.upgradeSound, MenuScript.soundEffectsVolume);
-        int[] info = this.GetUpgradeLevelAndRemainder(this.structureUpgradeEXP[this.curDonatingStructure]);
-        int[] newInfo = this.GetUpgradeLevelAndRemainder(this.structureUpgradeEXP[this.curDonatingStructure] + 1);
+        int[] info = this.GetUpgradeLevelAndRemainder(structureUpgradeEXP[this.curDonatingStructure]);
+        int[] newInfo = this.GetUpgradeLevelAndRemainder(structureUpgradeEXP[this.curDonatingStructure] + 1);
         float startX = 0f;
         float endX = 0f;
         bool levelUp = false;
@@ -948,7 +948,7 @@ public partial class GameScript : MonoBehaviour
             yield return new WaitForSeconds(0.01f);
         }
         startX += 0.01f;
-        int[] array = this.structureUpgradeEXP;
+        int[] array = structureUpgradeEXP;
         int curDonatingStructure = this.curDonatingStructure;
         array[curDonatingStructure]++;
         bool flag5 = levelUp;
@@ -1037,7 +1037,7 @@ public partial class GameScript : MonoBehaviour
         }
         CameraScript.followingPlayer = false;
         Camera.main.transform.position = new Vector3(this.townsfolkHouseObj[this.curDonatingStructure].transform.position.x + 0.2f, this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y + 0.5f, -5f);
-        bool flag2 = this.dayEXP >= this.maxDayEXP - 20;
+        bool flag2 = dayEXP >= this.maxDayEXP - 20;
         if (flag2)
         {
             this.nightLightObj.SetActive(true);
@@ -1058,13 +1058,13 @@ public partial class GameScript : MonoBehaviour
         }
         yield return new WaitForSeconds(0.02f);
         this.audio.PlayOneShot(this.levelupSound, MenuScript.soundEffectsVolume);
-        this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("SetSprite", this.structureUpgradeEXP[this.curDonatingStructure]);
+        this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("SetSprite", structureUpgradeEXP[this.curDonatingStructure]);
         yield return new WaitForSeconds(0.4f);
         this.FadeOutFast();
         yield return new WaitForSeconds(0.4f);
         CameraScript.followingPlayer = true;
         Camera.main.transform.position = this.playerTransform.position;
-        bool flag3 = this.dayEXP >= this.maxDayEXP - 20;
+        bool flag3 = dayEXP >= this.maxDayEXP - 20;
         if (flag3)
         {
             this.nightLightObj.SetActive(false);

@@ -799,7 +799,7 @@ public partial class GameScript : MonoBehaviour {
         }
 
         yield return new WaitForSeconds(0.1f);
-        StartCoroutine(Move(playerTransform.gameObject, "FaceDownFast"));
+        StartCoroutine(Move(playerTransform.gameObject, new string[] { "FaceDownFast" }));
 
         while (g.transform.position != finalPos) {
             //Whirlybug to player

@@ -169,7 +169,7 @@ public partial class GameScript : MonoBehaviour
 				}
 				else if (this.personalGoalArray[j].type == "Town_Beauty")
 				{
-					this.tempPersonalGoalExp[j] = this.townBeautyLvl;
+					this.tempPersonalGoalExp[j] = townBeautyLvl;
 					this.personalGoalExp[j] = this.tempPersonalGoalExp[j];
 				}
 				else
@@ -214,7 +214,7 @@ public partial class GameScript : MonoBehaviour
 				this.NotificationMessage("A Special Chest has spawned somewhere in " + this.TownName() + "...");
 				yield return new WaitForSeconds(0.2f);
 				this.animatingPersonalGoals = false;
-				this.interacting = false;
+				interacting = false;
 			}
 		}
 		else
@@ -655,12 +655,12 @@ public partial class GameScript : MonoBehaviour
 
 	private IEnumerator TownsfolkRequest2()
 	{
-		yield return base.StartCoroutine(this.CheckIfTownsfolkRequestsAreFulfilled(this.curHouse));
+		yield return base.StartCoroutine(this.CheckIfTownsfolkRequestsAreFulfilled(curHouse));
 		yield return new WaitForSeconds(0.001f);
 		int page = 2;
 		for (int i = 0; i < 15; i++)
 		{
-			if (this.townsfolkRequestLvl[this.curHouse, i] != 2 || this.townsfolkRequestLvlFirstTime[this.curHouse, i] == 1)
+			if (this.townsfolkRequestLvl[curHouse, i] != 2 || this.townsfolkRequestLvlFirstTime[curHouse, i] == 1)
 			{
 				if (i < 5)
 				{
@@ -691,12 +691,12 @@ public partial class GameScript : MonoBehaviour
 		int c = 0;
 		for (int k = 0; k < 5; k++)
 		{
-			if (this.townsfolkRequestLvl[this.curHouse, k + page * 5] == 0)
+			if (this.townsfolkRequestLvl[curHouse, k + page * 5] == 0)
 			{
-				this.townsfolkRequestLvl[this.curHouse, k + page * 5] = 1;
+				this.townsfolkRequestLvl[curHouse, k + page * 5] = 1;
 				c++;
 			}
-			else if (this.townsfolkRequestLvl[this.curHouse, k + page * 5] == 1)
+			else if (this.townsfolkRequestLvl[curHouse, k + page * 5] == 1)
 			{
 				c++;
 			}
@@ -708,48 +708,48 @@ public partial class GameScript : MonoBehaviour
 		for (int l = 0; l < 5; l++)
 		{
 			this.requestAnim[l].enabled = false;
-			if (this.townsfolkRequestLvlFirstTime[this.curHouse, l + page * 5] == 1)
+			if (this.townsfolkRequestLvlFirstTime[curHouse, l + page * 5] == 1)
 			{
-				TownsfolkRequest townsfolkRequest = this.GetTownsfolkRequest(this.curHouse, l + page * 5);
+				TownsfolkRequest townsfolkRequest = this.GetTownsfolkRequest(curHouse, l + page * 5);
 				this.checkmarkNote[l].gameObject.SetActive(true);
 				this.panelComplete[l].SetActive(false);
 				this.checkmarkNote[l].sprite = this.checkmarkRed;
 				this.requestImage[l].sprite = this.buildIconSprite[townsfolkRequest.id];
 				this.txtRequest[l].text = townsfolkRequest.desc;
 			}
-			else if (this.townsfolkRequestLvl[this.curHouse, l + page * 5] == 0)
+			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 0)
 			{
 				this.checkmarkNote[l].sprite = this.checkmarkRed;
 				this.panelComplete[l].SetActive(false);
 				this.requestImage[l].sprite = this.requestEmptySprite;
 				this.txtRequest[l].text = "???";
 			}
-			else if (this.townsfolkRequestLvl[this.curHouse, l + page * 5] == 1)
+			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 1)
 			{
-				TownsfolkRequest townsfolkRequest2 = this.GetTownsfolkRequest(this.curHouse, l + page * 5);
+				TownsfolkRequest townsfolkRequest2 = this.GetTownsfolkRequest(curHouse, l + page * 5);
 				this.panelComplete[l].SetActive(false);
 				this.checkmarkNote[l].sprite = this.checkmarkRed;
 				this.requestImage[l].sprite = this.buildIconSprite[townsfolkRequest2.id];
 				this.txtRequest[l].text = townsfolkRequest2.desc;
 			}
-			else if (this.townsfolkRequestLvl[this.curHouse, l + page * 5] == 2)
+			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 2)
 			{
-				TownsfolkRequest townsfolkRequest3 = this.GetTownsfolkRequest(this.curHouse, l + page * 5);
+				TownsfolkRequest townsfolkRequest3 = this.GetTownsfolkRequest(curHouse, l + page * 5);
 				this.panelComplete[l].SetActive(true);
 				this.checkmarkNote[l].sprite = this.checkmarkGreen;
 				this.requestImage[l].sprite = this.buildIconSprite[townsfolkRequest3.id];
 				this.txtRequest[l].text = townsfolkRequest3.desc;
 			}
 		}
-		this.txtRequestName.text = this.GetTownsfolkName(this.curHouse) + "'s Requests";
-		this.txtRequestPercent.text = this.GetRequestPercent(this.curHouse) + "%";
+		this.txtRequestName.text = this.GetTownsfolkName(curHouse) + "'s Requests";
+		this.txtRequestPercent.text = this.GetRequestPercent(curHouse) + "%";
 		this.menuRequests.SetActive(true);
 		for (int m = 0; m < 5; m++)
 		{
-			if (this.townsfolkRequestLvlFirstTime[this.curHouse, m + page * 5] != 2 && this.townsfolkRequestLvl[this.curHouse, m + page * 5] == 2)
+			if (this.townsfolkRequestLvlFirstTime[curHouse, m + page * 5] != 2 && this.townsfolkRequestLvl[curHouse, m + page * 5] == 2)
 			{
 				yield return new WaitForSeconds(0.1f);
-				this.townsfolkRequestLvlFirstTime[this.curHouse, m + page * 5] = 2;
+				this.townsfolkRequestLvlFirstTime[curHouse, m + page * 5] = 2;
 				this.requestAnim[m].enabled = true;
 				this.requestAnim[m].Play("Complete");
 				this.audio.PlayOneShot(this.personalGoalSound, MenuScript.soundEffectsVolume);
@@ -762,7 +762,7 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int n = 0; n < 5; n++)
 			{
-				if (this.townsfolkRequestLvlFirstTime[this.curHouse, n + page * 5] == 2 && this.townsfolkRequestLvl[this.curHouse, n + page * 5] == 2)
+				if (this.townsfolkRequestLvlFirstTime[curHouse, n + page * 5] == 2 && this.townsfolkRequestLvl[curHouse, n + page * 5] == 2)
 				{
 					num++;
 				}

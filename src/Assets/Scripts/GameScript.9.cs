@@ -1,4 +1,4 @@
-public class GameScript : UnityEngine.MonoBehaviour {
+public partial class GameScript : UnityEngine.MonoBehaviour {
     private int[] GetBuildItemCost(int id)
     {
         int[] cost;

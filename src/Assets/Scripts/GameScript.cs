@@ -35,6 +35,16 @@ public partial class GameScript : MonoBehaviour
     public static int fullscreen;
     public static int resolutionX;
     public static int resolutionY;
+    public static int[] townsfolkLevel;
+    public static int[] townsfolkTalkedTo;
+    public static int[] townsfolkRomanceLevel;
+    public static int[] townsfolkHasDesk;
+    public static int[] cutsceneLevel;
+    public static int[] discoverLevel;
+    public static int[] structureUpgradeEXP;
+    public static string[] poemString;
+    public static bool[] hasAdjacent = new bool[4];
+    public static bool knockOutImmunity;
     private bool canSkipDialogue;
 
     [HideInInspector]
@@ -1319,4 +1329,29 @@ public partial class GameScript : MonoBehaviour
     private int startingChestCounter;
     private IEnumerator ErrorMessageCoroutine;
     private PlayerController playerController;
+    public bool debugMode;
+    private string curLocation;
+    private int curAction;
+    private int steps;
+    private int maxDayEXP;
+    private GameObject[] adjacentObj = new GameObject[4];
+    private int[] adjacentElevation = new int[4];
+    private int[] bloomLevel = new int[2500];
+    private int[] calendarEvents;
+    private int[] eventInfoInt;
+    private int[] eventInfoInt2;
+    private string[] eventInfoString;
+    private int[] farmAnimalLevel;
+    private int[] townWishLevel;
+    private int[] townsfolkTomorrowLevel;
+    private int[] townsfolkHeartEXP;
+    private int[] townsfolkHeartEXPTemp;
+    private int[] hobbyEXP;
+    private int[] hobbyEXPTemp;
+    private int[] questId;
+    private int[] questQ;
+    private int[] questQCompleted;
+    private int[] questTownsfolk;
+    private int[] questType;
+    private int[] questNeedToActivate;
 }

@@ -7,9 +7,7 @@ using TMPro;
 using UnityEngine.Tilemaps;
 using UnityEngine.SceneManagement;
 using System.Security.Cryptography;
-using CielaSpike;
 using UnityEngine.EventSystems;
-using UnityEngine.Rendering.PostProcessing;
 
 public partial class GameScript : MonoBehaviour
 {
