@@ -75,6 +75,7 @@ public partial class GameScript : MonoBehaviour {
 	}
 		
 	void Start () {
+		SetData(GameObject.Find("SaveDataObj").GetComponent<SaveDataObj>().gameData);
 	}
 
 	void RestoreMapDataFromMenuScript() {

@@ -10,6 +10,8 @@ public static class Scenes
         switch (scene)
         {
             case "Scene0": Menu(); break;
+            case "SceneCutscene": new GameObject("Cutscene").AddComponent<CutsceneScript>(); break;
+            case "Scene1": Town(); break;
             default: Debug.LogError("Scene '" + scene + "' couldn't be loaded: it is not in the scene table"); break;
         }
     }
@@ -30,5 +32,17 @@ public static class Scenes
         script.audio = menu.AddComponent<AudioSource>();
         script.eventSystem = EventSystem();
         script.saveDataObjPrefab = Engine.Prefab("SaveDataObj", typeof(SaveDataObj));
+    }
+
+    static void Town()
+    {
+        var game = new GameObject("GameScript");
+        game.AddComponent<AudioSource>();
+        var script = game.AddComponent<GameScript>();
+        // the layers the player meets while walking, as StopEditMode sets them back
+        script.mask = (1 << 9) | (1 << 10) | (1 << 11) | (1 << 14) | (1 << 17) | (1 << 21) | (1 << 22) | (1 << 26);
+        script.eventSystem = EventSystem();
+        script.playerTransform = new GameObject("Player").AddComponent<PlayerController>().transform;
+        MainCamera().gameObject.AddComponent<CameraScript>();
     }
 }

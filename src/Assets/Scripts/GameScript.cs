@@ -1343,7 +1343,7 @@ public partial class GameScript : MonoBehaviour
     private string[] eventInfoString;
     private int[] farmAnimalLevel;
     private int[] townWishLevel;
-    private int[] townsfolkTomorrowLevel;
+    public int[] townsfolkTomorrowLevel;
     private int[] townsfolkHeartEXP;
     private int[] townsfolkHeartEXPTemp;
     private int[] hobbyEXP;
