@@ -41,6 +41,10 @@ public static class Scenes
         var script = game.AddComponent<GameScript>();
         // the layers the player meets while walking, as StopEditMode sets them back
         script.mask = (1 << 9) | (1 << 10) | (1 << 11) | (1 << 14) | (1 << 17) | (1 << 21) | (1 << 22) | (1 << 26);
+        // the scene's lengths of the arrays that its menus loop over
+        script.inventoryTopButton = new GameObject[10];
+        script.bBuildOption = new GameObject[40];
+        script.buildOptionIcon = new UnityEngine.UI.Image[40];
         script.eventSystem = EventSystem();
         script.playerTransform = new GameObject("Player").AddComponent<PlayerController>().transform;
         MainCamera().gameObject.AddComponent<CameraScript>();

@@ -352,6 +352,28 @@ public partial class GameScript : MonoBehaviour
         BeginTalk(name);
     }
 
+    //The interact menu's Compliment (Flirt, Date) and Hang Out buttons
+    public void Compliment()
+    {
+        menuInteract.SetActive(false);
+        talking = true;
+        complimenting = true;
+        tdc = 0;
+        BeginComplimentTalk(adjacentObj[facingDir].name);
+    }
+
+    public void Hangout()
+    {
+        hangOutObj = adjacentObj[facingDir];
+        curTownsfolkHangingOutName = hangOutObj.name;
+        curTownsfolkHangingOutId = GetTownsfolkID(curTownsfolkHangingOutName);
+        canHangOutToday = false;
+        menuInteract.SetActive(false);
+        talking = true;
+        tdc = 0;
+        BeginHangoutTalk(curTownsfolkHangingOutName);
+    }
+
     private void TalkToSpecificTownsfolk(string name)
     {
         menuInteract.SetActive(false);

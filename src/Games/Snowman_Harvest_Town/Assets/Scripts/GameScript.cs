@@ -374,6 +374,7 @@ public partial class GameScript : MonoBehaviour
 
     void OnApplicationQuit()
     {
+        QuickSave();
     }
 
     private int[] Array2DToArray(int[,] array2d)

@@ -1,0 +1,169 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The play scene's start, walking, continuing and quitting, as the player runs them.</summary>
+public class PlaySceneTests : PlayerSession
+{
+    // Willow's house, its room with the door out, and Willow: map and prefab content that the scene and the
+    // prefabs would hold, laid out as the intro and Willow's cutscene expect them.
+    static void WillowsHouse()
+    {
+        Engine.SceneBuilder = scene =>
+        {
+            Scenes.Build(scene);
+            if (scene == "Scene1") Solid(new GameObject("Willow's House"), "house", 10).transform.position = new Vector3(-0.4f, 0.2f, 0f);
+        };
+        Solid(Resources.Load<GameObject>("Object/Willow's House"), "house", 10);
+        Solid(Resources.Load<GameObject>("Object/Willow"), "Untagged", 9);
+        var door = Solid(new GameObject("door"), "Untagged", 16);
+        door.transform.SetParent(Resources.Load<GameObject>("Indoor/Willow's House Indoor").transform, false);
+        door.transform.localPosition = new Vector3(0.1f, 0f, 0f);
+    }
+
+    static GameObject Solid(GameObject g, string tag, int layer)
+    {
+        g.tag = tag;
+        g.layer = layer;
+        g.AddComponent<BoxCollider2D>().offset = new Vector2(0f, -0.05f);
+        return g;
+    }
+
+    void NewGame(string name)
+    {
+        Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 0", "click MenuScript.Next");
+        foreach (char c in name) Do("click MenuScript.KeyboardSelect " + c);
+        Do("click MenuScript.KeyboardDone", "wait 1.2");
+    }
+
+    void SubmitUntil(System.Func<bool> done)
+    {
+        for (int i = 0; i < 80 && !done(); i++) Do("press Submit", "wait 0.3");
+        Assert.True(done());
+    }
+
+    void SubmitUntil(string shown) => SubmitUntil(() => Screen().Contains(shown));
+
+    [Fact]
+    public void FirstDayRunsTheIntroThenWillowsTalkNamesTheTown()
+    {
+        Start();
+        WillowsHouse();
+        NewGame("Kim");
+        Assert.Equal("Scene1", Engine.ActiveScene);
+        Do("wait 13");
+        Assert.Equal(new Vector2(15.1f, 0.4f), PlayerController.pos);
+        Assert.True(GameScript.isIndoor);
+
+        Do("hold DownArrow", "wait 0.6", "release DownArrow", "wait 4");
+        Assert.False(GameScript.isIndoor);
+        Assert.True(GameScript.talking);
+        SubmitUntil("重建这座小镇");
+        SubmitUntil(() => !GameScript.talking);
+        Assert.Equal(1, GameScript.cutsceneLevel[0]);
+
+        // Willow stepped down and right while she talked: walk round to face her again, she blocks the way
+        Do("press RightArrow", "wait 0.3", "press DownArrow", "wait 0.3", "press DownArrow", "wait 0.3");
+        Assert.Equal(new Vector2(-0.2f, 0f), PlayerController.pos);
+        Do("press Submit", "wait 0.5");
+        Assert.Contains("menuInteract", Screen());
+        Do("click GameScript.Talk");
+        SubmitUntil("menuKeyboard");
+        for (int i = 0; i < "Littlewood".Length; i++) Do("click GameScript.KeyboardBackspace");
+        foreach (char c in "Elm") Do("click GameScript.KeyboardSelect " + c);
+        Do("click GameScript.KeyboardDone", "wait 1");
+        Assert.Equal("Elm", MenuScript.townName);
+        SubmitUntil("menuUnlock");
+        Do("wait 0.5", "press Submit", "wait 1");
+        Assert.Equal(1, GameScript.discoverLevel[120]);
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+    }
+
+    // A save past the first day, as the menu's Create and a first day would leave it.
+    static GameData PlayedSave()
+    {
+        var save = new GameData
+        {
+            playerName = "Jo", townName = "Oak", daysPlayed = 24, dew = 120, day = 3, week = 2, season = 1, year = 2,
+            playerPos = new Vector2(0.3f, 0.6f), townsfolkLevel = new int[50], toolLevel = new int[5],
+            cutsceneLevel = new int[20], inventory = new int[400], museumDonatedItem = new bool[400],
+            discoverLevel = new int[1000], chestRewardID = new int[2500], chestRewardQ = new int[2500], bloomLevel = new int[2500],
+        };
+        save.mapString = new string('0', 22500);
+        save.mapObjectString = string.Concat(Enumerable.Repeat("0/", 2500));
+        save.indoorMapObjectString = string.Concat(Enumerable.Repeat("0/", 1440));
+        save.cutsceneLevel[0] = 1;
+        save.townsfolkLevel[1] = 4;
+        save.inventory[1] = 7;
+        return save;
+    }
+
+    void Continue()
+    {
+        WriteSave(1, PlayedSave());
+        Start();
+        Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 1", "wait 1.2", "wait 1");
+        Assert.Equal("Scene1", Engine.ActiveScene);
+    }
+
+    [Fact]
+    public void ContinuingASaveRestoresItsState()
+    {
+        Continue();
+        Assert.Equal((3, 2, 1, 2), (GameScript.day, GameScript.week, GameScript.season, GameScript.year));
+        Assert.Equal(120, GameScript.actualDew);
+        Assert.Equal(4, GameScript.townsfolkLevel[1]);
+        Assert.Equal(new Vector2(0.3f, 0.6f), PlayerController.pos);
+        Assert.False(GameScript.interacting);
+        string screen = Screen();
+        Assert.Contains("txtDew: 120", screen);
+        Assert.Contains("txtDaysPlayed: Day 17 of Summer", screen);
+        Do("click GameScript.Inventory");
+        Assert.Contains("inventorySlotObj[0]/1: 7", Screen());
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+    }
+
+    [Fact]
+    public void ArrowsWalkATileAtATimeAndABlockedSideOnlyTurns()
+    {
+        Continue();
+        Do("press RightArrow", "wait 0.3");
+        Assert.Equal(new Vector2(0.4f, 0.6f), PlayerController.pos);
+        Assert.Equal(3, GameScript.facingDir);
+        Do("hold UpArrow", "wait 0.35", "release UpArrow", "wait 0.3");
+        Assert.Equal(new Vector2(0.4f, 0.9f), PlayerController.pos);
+        Assert.Equal(2, GameScript.facingDir);
+
+        // a rock to the left (layer 10, an object on the map) holds the player back
+        var rock = new GameObject("Rock") { layer = 10 };
+        rock.AddComponent<BoxCollider2D>().offset = new Vector2(0f, -0.05f);
+        rock.transform.position = new Vector3(0.3f, 0.9f, 0f);
+        Do("press DownArrow", "wait 0.3", "press UpArrow", "wait 0.3");
+        Do("hold LeftArrow", "wait 0.5", "release LeftArrow", "wait 0.2");
+        Assert.Equal(new Vector2(0.4f, 0.9f), PlayerController.pos);
+        Assert.Equal(1, GameScript.facingDir);
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+    }
+
+    [Fact]
+    public void QuittingSavesAndTheMenuShowsTheSave()
+    {
+        Continue();
+        Do("press RightArrow", "wait 0.3", "click GameScript.QuitGame", "wait 1");
+        Assert.Equal("Scene0", Engine.ActiveScene);
+        GameData saved = JsonUtility.FromJson<GameData>(File.ReadAllText(SavePath(1)));
+        Assert.Equal(new Vector2(0.4f, 0.6f), saved.playerPos);
+        Do("wait 0.3");
+        Assert.Contains("txtSaveFile[1]: Jo | Oak | 天数24 | 120露珠", Screen());
+    }
+
+    [Fact]
+    public void ClosingTheWindowSaves()
+    {
+        Continue();
+        Do("press RightArrow", "wait 0.3", "quit");
+        Assert.True(player.Finished);
+        Assert.Equal(new Vector2(0.4f, 0.6f), JsonUtility.FromJson<GameData>(File.ReadAllText(SavePath(1))).playerPos);
+    }
+}
