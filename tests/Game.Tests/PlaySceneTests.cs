@@ -81,7 +81,7 @@ public class PlaySceneTests : PlayerSession
     }
 
     // A save past the first day, as the menu's Create and a first day would leave it.
-    static GameData PlayedSave()
+    internal static GameData PlayedSave()
     {
         var save = new GameData
         {

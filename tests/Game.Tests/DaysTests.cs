@@ -1,0 +1,63 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The end of a day and the next one: the date's rules, the EXP of the day, tomorrow's story levels.</summary>
+public class DaysTests : PlayerSession
+{
+    // the new day is saved
+    GameData Saved() => JsonUtility.FromJson<GameData>(System.IO.File.ReadAllText(SavePath(1)));
+
+    void SleepFrom(GameData save)
+    {
+        WriteSave(1, save);
+        Start();
+        Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 1", "wait 2.2");
+        Do("click GameScript.YesToMiniQuestion", "wait 2", "click GameScript.EndOfDayNext", "wait 5");
+    }
+
+    [Fact]
+    public void ANightMovesToTheNextDayOfTheWeek()
+    {
+        GameData save = PlaySceneTests.PlayedSave();
+        SleepFrom(save);
+        Assert.Equal((4, 2, 1, 2), (GameScript.day, GameScript.week, GameScript.season, GameScript.year));
+        Assert.Equal(25, GameScript.daysPlayed);
+        Assert.Contains("txtDaysPlayed: Day 18 of Summer", Screen());
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+    }
+
+    [Fact]
+    public void TheLastNightOfWinterStartsANewYear()
+    {
+        GameData save = PlaySceneTests.PlayedSave();
+        (save.day, save.week, save.season, save.year) = (7, 3, 3, 2);
+        save.calendarEvents = new int[112];
+        save.calendarEvents[50] = 121;
+        SleepFrom(save);
+        Assert.Equal((1, 0, 0, 3), (GameScript.day, GameScript.week, GameScript.season, GameScript.year));
+        Assert.Contains("txtDaysPlayed: Day 1 of Spring", Screen());
+        Assert.DoesNotContain(121, Saved().calendarEvents);
+    }
+
+    [Fact]
+    public void TheDaysEXPIsAddedAndTomorrowsStoryLevelsBegin()
+    {
+        GameData save = PlaySceneTests.PlayedSave();
+        save.townsfolkHeartEXP = new int[50];
+        save.townsfolkHeartEXPTemp = new int[50];
+        save.townsfolkHeartEXPTemp[2] = 30;
+        save.hobbyEXP = new int[10];
+        save.hobbyEXPTemp = new int[10];
+        save.hobbyEXPTemp[1] = 12;
+        save.townsfolkTomorrowLevel = new int[50];
+        save.townsfolkTomorrowLevel[1] = 6;
+        SleepFrom(save);
+        GameData saved = Saved();
+        Assert.Equal(30, saved.townsfolkHeartEXP[2]);
+        Assert.Equal(0, saved.townsfolkHeartEXPTemp[2]);
+        Assert.Equal(12, saved.hobbyEXP[1]);
+        Assert.Equal(6, saved.townsfolkLevel[1]);
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+    }
+}
