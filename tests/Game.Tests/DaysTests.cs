@@ -6,44 +6,40 @@ using Xunit;
 public class DaysTests : PlayerSession
 {
     // the new day is saved
-    GameData Saved() => JsonUtility.FromJson<GameData>(System.IO.File.ReadAllText(SavePath(1)));
-
     void SleepFrom(GameData save)
     {
-        WriteSave(1, save);
-        Start();
-        Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 1", "wait 2.2");
+        Continue(save);
         Do("click GameScript.YesToMiniQuestion", "wait 2", "click GameScript.EndOfDayNext", "wait 5");
     }
 
     [Fact]
     public void ANightMovesToTheNextDayOfTheWeek()
     {
-        GameData save = PlaySceneTests.PlayedSave();
+        GameData save = PlayedSave();
         SleepFrom(save);
         Assert.Equal((4, 2, 1, 2), (GameScript.day, GameScript.week, GameScript.season, GameScript.year));
         Assert.Equal(25, GameScript.daysPlayed);
         Assert.Contains("txtDaysPlayed: Day 18 of Summer", Screen());
-        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+        NoExceptions();
     }
 
     [Fact]
     public void TheLastNightOfWinterStartsANewYear()
     {
-        GameData save = PlaySceneTests.PlayedSave();
+        GameData save = PlayedSave();
         (save.day, save.week, save.season, save.year) = (7, 3, 3, 2);
         save.calendarEvents = new int[112];
         save.calendarEvents[50] = 121;
         SleepFrom(save);
         Assert.Equal((1, 0, 0, 3), (GameScript.day, GameScript.week, GameScript.season, GameScript.year));
         Assert.Contains("txtDaysPlayed: Day 1 of Spring", Screen());
-        Assert.DoesNotContain(121, Saved().calendarEvents);
+        Assert.DoesNotContain(121, Saved(1).calendarEvents);
     }
 
     [Fact]
     public void TheDaysEXPIsAddedAndTomorrowsStoryLevelsBegin()
     {
-        GameData save = PlaySceneTests.PlayedSave();
+        GameData save = PlayedSave();
         save.townsfolkHeartEXP = new int[50];
         save.townsfolkHeartEXPTemp = new int[50];
         save.townsfolkHeartEXPTemp[2] = 30;
@@ -53,11 +49,11 @@ public class DaysTests : PlayerSession
         save.townsfolkTomorrowLevel = new int[50];
         save.townsfolkTomorrowLevel[1] = 6;
         SleepFrom(save);
-        GameData saved = Saved();
+        GameData saved = Saved(1);
         Assert.Equal(30, saved.townsfolkHeartEXP[2]);
         Assert.Equal(0, saved.townsfolkHeartEXPTemp[2]);
         Assert.Equal(12, saved.hobbyEXP[1]);
         Assert.Equal(6, saved.townsfolkLevel[1]);
-        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+        NoExceptions();
     }
 }

@@ -21,7 +21,7 @@ public class MenuTests : PlayerSession
         Assert.Contains("txtLoad[0]: Create", screen);
         Assert.Contains("txtLoad[2]: Create", screen);
         Assert.Contains("menuMain", screen);
-        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+        NoExceptions();
     }
 
     [Fact]

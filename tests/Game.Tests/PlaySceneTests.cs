@@ -22,28 +22,12 @@ public class PlaySceneTests : PlayerSession
         door.transform.localPosition = new Vector3(0.1f, 0f, 0f);
     }
 
-    static GameObject Solid(GameObject g, string tag, int layer)
-    {
-        g.tag = tag;
-        g.layer = layer;
-        g.AddComponent<BoxCollider2D>().offset = new Vector2(0f, -0.05f);
-        return g;
-    }
-
     void NewGame(string name)
     {
         Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 0", "click MenuScript.Next");
         foreach (char c in name) Do("click MenuScript.KeyboardSelect " + c);
         Do("click MenuScript.KeyboardDone", "wait 1.2");
     }
-
-    void SubmitUntil(System.Func<bool> done)
-    {
-        for (int i = 0; i < 80 && !done(); i++) Do("press Submit", "wait 0.3");
-        Assert.True(done());
-    }
-
-    void SubmitUntil(string shown) => SubmitUntil(() => Screen().Contains(shown));
 
     [Fact]
     public void FirstDayRunsTheIntroThenWillowsTalkNamesTheTown()
@@ -77,34 +61,7 @@ public class PlaySceneTests : PlayerSession
         SubmitUntil("menuUnlock");
         Do("wait 0.5", "press Submit", "wait 1");
         Assert.Equal(1, GameScript.discoverLevel[120]);
-        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
-    }
-
-    // A save past the first day, as the menu's Create and a first day would leave it.
-    internal static GameData PlayedSave()
-    {
-        var save = new GameData
-        {
-            playerName = "Jo", townName = "Oak", daysPlayed = 24, dew = 120, day = 3, week = 2, season = 1, year = 2,
-            playerPos = new Vector2(0.3f, 0.6f), townsfolkLevel = new int[50], toolLevel = new int[5],
-            cutsceneLevel = new int[20], inventory = new int[400], museumDonatedItem = new bool[400],
-            discoverLevel = new int[1000], chestRewardID = new int[2500], chestRewardQ = new int[2500], bloomLevel = new int[2500],
-        };
-        save.mapString = new string('0', 22500);
-        save.mapObjectString = string.Concat(Enumerable.Repeat("0/", 2500));
-        save.indoorMapObjectString = string.Concat(Enumerable.Repeat("0/", 1440));
-        save.cutsceneLevel[0] = 1;
-        save.townsfolkLevel[1] = 4;
-        save.inventory[1] = 7;
-        return save;
-    }
-
-    void Continue()
-    {
-        WriteSave(1, PlayedSave());
-        Start();
-        Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 1", "wait 1.2", "wait 1");
-        Assert.Equal("Scene1", Engine.ActiveScene);
+        NoExceptions();
     }
 
     [Fact]
@@ -121,7 +78,7 @@ public class PlaySceneTests : PlayerSession
         Assert.Contains("txtDaysPlayed: Day 17 of Summer", screen);
         Do("click GameScript.Inventory");
         Assert.Contains("inventorySlotObj[0]/1: 7", Screen());
-        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+        NoExceptions();
     }
 
     [Fact]
@@ -143,7 +100,7 @@ public class PlaySceneTests : PlayerSession
         Do("hold LeftArrow", "wait 0.5", "release LeftArrow", "wait 0.2");
         Assert.Equal(new Vector2(0.4f, 0.9f), PlayerController.pos);
         Assert.Equal(1, GameScript.facingDir);
-        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+        NoExceptions();
     }
 
     [Fact]
@@ -152,7 +109,7 @@ public class PlaySceneTests : PlayerSession
         Continue();
         Do("press RightArrow", "wait 0.3", "click GameScript.QuitGame", "wait 1");
         Assert.Equal("Scene0", Engine.ActiveScene);
-        GameData saved = JsonUtility.FromJson<GameData>(File.ReadAllText(SavePath(1)));
+        GameData saved = Saved(1);
         Assert.Equal(new Vector2(0.4f, 0.6f), saved.playerPos);
         Do("wait 0.3");
         Assert.Contains("txtSaveFile[1]: Jo | Oak | 天数24 | 120露珠", Screen());
@@ -164,6 +121,6 @@ public class PlaySceneTests : PlayerSession
         Continue();
         Do("press RightArrow", "wait 0.3", "quit");
         Assert.True(player.Finished);
-        Assert.Equal(new Vector2(0.4f, 0.6f), JsonUtility.FromJson<GameData>(File.ReadAllText(SavePath(1))).playerPos);
+        Assert.Equal(new Vector2(0.4f, 0.6f), Saved(1).playerPos);
     }
 }

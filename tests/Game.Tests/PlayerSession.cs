@@ -45,6 +45,55 @@ public abstract class PlayerSession : IDisposable
 
     protected void WriteSave(int slot, GameData data) => File.WriteAllText(SavePath(slot), JsonUtility.ToJson(data));
 
+    protected GameData Saved(int slot) => JsonUtility.FromJson<GameData>(File.ReadAllText(SavePath(slot)));
+
+    /// <summary>A save past the first day, as the menu's Create and a first day would leave it.</summary>
+    protected static GameData PlayedSave()
+    {
+        var save = new GameData
+        {
+            playerName = "Jo", townName = "Oak", daysPlayed = 24, dew = 120, day = 3, week = 2, season = 1, year = 2,
+            playerPos = new Vector2(0.3f, 0.6f), townsfolkLevel = new int[50], toolLevel = new int[5],
+            cutsceneLevel = new int[20], inventory = new int[400], museumDonatedItem = new bool[400],
+            discoverLevel = new int[1000], chestRewardID = new int[2500], chestRewardQ = new int[2500], bloomLevel = new int[2500],
+            mapString = new string('0', 22500), mapObjectString = string.Concat(Enumerable.Repeat("0/", 2500)),
+            indoorMapObjectString = string.Concat(Enumerable.Repeat("0/", 1440)),
+        };
+        save.cutsceneLevel[0] = 1;
+        save.townsfolkLevel[1] = 4;
+        save.inventory[1] = 7;
+        return save;
+    }
+
+    /// <summary>Starts the player and continues the save from slot 1 of the menu, into Scene1.</summary>
+    protected void Continue(GameData save = null)
+    {
+        WriteSave(1, save ?? PlayedSave());
+        Start();
+        Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 1", "wait 2.2");
+        Assert.Equal("Scene1", Engine.ActiveScene);
+    }
+
+    /// <summary>Presses Submit until the condition holds (a talk carried on to its end, a menu shown).</summary>
+    protected void SubmitUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 80 && !done(); i++) Do("press Submit", "wait 0.3");
+        Assert.True(done());
+    }
+
+    protected void SubmitUntil(string shown) => SubmitUntil(() => Screen().Contains(shown));
+
+    /// <summary>Map or prefab content that a test lays out: a solid object on a layer, its collider where the game casts.</summary>
+    protected static GameObject Solid(GameObject g, string tag, int layer)
+    {
+        g.tag = tag;
+        g.layer = layer;
+        g.AddComponent<BoxCollider2D>().offset = new Vector2(0f, -0.05f);
+        return g;
+    }
+
+    protected static void NoExceptions() => Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+
     public void Dispose()
     {
         Engine.Reset();
