@@ -229,9 +229,10 @@ public partial class Dialogue : MonoBehaviour
 		return name+"的任务完成了！";
 	}
 
+	//Quest board lines: the townsfolk's icon stands beside them
 	public string GetDeliveryText(string name, string itemName)
 	{
-		return "给"+name+"送去"+itemName+"。";
+		return "送去一个"+itemName+"。";
 	}
 
 	public string GetHobbyText(string name, int hobby, int q)
@@ -246,16 +247,16 @@ public partial class Dialogue : MonoBehaviour
 			case 4: s = "钓鱼"; break;
 			case 5: s = "收获作物"; break;
 		}
-		return name+"想让你"+s+q+"次。";
+		return s+q+"次。";
 	}
 
 	public string GetSellText(string name, string itemName, int q)
 	{
-		return name+"想让你售出"+q+"个"+itemName+"。";
+		return "售出"+q+"个"+itemName+"。";
 	}
 
 	public string GetFoodText(string name, string recipeName)
 	{
-		return "为"+name+"烹饪"+recipeName+"。";
+		return "烹饪"+recipeName+"。";
 	}
 }

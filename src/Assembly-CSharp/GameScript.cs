@@ -1018,6 +1018,7 @@ public partial class GameScript : MonoBehaviour
             this.starImage[newInfo[0] - 1].sprite = this.fullStar;
             this.starImage[newInfo[0] - 1].GetComponent<Animation>().Play();
             yield return new WaitForSeconds(0.2f);
+            yield return base.StartCoroutine(this.ShowStructureUpgrade(newInfo[0]));
             this.doneDonating = true;
         }
         else

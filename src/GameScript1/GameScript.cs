@@ -234,8 +234,8 @@ public partial class GameScript : MonoBehaviour {
     }
     public void AddHeartEXP(int townsfolk, int value) {
         AddDayEXP(5);
-        townsfolkHeartEXPTemp[townsfolkToAddHeartEXP] += value;
-        ShowHeartParticles(spawnedTownsfolkObj[townsfolkToAddHeartEXP].transform);
+        townsfolkHeartEXPTemp[townsfolk] += value;
+        ShowHeartParticles(spawnedTownsfolkObj[townsfolk].transform);
         townsfolkToAddHeartEXP = 0;
     }
     private void ShowHeartParticles(Transform t) {

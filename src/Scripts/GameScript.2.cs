@@ -333,7 +333,7 @@ public partial class GameScript : MonoBehaviour
     IEnumerator AnimateQuest()
     {
         float startX = questBonusBar.localScale.x;
-        float endX = questBonusBar.localScale.x + 0.25f;
+        float endX = questBonusBar.localScale.x + 0.5f;
         int counter = 0;
         while (startX < endX)
         {

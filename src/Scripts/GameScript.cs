@@ -607,7 +607,7 @@ public partial class GameScript : MonoBehaviour
 
 		if(hit && loweringType != 1 && loweringType != 2){}
 		else if(digHit){		
-			Vector3Int gridPos = tilemapFence.WorldToCell(tileHoverObj.transform.position);
+			Vector3Int gridPos = tilemapFence.WorldToCell(tileHoverObj.transform.position - new Vector3(0.0f, 0.05f, 0f));
 
 			if(tilemapFence.HasTile(gridPos) && SameLoweringType(0)){
 				loweringType = 0;

@@ -280,6 +280,7 @@ public partial class GameScript : MonoBehaviour
         panelTownBeauty.SetActive(true);
         if (oldTownBeautyLvl == newTownBeautyLvl)
         {
+            appraising = false;
             yield break;
         }
         bool wasPositive = false;

@@ -45,6 +45,9 @@ public static class Scenes
         script.inventoryTopButton = new GameObject[10];
         script.bBuildOption = new GameObject[40];
         script.buildOptionIcon = new UnityEngine.UI.Image[40];
+        // the grids of chunks that the Endless Forest and the Dust Cavern are generated on
+        script.forestWidth = script.forestHeight = script.CavernWidth = script.CavernHeight = 8;
+        script.maxForestChunks = script.maxCavernChunks = 16;
         script.eventSystem = EventSystem();
         script.playerTransform = new GameObject("Player").AddComponent<PlayerController>().transform;
         MainCamera().gameObject.AddComponent<CameraScript>();

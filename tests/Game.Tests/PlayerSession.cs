@@ -13,8 +13,20 @@ public abstract class PlayerSession : IDisposable
     protected readonly StringWriter output = new StringWriter();
     protected Player player;
 
+    // Each test is a fresh start of the program: the game's static fields as they were before any game code ran.
+    static readonly (System.Reflection.FieldInfo field, object value)[] pristine = typeof(GameScript).Assembly.GetTypes()
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t =>
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+            return t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => !f.IsLiteral && !f.IsInitOnly);
+        })
+        .Select(f => (f, f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null))).ToArray();
+
     protected PlayerSession()
     {
+        foreach (var (field, value) in pristine) field.SetValue(null, value is Array a ? a.Clone() : value);
         Directory.CreateDirectory(dataPath);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dataPath);
         UnityEngine.Random.InitState(1);

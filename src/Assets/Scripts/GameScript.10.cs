@@ -129,12 +129,13 @@ public partial class GameScript : MonoBehaviour
     // ---------------------------------------------------------------------------------------------
     private void Cancel()
     {
-        GameObject[] interactionMenus = { menuBuy, menuDonate, menuRecipes, menuCoffeeShop, menuMail, menuQuestBoard, menuTownWishes,
+        GameObject[] interactionMenus = { menuBuy, menuDonate, menuRecipes, menuPantryStock, menuCoffeeShop, menuMail, menuQuestBoard, menuTownWishes,
             menuTownBeauty, menuTownBeauty2, menuRequests, menuPersonalGoals, menuCardBinder, menuCasino, menuMuseum,
             menuScoreEventInfo, menuScoreEventRewards, menuCalendar, menuEventAdded };
 
         if (sitting)
         {
+            menuTownWishes.SetActive(false);
             StopSitting();
             return;
         }
@@ -187,7 +188,11 @@ public partial class GameScript : MonoBehaviour
                 audio.PlayOneShot(clickCancel, MenuScript.soundEffectsVolume);
                 if (tempObjectToPlace != null)
                 {
-                    Destroy(tempObjectToPlace);
+                    //The Marketplace, Town Square, Air Balloon Platform and pastures are the scene's own objects, kept to be placed later
+                    if (tempObjectToPlace == MarketplaceObj || tempObjectToPlace == townSquareObj || tempObjectToPlace == airBalloonPlatformObj || System.Array.IndexOf(animalPastureObj, tempObjectToPlace) >= 0)
+                        tempObjectToPlace.SetActive(false);
+                    else
+                        Destroy(tempObjectToPlace);
                 }
                 building = false;
                 inEditMode = true;
@@ -197,6 +202,7 @@ public partial class GameScript : MonoBehaviour
                 menuBuildCost.SetActive(false);
                 panelLimit.SetActive(false);
                 DisableMoveArrows();
+                EnableBuildButtons();
                 SetButton(isIndoor ? bActionIndoor[curAction] : bAction[curAction]);
             }
             return;
@@ -205,6 +211,7 @@ public partial class GameScript : MonoBehaviour
         {
             audio.PlayOneShot(clickCancel, MenuScript.soundEffectsVolume);
             menuBuildOptions.SetActive(false);
+            EnableBuildButtons();
             SetButton(isIndoor ? bActionIndoor[curAction] : bAction[curAction]);
             return;
         }
@@ -228,6 +235,11 @@ public partial class GameScript : MonoBehaviour
                     interactionMenus[i].SetActive(false);
                     verticalArrow.SetActive(false);
                     SetButton(null);
+                    //The recipe book hid the kitchen counter's ingredients
+                    if (curHouse == 20 && isIndoor)
+                    {
+                        menuActiveIngredients.SetActive(true);
+                    }
                     StartCoroutine(DelayedSetInteracting());
                 }
                 return;
@@ -445,18 +457,40 @@ public partial class GameScript : MonoBehaviour
             }
         }
         int today = GetDayOfYear() - 1 - season * 28;
-        calendarPointer.transform.position = bCalendar[today].transform.position;
-        txtCalendarSelectedEvent.text = GetEventName(calendarEvents[season * 28 + today]);
+        curAudioCounter = 0;
+        HoverCalendar(today);
         menuCalendar.SetActive(true);
         SetButton(bCalendar[today]);
+    }
+
+    //A day's button on the calendar: the pointer moves to it and names that day's event
+    public void HoverCalendar(int i)
+    {
+        HoverAudio();
+        calendarPointer.transform.position = bCalendar[i].transform.position;
+        txtCalendarSelectedEvent.text = GetEventName(calendarEvents[season * 28 + i]);
     }
 
     private void AirBalloonMenu()
     {
         audio.PlayOneShot(clickSelect, MenuScript.soundEffectsVolume);
         txtAirBalloonTownName.text = TownName();
+        //The balloon's 3rd, 6th and 10th star open Deluca, the Grand Library and the Master Forge
+        int level = GetUpgradeLevelAndRemainder(structureUpgradeEXP[28])[0];
+        bDestination[1].SetActive(level >= 3);
+        bDestination[4].SetActive(level >= 6);
+        bDestination[5].SetActive(level >= 10);
         menuAirBalloon.SetActive(true);
         SetButton(bDestination[0]);
+    }
+
+    //The destinations in the order of bDestination
+    public void SelectDestination(int a)
+    {
+        string[] destination = { "Town", "Deluca", "Forest Entrance", "Cavern Entrance", "Grand Library", "Master Forge" };
+        audio.PlayOneShot(clickSelect, MenuScript.soundEffectsVolume);
+        menuAirBalloon.SetActive(false);
+        TravelToLocation(destination[a]);
     }
 
     private void Bed()
@@ -470,9 +504,12 @@ public partial class GameScript : MonoBehaviour
         SitOnChair(0);
     }
 
+    //Town wishes are made from the mayor's chair in my office
     private void SitInMayorsChair()
     {
         SitOnChair(0);
+        RefreshTownWishes();
+        menuTownWishes.SetActive(true);
     }
 
     private void TownBeauty()

@@ -187,7 +187,6 @@ public partial class GameScript : MonoBehaviour
                 itemStandObj[i].GetComponent<BoxCollider2D>().enabled = true;
             RefreshItemStands();
         }
-        ChargeBuildCost();
         audio.PlayOneShot(placeItemSound, MenuScript.soundEffectsVolume);
         particlePlaceTransform.position = pos;
         particlePlace.Play();
@@ -240,6 +239,7 @@ public partial class GameScript : MonoBehaviour
                     break;
             }
         }
+        ChargeBuildCost();
 
         //Houses, structures, unique decor and furniture are built once; the rest can be placed again
         if (isIndoor || (curAction == 4 && curBuildPage < 3))
@@ -455,6 +455,17 @@ public partial class GameScript : MonoBehaviour
         }
         curBuildPage = oldPage;
         return canBuild;
+    }
+
+    //SelectTopBuildButton locks the page and edit mode buttons while its options are chosen
+    private void EnableBuildButtons()
+    {
+        for (int i = 0; i < 10; i++)
+        {
+            if (i < 5)
+                buildTopObj[i].GetComponent<UnityEngine.UI.Button>().interactable = true;
+            editModeButton[i].interactable = true;
+        }
     }
 
     private void DisableStandColliders()

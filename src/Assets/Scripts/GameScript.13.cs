@@ -276,6 +276,67 @@ public partial class GameScript : MonoBehaviour
         }
     }
 
+    //An inventory slot's button: while choosing for an item stand or the kitchen, the slot's item goes there
+    public void SelectInventorySlot(int slot)
+    {
+        if (!placingItemStand && !addingIngredient)
+        {
+            return;
+        }
+
+        //The slots show the page's items that the player has, in order
+        int id = 0;
+        int n = 0;
+        for (int i = curInventoryPage * 40; i < curInventoryPage * 40 + 40; i++)
+        {
+            if (inventory[i] > 0)
+            {
+                if (n == slot)
+                {
+                    id = i;
+                    break;
+                }
+                n++;
+            }
+        }
+        inventory[id]--;
+
+        if (placingItemStand)
+        {
+            itemStand[curItemStand] = id;
+            itemStandValue[curItemStand] = GetItemValue(id);
+            isMyItemInItemStand[curItemStand] = true;
+            RefreshItemStands();
+            audio.PlayOneShot(placeItemSound, MenuScript.soundEffectsVolume);
+            menuInventory.SetActive(false);
+            placingItemStand = false;
+            interacting = false;
+            verticalArrow.SetActive(false);
+            Camera.main.SendMessage("SetTarget", playerTransform);
+        }
+        else
+        {
+            AddIngredient(id);
+            RefreshInventory();
+            if (GetTotalActiveIngredients() == 9)
+            {
+                menuInventory.SetActive(false);
+                addingIngredient = false;
+                interacting = false;
+                verticalArrow.SetActive(false);
+                Camera.main.SendMessage("SetTarget", playerTransform);
+            }
+            else if (inventorySlotObj[slot].activeSelf)
+            {
+                SetButton(inventorySlotObj[slot]);
+            }
+            else
+            {
+                SetButton(slot > 0 ? inventorySlotObj[slot - 1] : inventoryTopButton[curInventoryPage]);
+            }
+        }
+    }
+
     //End of the day: what the player put on the stands is sold and the stands are cleared
     void ResetMarketplace()
     {

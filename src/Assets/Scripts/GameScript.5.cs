@@ -837,6 +837,7 @@ public partial class GameScript : MonoBehaviour {
         yield return new WaitForSeconds(0.6f);
         audio.PlayOneShot(forestSpriteSound, MenuScript.soundEffectsVolume);
         Destroy(adjacentObj[facingDir]);
+        forestSpritesFound++;
         AdjacentObjectCheck();
         AdjacentElevationCheck();
         yield return new WaitForSeconds(0.01f);

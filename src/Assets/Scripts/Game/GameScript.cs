@@ -716,7 +716,7 @@ public partial class GameScript : MonoBehaviour
 		if (curRecipePage == 0) {
 			if (bubblePotRecipeUnlocked [a] == 1) {
 				bool hasIngredients = true;
-				if (inventory [bubblePotRecipe [a].ingredientId [0]] == inventory [bubblePotRecipe [a].ingredientId [1]]) {
+				if (bubblePotRecipe [a].ingredientId [0] == bubblePotRecipe [a].ingredientId [1]) {
 					if (inventory [bubblePotRecipe [a].ingredientId [0]] < 2) {
 						hasIngredients = false;
 					}
