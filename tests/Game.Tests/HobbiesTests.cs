@@ -10,8 +10,7 @@ public class HobbiesTests : PlayerSession
     class Gatherable : MonoBehaviour
     {
         public string success;
-        public int tier;
-        void Request() => GameObject.Find("GameScript").SendMessage(success, tier);
+        void Request() => GameObject.Find("GameScript").SendMessage(success, (object)0);
     }
 
     // A fish prefab's script: it bites a second after the bobber lands, and swims off when reeled in too soon

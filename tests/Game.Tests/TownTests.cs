@@ -205,7 +205,7 @@ public class TownTests : PlayerSession
             Solid(Resources.Load<GameObject>("Object/Dalton"), "Untagged", 9).AddComponent<NPCScript>();
         });
         Do("press RightArrow", "wait 0.3", "press Submit", "wait 0.5");
-        Assert.Contains("txtDialogueText: 哇，正是我要的！你果然是最酷的！", Screen());
+        Assert.Contains("txtDialogueText: 你帮我带来了！谢谢你，Jo!", Screen());
         SubmitUntil(() => !Panels().Contains("menuTalk"));
         Do("wait 0.3", "press DownArrow", "wait 0.3", "press Submit", "wait 0.5");
         Assert.Contains("txtQuest[0]: 开采矿石3次。", Screen());
