@@ -442,7 +442,7 @@ public partial class GameScript : MonoBehaviour
         CookRecipe(chopBoardRecipe, chopBoardRecipeUnlocked, 80);
     }
 
-    //Cooks as CookBubblePot does, for the kitchen object whose recipes start at the given id
+    //Cooks the recipe that the ingredients on the counter make, for the kitchen object whose recipes start at the given id
     void CookRecipe(List<Recipe> recipes, int[] recipeUnlocked, int firstId)
     {
         if (GetTotalActiveIngredients() <= 1)
