@@ -116,7 +116,7 @@ namespace UnityEngine
         /// <summary>As above, among the colliders whose z is at least minDepth.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask, float minDepth)
         {
-            foreach (GameObject g in Engine.Objects)
+            foreach (GameObject g in Engine.objects)
             {
                 if (!g.activeInHierarchy || (layerMask & (1 << g.layer)) == 0 || g.transform.position.z < minDepth) continue;
                 foreach (Collider2D c in g.components.OfType<Collider2D>())
