@@ -83,6 +83,7 @@ public class Player
             return;
         }
         object[] args = arg == null ? null : new[] { Argument(script, method.GetParameters()[0].ParameterType, arg) };
+        if (args?[0] is UnityEngine.UI.Toggle toggle) toggle.isOn = !toggle.isOn;   // a toggle flips before its handler runs
         try
         {
             if (method.Invoke(script, args) is IEnumerator routine) script.StartCoroutine(routine);

@@ -30,10 +30,12 @@ public class MenuTests : PlayerSession
         Start();
         Do("wait 0.2", "click MenuScript.Options", "click MenuScript.ChangeMusicVolume 0",
            "click MenuScript.ChangeSoundEffectsVolume 0", "click MenuScript.ChangeResolution 1",
-           "click MenuScript.ChangeFullScreen 0", "click MenuScript.ChangeVSYNC vsyncToggle");
+           "click MenuScript.ChangeFullScreen 0", "click MenuScript.ChangeVSYNC vsyncToggle",
+           "click MenuScript.ChangeVSYNC vsyncToggle");
         Assert.Contains("txtMusicVolume: 音乐：40%", Screen());
         Assert.Contains("txtSoundEffectsVolume: 音效：90%", Screen());
         Assert.Equal(0, QualitySettings.vSyncCount);
+        Assert.Equal(new[] { "vsync on", "vsync off" }, Engine.Log.Where(l => l.StartsWith("vsync")));
 
         Start();
         Do("wait 0.2", "click MenuScript.Options");

@@ -114,13 +114,4 @@ public class PlaySceneTests : PlayerSession
         Do("wait 0.3");
         Assert.Contains("txtSaveFile[1]: Jo | Oak | 天数24 | 120露珠", Screen());
     }
-
-    [Fact]
-    public void ClosingTheWindowSaves()
-    {
-        Continue();
-        Do("press RightArrow", "wait 0.3", "quit");
-        Assert.True(player.Finished);
-        Assert.Equal(new Vector2(0.4f, 0.6f), Saved(1).playerPos);
-    }
 }

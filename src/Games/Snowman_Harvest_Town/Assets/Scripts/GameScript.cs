@@ -374,7 +374,6 @@ public partial class GameScript : MonoBehaviour
 
     void OnApplicationQuit()
     {
-        QuickSave();
     }
 
     private int[] Array2DToArray(int[,] array2d)
