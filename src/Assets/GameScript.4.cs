@@ -78,6 +78,8 @@ public partial class GameScript : MonoBehaviour
 					audioWalk.PlayOneShot(grassSound, MenuScript.soundEffectsVolume);
 			}
 		}
+		if(lastPlayerControllerPos.x != 999) //arriving at the loaded spot is not a step
+			steps++;
 	}
 
 	void Update()

@@ -37,6 +37,18 @@ public class DaysTests : PlayerSession
     }
 
     [Fact]
+    public void TheLastNightOfSpringGivesSummerItsLook()
+    {
+        GameData save = PlayedSave();
+        (save.day, save.week, save.season) = (7, 3, 0);
+        SleepFrom(save);
+        Assert.Contains("txtDaysPlayed: Day 1 of Summer", Screen());
+        GameObject[] particles = Script<GameScript>().seasonParticleObj;
+        Assert.Equal((false, true), (particles[0].activeSelf, particles[1].activeSelf));
+        NoExceptions();
+    }
+
+    [Fact]
     public void TheDaysEXPIsAddedAndTomorrowsStoryLevelsBegin()
     {
         GameData save = PlayedSave();

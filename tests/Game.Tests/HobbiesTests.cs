@@ -200,7 +200,12 @@ public class HobbiesTests : PlayerSession
         ContinueWithAnimals(save, (0, "chicken", 1, 1, 0.4f, 0.6f));
         Face("RightArrow");
         Use("RightArrow");
+        Assert.Contains("txtErrorMessage: Chicken饿了。选一份Animal Food喂它吧！", Screen());
+        Do("click GameScript.SelectInventorySlot 0", "wait 3");
+        Assert.Contains("txtErrorMessage: Chicken只吃Animal Food！", Screen());
+        Do("click GameScript.HoverTopInventoryButton 7", "click GameScript.SelectInventorySlot 0", "wait 0.5");
         Assert.Contains("txtSelfDialogueText: Chicken吃得津津有味！（等级2)", Screen());
+        Assert.DoesNotContain("errorMessageObj", Screen());
         CloseTalk();
         Use("RightArrow");
         Assert.Contains("txtPickupNotification[0]: +1 Egg", Screen());
@@ -223,7 +228,12 @@ public class HobbiesTests : PlayerSession
         Assert.Contains("txtSelfDialogueText: 奶牛皇后轻轻地碰了碰我的手，好像要让我知道她是这里的主人。（等级30)", Screen());
         CloseTalk();
 
+        // an inventory closed while feeding ends it: the message goes and the sheep stays hungry
         Use("UpArrow");
+        Do("click GameScript.Inventory", "wait 0.3");
+        Assert.DoesNotContain("errorMessageObj", Screen());
+        Use("UpArrow");
+        Do("click GameScript.HoverTopInventoryButton 7", "click GameScript.SelectInventorySlot 0", "wait 0.5");
         CloseTalk();
         Use("UpArrow");
         Assert.Contains("txtPickupNotification[0]: +1 Golden Fleece", Screen());

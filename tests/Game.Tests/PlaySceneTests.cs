@@ -111,6 +111,7 @@ public class PlaySceneTests : PlayerSession
         Assert.Equal("Scene0", Engine.ActiveScene);
         GameData saved = Saved(1);
         Assert.Equal(new Vector2(0.4f, 0.6f), saved.playerPos);
+        Assert.Equal(1, saved.steps);
         Do("wait 0.3");
         Assert.Contains("txtSaveFile[1]: Jo | Oak | 天数24 | 120露珠", Screen());
     }

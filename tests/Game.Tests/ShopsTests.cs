@@ -152,9 +152,12 @@ public class ShopsTests : PlayerSession
     }
 
     [Fact]
-    public void AnItemPutOnAMarketStandIsSoldAtTheEndOfTheDay()
+    public void AnItemPutOnAMarketStandIsSoldAtTheEndOfTheDayForItsSellQuest()
     {
-        Continue(With("Marketplace", new Vector2(0.3f, 0.5f)));
+        GameData save = With("Marketplace", new Vector2(0.3f, 0.5f));
+        (save.questType, save.questId, save.questQ) = (new[] { 3, 0, 0 }, new[] { 1, 0, 0 }, new[] { 1, 0, 0 });
+        (save.questQCompleted, save.questTownsfolk, save.questNeedToActivate) = (new int[3], new[] { 1, 0, 0 }, new int[3]);
+        Continue(save);
         var game = Script<GameScript>();
         Lay(game.itemStandObj[0], "0", "stand", 10, game.MarketplaceObj, new Vector3(0.3f, 0.7f, 0f)).SetActive(true);
         Keys("UpArrow", "Submit");
@@ -168,6 +171,7 @@ public class ShopsTests : PlayerSession
         Sleep();
         GameData saved = Saved(1);
         Assert.Equal((125, 6, -1), (saved.dew, saved.inventory[1], saved.itemStand[0]));
+        Assert.Equal((1, 1), (saved.questQCompleted[0], saved.questNeedToActivate[0]));
         NoExceptions();
     }
 

@@ -125,7 +125,7 @@ public class TownTests : PlayerSession
         UseRoomThing();
         Assert.Contains("txtTownWishesName[0]: 可种植水果树 +2！", Screen());
         Do("click GameScript.SelectTownWish 0", "wait 0.2", "click GameScript.SelectTownWish 1", "wait 0.2");
-        Assert.Equal(50, GameScript.actualDew);
+        Assert.Equal((50, 50), (GameScript.actualDew, GameScript.dew));     //the dew shown still counts down
         Assert.Contains("txtErrorMessage: 我没有足够的露珠！", Screen());
         Do("press Escape", "wait 0.3");
         Assert.DoesNotContain("menuTownWishes", Panels());
@@ -168,7 +168,7 @@ public class TownTests : PlayerSession
     }
 
     [Fact]
-    public void DonatingToTheMuseumAndItsDonationBoxFillingOvernight()
+    public void DonatingToTheMuseumAndItsDonationBoxFilledOvernightOnce()
     {
         GameData save = Inside("Museum", 21);
         save.museumDonatedItem[300] = true;
@@ -180,6 +180,7 @@ public class TownTests : PlayerSession
         SubmitUntil(() => !Panels().Contains("menuTalk"));
         Use("301", "Left", "museumStand");
         Do("click GameScript.YesToMiniQuestion", "wait 0.3");
+        Sleep();
         Sleep();
         Use("ResearcherChest", "Right");
         Assert.Contains("txtSelfDialogueText: 捐赠箱里有50露珠！", Screen());
@@ -284,6 +285,28 @@ public class TownTests : PlayerSession
         GameData saved = SavedOnQuit();
         Assert.Equal(3, saved.inventory[40]);
         Assert.All(saved.savedMailSenderId, id => Assert.Equal(0, id));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void AMilestonePassedSendsItsLetterOnce()
+    {
+        GameData save = PlayedSave();
+        (save.townsfolkHeartEXP, save.townsfolkHeartEXPTemp, save.hobbyEXP, save.hobbyEXPTemp) = (new int[50], new int[50], new int[10], new int[10]);
+        (save.townsfolkHeartEXP[1], save.townsfolkHeartEXP[2], save.hobbyEXP[1]) = (45, 21, 45);    //Willow and mining at level 5, Dalton at 3
+        save.museumDonations = 10;
+        Continue(save);
+        Sleep();
+        GameData saved = Saved(1);
+        int[][] letters = Enumerable.Range(0, 4).Select(l => new[] { saved.savedMailSenderId[l], saved.savedMailRewardId[l],
+            saved.savedMailRewardQ[l], saved.savedMailType[l], saved.savedMailIndexI[l], saved.savedMailIndexA[l] }).ToArray();
+        Assert.Equal(new[] { 1, 9999, 50, 1, 0, 5 }, letters[0]);
+        Assert.Equal(new[] { 1, 9999, 50, 2, 1, 5 }, letters[1]);     //from Willow, the closest
+        Assert.Equal(new[] { 1, 9999, 100, 3, 0, 10 }, letters[2]);
+        Assert.Equal(0, letters[3][0]);
+        Assert.Equal((5, 5, 10), (saved.townsfolkMilestone[1], saved.hobbyMilestone[1], saved.museumMilestone));
+        Sleep();
+        Assert.Equal(0, Saved(1).savedMailSenderId[3]);
         NoExceptions();
     }
 

@@ -553,24 +553,26 @@ public partial class GameScript : MonoBehaviour
     // ---------------------------------------------------------------------------------------------
     // Refresh
     // ---------------------------------------------------------------------------------------------
-    //dew counts towards actualDew
+    //dew holds actualDew at once; the number shown counts towards it
     private void RefreshDew()
     {
+        int shownDew = dew;
+        dew = actualDew;
         if (!refreshingDew)
         {
-            StartCoroutine(RefreshDew2());
+            StartCoroutine(RefreshDew2(shownDew));
         }
     }
 
-    private IEnumerator RefreshDew2()
+    private IEnumerator RefreshDew2(int shownDew)
     {
         refreshingDew = true;
         dewdropAnim.Play();
-        while (dew != actualDew)
+        while (shownDew != dew)
         {
-            int step = Mathf.Max(1, Mathf.Abs(actualDew - dew) / 10);
-            dew += actualDew > dew ? step : -step;
-            txtDew.text = dew.ToString();
+            int step = Mathf.Max(1, Mathf.Abs(dew - shownDew) / 10);
+            shownDew += dew > shownDew ? step : -step;
+            txtDew.text = shownDew.ToString();
             yield return new WaitForSeconds(0.02f);
         }
         txtDew.text = dew.ToString();

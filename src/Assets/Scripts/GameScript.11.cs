@@ -605,12 +605,13 @@ public partial class GameScript : MonoBehaviour
     //---------------------------------------------------------------------------------------------
     // Town Beauty
     //---------------------------------------------------------------------------------------------
+    private static readonly int[] beautyThresholds = new int[] { 250, 500, 1000, 1500, 2000, 3000 };
+
     private void SetBeautyFlowers(int level)
     {
-        int[] thresholds = new int[] { 250, 500, 1000, 1500, 2000, 3000 };
         for (int i = 0; i < beautyFlowerImage.Length; i++)
         {
-            if (level >= thresholds[i])
+            if (level >= beautyThresholds[i])
                 beautyFlowerImage[i].sprite = spriteBeautyFlower[1];
             else
                 beautyFlowerImage[i].sprite = spriteBeautyFlower[0];
@@ -637,11 +638,10 @@ public partial class GameScript : MonoBehaviour
     private string GetTownBeautyTag(int level)
     {
         string[] tags = new string[] { "荒凉的小镇", "朴素的小镇", "整洁的小镇", "宜人的小镇", "美丽的小镇", "迷人的小镇", "梦幻般的小镇" };
-        int[] thresholds = new int[] { 250, 500, 1000, 1500, 2000, 3000 };
         int tier = 0;
-        for (int i = 0; i < thresholds.Length; i++)
+        for (int i = 0; i < beautyThresholds.Length; i++)
         {
-            if (level >= thresholds[i])
+            if (level >= beautyThresholds[i])
                 tier++;
         }
         return tags[tier];

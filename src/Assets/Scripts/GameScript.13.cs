@@ -264,11 +264,7 @@ public partial class GameScript : MonoBehaviour
         {
             curItemStand = id;
             placingItemStand = true;
-            GameObject g = adjacentObj[facingDir];
-            verticalArrow.transform.position = new Vector3(g.transform.position.x + 0.01f, g.transform.position.y + 0.1f, (g.transform.position.y + 0.1f) * 0.001f);
-            verticalArrow.SetActive(true);
-            Camera.main.SendMessage("SetTarget", g.transform);
-            Inventory();
+            ChooseFromInventoryFor(adjacentObj[facingDir]);
         }
         else
         {
@@ -276,10 +272,19 @@ public partial class GameScript : MonoBehaviour
         }
     }
 
-    //An inventory slot's button: while choosing for an item stand or the kitchen, the slot's item goes there
+    //The arrow and the camera point at what the inventory is opened to choose for
+    void ChooseFromInventoryFor(GameObject g)
+    {
+        verticalArrow.transform.position = new Vector3(g.transform.position.x + 0.01f, g.transform.position.y + 0.1f, (g.transform.position.y + 0.1f) * 0.001f);
+        verticalArrow.SetActive(true);
+        Camera.main.SendMessage("SetTarget", g.transform);
+        Inventory();
+    }
+
+    //An inventory slot's button: while choosing for an item stand, the kitchen or a hungry animal, the slot's item goes there
     public void SelectInventorySlot(int slot)
     {
-        if (!placingItemStand && !addingIngredient)
+        if (!placingItemStand && !addingIngredient && !givingAnimalFood)
         {
             return;
         }
@@ -298,6 +303,22 @@ public partial class GameScript : MonoBehaviour
                 }
                 n++;
             }
+        }
+
+        if (givingAnimalFood)
+        {
+            if (id != 282)
+            {
+                ErrorMessage(GetFarmAnimalName(curFarmAnimal) + "只吃" + GetItemName(282) + "！");
+                return;
+            }
+            menuInventory.SetActive(false);
+            givingAnimalFood = false;
+            verticalArrow.SetActive(false);
+            Camera.main.SendMessage("SetTarget", playerTransform);
+            errorMessageObj.SetActive(false);
+            FeedAnimal(curFarmAnimal);
+            return;
         }
         inventory[id]--;
 
@@ -353,6 +374,11 @@ public partial class GameScript : MonoBehaviour
                     if (questType[q] == 3 && questId[q] == itemStand[i] && questQCompleted[q] < questQ[q])
                     {
                         questQCompleted[q]++;
+                        if (questQCompleted[q] >= questQ[q])
+                        {
+                            questNeedToActivate[q] = 1;
+                            EnableQuestExcla();
+                        }
                     }
                 }
             }
@@ -381,7 +407,7 @@ public partial class GameScript : MonoBehaviour
         if (levelInfo[0] >= 6)
         {
             passiveReward = 9999;
-            passiveQ += levelInfo[0] >= 10 ? 100 : 50;
+            passiveQ = levelInfo[0] >= 10 ? 100 : 50;
         }
     }
 
@@ -525,27 +551,38 @@ public partial class GameScript : MonoBehaviour
     // F A R M   A N I M A L S //
     //////////////////////////
 
-    //Farm animals 0-2 are chickens, 3-5 cows, 6-8 pigs, 9-11 sheep. A hungry animal eats one Animal Food, grows a level and has its drop ready.
+    private int curFarmAnimal;
+
+    //Farm animals 0-2 are chickens, 3-5 cows, 6-8 pigs, 9-11 sheep. A hungry animal is given food from the inventory.
     void GiveAnimalFood(int id)
     {
         if (inventory[282] > 0)
         {
-            inventory[282]--;
-            AudioClip[] animalSound = { chickenSound, cowSound, pigSound, sheepSound };
-            audio.PlayOneShot(animalSound[id / 3], MenuScript.soundEffectsVolume);
-            farmAnimalWant[id] = 0;
-            farmAnimalLevel[id]++;
-            //Egg, milk, shroom or fleece; the golden one is likelier the higher the animal's level
-            farmAnimalDrop[id] = 241 + (id / 3) * 2 + (Random.Range(0, 100) < farmAnimalLevel[id] ? 1 : 0);
-            farmAnimalObj[id].SendMessage("InitDrop");
-            AddDayEXP(2);
-            AddEXP(5, 2);
-            TalkToSelf(GetFarmAnimalName(id) + "吃得津津有味！" + "（等级" + farmAnimalLevel[id] + ")");
+            curFarmAnimal = id;
+            givingAnimalFood = true;
+            NotificationMessage(GetFarmAnimalName(id) + "饿了。选一份" + GetItemName(282) + "喂它吧！");
+            ChooseFromInventoryFor(adjacentObj[facingDir]);
         }
         else
         {
             TalkToSelf(GetFarmAnimalName(id) + "饿了。我得先买些" + GetItemName(282) + "才行！");
         }
+    }
+
+    //It eats one Animal Food, grows a level and has its drop ready
+    void FeedAnimal(int id)
+    {
+        inventory[282]--;
+        AudioClip[] animalSound = { chickenSound, cowSound, pigSound, sheepSound };
+        audio.PlayOneShot(animalSound[id / 3], MenuScript.soundEffectsVolume);
+        farmAnimalWant[id] = 0;
+        farmAnimalLevel[id]++;
+        //Egg, milk, shroom or fleece; the golden one is likelier the higher the animal's level
+        farmAnimalDrop[id] = 241 + (id / 3) * 2 + (Random.Range(0, 100) < farmAnimalLevel[id] ? 1 : 0);
+        farmAnimalObj[id].SendMessage("InitDrop");
+        AddDayEXP(2);
+        AddEXP(5, 2);
+        TalkToSelf(GetFarmAnimalName(id) + "吃得津津有味！" + "（等级" + farmAnimalLevel[id] + ")");
     }
 
     IEnumerator AnimAcquireAnimalDrop(int id)
