@@ -373,12 +373,7 @@ public partial class GameScript : MonoBehaviour
                 {
                     if (questType[q] == 3 && questId[q] == itemStand[i] && questQCompleted[q] < questQ[q])
                     {
-                        questQCompleted[q]++;
-                        if (questQCompleted[q] >= questQ[q])
-                        {
-                            questNeedToActivate[q] = 1;
-                            EnableQuestExcla();
-                        }
+                        AddQuestProgress(q);
                     }
                 }
             }
