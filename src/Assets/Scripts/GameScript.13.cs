@@ -281,6 +281,14 @@ public partial class GameScript : MonoBehaviour
         Inventory();
     }
 
+    //The choice is made: the inventory closes and the arrow and the camera come back to the player
+    void EndChoosingFromInventory()
+    {
+        menuInventory.SetActive(false);
+        verticalArrow.SetActive(false);
+        Camera.main.SendMessage("SetTarget", playerTransform);
+    }
+
     //An inventory slot's button: while choosing for an item stand, the kitchen or a hungry animal, the slot's item goes there
     public void SelectInventorySlot(int slot)
     {
@@ -312,10 +320,8 @@ public partial class GameScript : MonoBehaviour
                 ErrorMessage(GetFarmAnimalName(curFarmAnimal) + "只吃" + GetItemName(282) + "！");
                 return;
             }
-            menuInventory.SetActive(false);
             givingAnimalFood = false;
-            verticalArrow.SetActive(false);
-            Camera.main.SendMessage("SetTarget", playerTransform);
+            EndChoosingFromInventory();
             errorMessageObj.SetActive(false);
             FeedAnimal(curFarmAnimal);
             return;
@@ -329,11 +335,9 @@ public partial class GameScript : MonoBehaviour
             isMyItemInItemStand[curItemStand] = true;
             RefreshItemStands();
             audio.PlayOneShot(placeItemSound, MenuScript.soundEffectsVolume);
-            menuInventory.SetActive(false);
             placingItemStand = false;
             interacting = false;
-            verticalArrow.SetActive(false);
-            Camera.main.SendMessage("SetTarget", playerTransform);
+            EndChoosingFromInventory();
         }
         else
         {
@@ -341,11 +345,9 @@ public partial class GameScript : MonoBehaviour
             RefreshInventory();
             if (GetTotalActiveIngredients() == 9)
             {
-                menuInventory.SetActive(false);
                 addingIngredient = false;
                 interacting = false;
-                verticalArrow.SetActive(false);
-                Camera.main.SendMessage("SetTarget", playerTransform);
+                EndChoosingFromInventory();
             }
             else if (inventorySlotObj[slot].activeSelf)
             {
