@@ -1368,7 +1368,7 @@ public partial class Dialogue : UnityEngine.MonoBehaviour{
 						case 0: s = "那个…"; break;
 						case 1: s = "你…你有喜欢的人吗，在"+TN()+"?"; break;
 						case 2: s = "我很高兴看到有一个地方可以让我遇见陌生人。"; break;
-						case 3: s = "我在洞穴里是很孤独的。"; LVLUP(); STL(19); break;
+						case 3: s = "我在洞穴里是很孤独的。"; LVLUP(); STL(21); break;
 					default: s = "*"; break;
 					}
 					break;
@@ -1486,7 +1486,7 @@ public partial class Dialogue : UnityEngine.MonoBehaviour{
 						case 0: s = SN()+"...这名字好。"; break;
 						case 1: s = "谢谢你的帮忙。"; break;
 						case 2: s = "嘿，我可以问你一些问题吗？"; break;
-						default: s = "*"; LVLUP(); break;
+						default: s = "*"; GameScript.townsfolkLevel[curTownsfolk] = 11; break; //on to its everyday lines: levels 3 to 10 are Lilith's
 			}break;
 			
 			case 3: if(GameScript.tdc==0){s = "But...";}else{s = "*"; GameScript.townsfolkLevel[curTownsfolk]+=1;} break;

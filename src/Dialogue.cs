@@ -12,7 +12,7 @@ public partial class Dialogue : MonoBehaviour
         {
             case "Willow":
                 curTownsfolk = 1;
-                switch (Random.Range(0, cases))
+                switch (Random.Range(0, cases + 2))
                 {
                     case 0:
 						moda="骗人，我今天的发型很难看啊！你人真好，"+N()+".";
@@ -73,7 +73,7 @@ public partial class Dialogue : MonoBehaviour
 				break;
 			case "Laura":
 				curTownsfolk = 4;
-				switch (Random.Range(0, cases))
+				switch (Random.Range(0, cases + 2))
 				{
 					case 0:
 						moda="什么？你-你……觉得我很漂亮？";
@@ -614,7 +614,7 @@ public partial class Dialogue : MonoBehaviour
 
 			case "Dalton":
 				curTownsfolk = 2;
-				switch (Random.Range(0, 5))
+				switch (Random.Range(0, cases))
 				{
 					case 0:
 						moda="哇哦！约会听起来超级有趣！";
@@ -633,7 +633,7 @@ public partial class Dialogue : MonoBehaviour
 
 			case "Dudley":
 				curTownsfolk = 3;
-				switch (Random.Range(0, cases + 1))
+				switch (Random.Range(0, cases + 2))
 				{
 					case 0:
 						moda="我一直都知道你会成为一个好人。";

@@ -1150,7 +1150,7 @@ private void RefreshPassiveBonuses()
 				passiveBonusImage[i].sprite = hobbySprite[passiveBonusArray[i].id];
 			else
 				passiveBonusImage[i].sprite = passiveBonusDewdropSprite;
-			passiveBonusBar[i].transform.localScale = new Vector3(passiveBonusArray[i].exp / 10.0f, 1, 1);
+			passiveBonusBar[i].transform.localScale = new Vector3(passiveBonusArray[i].exp / (float)rng, 1, 1);
 		}
 	}
 }

@@ -1035,9 +1035,9 @@ public partial class GameScript : MonoBehaviour
         if (flag)
         {
             this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("CloseDoor", SendMessageOptions.DontRequireReceiver);
+            CameraScript.followingPlayer = false;
+            Camera.main.transform.position = new Vector3(this.townsfolkHouseObj[this.curDonatingStructure].transform.position.x + 0.2f, this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y + 0.5f, -5f);
         }
-        CameraScript.followingPlayer = false;
-        Camera.main.transform.position = new Vector3(this.townsfolkHouseObj[this.curDonatingStructure].transform.position.x + 0.2f, this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y + 0.5f, -5f);
         bool flag2 = dayEXP >= this.maxDayEXP - 20;
         if (flag2)
         {
@@ -1052,14 +1052,17 @@ public partial class GameScript : MonoBehaviour
         this.menuSaw.SetActive(false);
         this.menuForge.SetActive(false);
         this.FadeInFast();
-        while (Camera.main.transform.position.y > this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y)
+        while (flag && Camera.main.transform.position.y > this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y)
         {
             Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y - 0.01f, Camera.main.transform.position.z);
             yield return new WaitForSeconds(0.005f);
         }
         yield return new WaitForSeconds(0.02f);
         this.audio.PlayOneShot(this.levelupSound, MenuScript.soundEffectsVolume);
-        this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("SetSprite", structureUpgradeEXP[this.curDonatingStructure]);
+        if (flag)
+        {
+            this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("SetSprite", structureUpgradeEXP[this.curDonatingStructure]);
+        }
         yield return new WaitForSeconds(0.4f);
         this.FadeOutFast();
         yield return new WaitForSeconds(0.4f);

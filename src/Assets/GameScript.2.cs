@@ -55,7 +55,9 @@ public partial class GameScript : MonoBehaviour {
 		}
 
 		audio.PlayOneShot(pingSound, MenuScript.soundEffectsVolume);
-		StartCoroutine(DisableExclamation());
+		if(disableExclamationCoroutine != null) StopCoroutine(disableExclamationCoroutine);
+		disableExclamationCoroutine = DisableExclamation();
+		StartCoroutine(disableExclamationCoroutine);
 	}
 
 	void Exclamation(GameObject g) {
@@ -66,7 +68,9 @@ public partial class GameScript : MonoBehaviour {
 		}
 
 		audio.PlayOneShot(pingSound, MenuScript.soundEffectsVolume);
-		StartCoroutine(DisableExclamation());
+		if(disableExclamationCoroutine != null) StopCoroutine(disableExclamationCoroutine);
+		disableExclamationCoroutine = DisableExclamation();
+		StartCoroutine(disableExclamationCoroutine);
 	}
 
 	IEnumerator DisableExclamation() {

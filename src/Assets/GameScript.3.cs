@@ -444,7 +444,7 @@ public partial class GameScript : MonoBehaviour
         Vector3 startPos = playerTransform.position;
 
         yield return StartCoroutine(Move(playerTransform.gameObject, new string[] { "Up", "Up", "Left", "Left", "FaceRight" }));
-        yield return StartCoroutine(Move(spawnedTownsfolkObj[2], new string[] { "FaceUp" }));
+        yield return StartCoroutine(Move(spawnedTownsfolkObj[1], new string[] { "FaceUp" }));
 
         spawnedTownsfolkObj[1].SendMessage("SetPos", startPos);
 

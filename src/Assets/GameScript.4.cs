@@ -132,9 +132,9 @@ public partial class GameScript : MonoBehaviour
 			{
 				mapDataObjectString = ScanMapForObjects();
 			}
-			if(Input.GetKeyDown(KeyCode.J))
+			if(Input.GetKeyDown(KeyCode.J) && CameraScript.followingPlayer)
 				CameraScript.followingPlayer = false;
-			if(Input.GetKeyDown(KeyCode.J))
+			else if(Input.GetKeyDown(KeyCode.J))
 				CameraScript.followingPlayer = true;
 			
 			if(Input.GetKeyDown(KeyCode.N))

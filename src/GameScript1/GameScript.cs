@@ -223,13 +223,13 @@ public partial class GameScript : MonoBehaviour {
         townsfolkToAddHeartEXP = 0;
     }
     public void AddHeartEXP() {
-        AddDayEXP(5);
         townsfolkHeartEXPTemp[townsfolkToAddHeartEXP] += 12;
         if (spawnedTownsfolkObj[townsfolkToAddHeartEXP] != null) {
             ShowHeartParticles(spawnedTownsfolkObj[townsfolkToAddHeartEXP].transform);
         } else if (adjacentObj[facingDir] != null) {
             ShowHeartParticles(adjacentObj[facingDir].transform);
         }
+        AddDayEXP(5);
         townsfolkToAddHeartEXP = 0;
     }
     public void AddHeartEXP(int townsfolk, int value) {
@@ -344,7 +344,7 @@ public partial class GameScript : MonoBehaviour {
                 Vector2 origin = new Vector2(num, num2 - 0.05f - (float)num5 * 0.1f);
                 RaycastHit2D raycastHit2D = Physics2D.Raycast(origin, Vector2.zero, 0f, (int)spawnMask);
                 if (!raycastHit2D) {
-                    result = new Vector3(num, num2 - (float)num5 * 0.1f, num2 - (float)num5 * 0.1f * 0.001f);
+                    result = new Vector3(num, num2 - (float)num5 * 0.1f, (num2 - (float)num5 * 0.1f) * 0.001f);
                     break;
                 }
             } else if (num3 == 1) {
@@ -358,7 +358,7 @@ public partial class GameScript : MonoBehaviour {
                 Vector2 origin3 = new Vector2(num, num2 - 0.05f + (float)num5 * 0.1f);
                 RaycastHit2D raycastHit2D3 = Physics2D.Raycast(origin3, Vector2.zero, 0f, (int)spawnMask);
                 if (!raycastHit2D3) {
-                    result = new Vector3(num, num2 + (float)num5 * 0.1f, num2 + (float)num5 * 0.1f * 0.001f);
+                    result = new Vector3(num, num2 + (float)num5 * 0.1f, (num2 + (float)num5 * 0.1f) * 0.001f);
                     break;
                 }
             } else if (num3 == 3) {

@@ -183,22 +183,22 @@ public partial class GameScript : MonoBehaviour
                     if (questType[i] == 1)
                     {
                         questIcon[i].sprite = itemSprite[questId[i]];
-                        txtQuest[i].text = dialogue.GetDeliveryText(this.name, GetItemName(questId[i]));
+                        txtQuest[i].text = dialogue.GetDeliveryText(GetTownsfolkName(questTownsfolk[i]), GetItemName(questId[i]));
                     }
                     else if (questType[i] == 2)
                     {
                         questIcon[i].sprite = hobbySprite[questId[i]];
-                        txtQuest[i].text = dialogue.GetHobbyText(this.name, questId[i], questQ[i]);
+                        txtQuest[i].text = dialogue.GetHobbyText(GetTownsfolkName(questTownsfolk[i]), questId[i], questQ[i]);
                     }
                     else if (questType[i] == 3)
                     {
                         questIcon[i].sprite = itemSprite[questId[i]];
-                        txtQuest[i].text = dialogue.GetSellText(this.name,GetItemNamePlural(questId[i]), questQ[i]);
+                        txtQuest[i].text = dialogue.GetSellText(GetTownsfolkName(questTownsfolk[i]), GetItemNamePlural(questId[i]), questQ[i]);
                     }
                     else if (questType[i] == 4)
                     {
                         questIcon[i].sprite = recipeSprite[questId[i]];
-                        txtQuest[i].text = dialogue.GetFoodText(this.name, GetRecipeName(questId[i]));
+                        txtQuest[i].text = dialogue.GetFoodText(GetTownsfolkName(questTownsfolk[i]), GetRecipeName(questId[i]));
                     }
                     
                     questIcon[i].SetNativeSize();

@@ -933,7 +933,7 @@ public partial class GameScript : MonoBehaviour {
 
 	string GetItemNamePlural(int id) {
 		string name = GetItemName(id);
-		if ((id >= 60 && id < 80) || (id >= 100 && id < 240)) {
+		if (((id >= 60 && id < 80) || (id >= 100 && id < 240)) && !name.EndsWith("fish") && !name.EndsWith("s") && !name.EndsWith(")")) {
 			name = name + "s";
 		}
 		if (id == 121) {

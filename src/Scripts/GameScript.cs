@@ -269,7 +269,7 @@ public partial class GameScript : MonoBehaviour
 			talkPhasing = false;
 			complimenting = false;
 
-			int curTownsfolk = GetTownsfolkID(adjacentObj[facingDir].name);
+			int curTownsfolk = townsfolkToAddHeartEXP;
 
 			if(townsfolkCanRomance[curTownsfolk] == 1){
 				timesFlirted[curTownsfolk] += 1;
@@ -299,7 +299,7 @@ public partial class GameScript : MonoBehaviour
 
 			talkingToSelf = false;
 
-			townsfolkToAddHeartEXP = GetTownsfolkID(adjacentObj[facingDir].name);
+			townsfolkToAddHeartEXP = curTalkingNPC;
 
 
 			AddHeartEXP(townsfolkToAddHeartEXP, 10);

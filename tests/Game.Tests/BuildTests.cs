@@ -196,6 +196,13 @@ public class BuildTests : PlayerSession
         Enter("SelectBuildOption 0");
         Do("press Submit", "wait 0.1");
         Assert.Contains("txtbuildCost[0]: 2 | 0", Screen());
+
+        // choosing another with the bed under the cursor steps the player off it, drawn at the depth of the new tile
+        Random.InitState(1);    //downwards
+        Do("press Escape", "wait 0.1");
+        OpenPage(3, 0);
+        Enter("SelectBuildOption 0");
+        Assert.True(Script<PlayerController>().transform.position == new Vector3(10.2f, 0.3f, 0.0003f));
         QuitFromEditMode();
         GameData saved = Saved(1);
         Assert.Equal((3, 5), (saved.wallpaper[0], saved.flooring[0]));

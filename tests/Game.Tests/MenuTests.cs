@@ -82,7 +82,9 @@ public class MenuTests : PlayerSession
         Do("click MenuScript.KeyboardSelect a", "click MenuScript.KeyboardSelect x", "click MenuScript.KeyboardSelect e",
            "click MenuScript.KeyboardBackspace", "click MenuScript.KeyboardSelect l");
         Assert.Contains("txtkeyboard[0]: A", Screen());
-        Do("click MenuScript.KeyboardDone", "wait 1.2");
+        Do("click MenuScript.KeyboardDone");
+        Assert.All(Saved(0).itemStand, id => Assert.Equal(-1, id));     //the item stands start empty
+        Do("wait 1.2");
 
         GameData saved = JsonUtility.FromJson<GameData>(File.ReadAllText(SavePath(0)));
         Assert.Equal("Axl", saved.playerName);

@@ -67,7 +67,17 @@ public class PlaySceneTests : PlayerSession
     [Fact]
     public void ContinuingASaveRestoresItsState()
     {
-        Continue();
+        // a building that the scene holds on its map and the save does not is taken off
+        GameObject tavern = null;
+        WriteSave(1, PlayedSave());
+        Start();
+        Engine.SceneBuilder = scene =>
+        {
+            Scenes.Build(scene);
+            if (scene == "Scene1") (tavern = Solid(new GameObject("Tavern"), "structure", 25)).transform.position = new Vector3(-1.4f, -1.5f, 0f);
+        };
+        Do("wait 0.2", "click MenuScript.Play", "click MenuScript.SelectSaveFile 1", "wait 2.2");
+        Assert.False(tavern.activeSelf);
         Assert.Equal((3, 2, 1, 2), (GameScript.day, GameScript.week, GameScript.season, GameScript.year));
         Assert.Equal(120, GameScript.actualDew);
         Assert.Equal(4, GameScript.townsfolkLevel[1]);

@@ -56,6 +56,23 @@ public class TalkTests : PlayerSession
     }
 
     [Fact]
+    public void TheStrangerOnceNamedGoesOnToTheirOwnEverydayLines()
+    {
+        GameData save = Save(6);
+        save.townsfolkLevel[13] = 2;
+        ContinueWith(save, (13, "Stranger", below));
+        for (int talk = 0; talk < 3; talk++)
+        {
+            Do("press DownArrow", "wait 0.3", "press Submit", "wait 0.5", "click GameScript.Talk", "wait 0.8");
+            SubmitUntil(() => !GameScript.talking);
+            Do("wait 0.5");
+        }
+        Assert.Equal((0, 0), (GameScript.cutsceneLevel[9], GameScript.discoverLevel[127]));     //Lilith's arrival and house
+        Assert.Equal(11, GameScript.townsfolkLevel[13]);
+        NoExceptions();
+    }
+
+    [Fact]
     public void AComplimentIsOfferedFromLevel3OnceADayAndItsHeartEXPCountsAtNight()
     {
         GameData save = Save(4);
@@ -94,7 +111,10 @@ public class TalkTests : PlayerSession
     [Fact]
     public void AHangoutTownsfolkFollowsThePlayerUntilItStops()
     {
-        ContinueWith(Save(6, true), (1, "Willow", below));
+        GameData save = Save(37, true);     //past her story
+        save.townsfolkTalkedTo = new int[50];
+        save.townsfolkTalkedTo[1] = 1;      //her everyday lines, which end with heart EXP
+        ContinueWith(save, (1, "Willow", below));
         GameObject willow = GameObject.Find("Willow");
         Do("press DownArrow", "wait 0.3", "press Submit", "wait 0.5");
         Assert.Contains("bHangout", Panels());
@@ -111,10 +131,17 @@ public class TalkTests : PlayerSession
         Do("press LeftArrow", "wait 0.3", "press Submit", "wait 0.5");
         Assert.Contains("menuInteract", Panels());
         Assert.DoesNotContain("bHangout", Panels());
-        Random.InitState(2);
+        Random.InitState(11);
         Do("click GameScript.Compliment", "wait 0.8");
         SubmitUntil(() => !GameScript.talking);
         Assert.Contains("txtFoundDewdrops: Jo！我在地上找到了些露珠！", Screen());
+
+        // so may a talk's (this seed does): its heart EXP still goes to her, none to anyone else
+        Do("wait 2", "press Submit", "wait 0.5");
+        Random.InitState(7);
+        Do("click GameScript.Talk", "wait 0.8");
+        SubmitUntil(() => !GameScript.talking);
+        Assert.Contains("menuHangout", Panels());
 
         // quitting first ends the hangout: she stays behind
         QuitToMenu();
@@ -124,8 +151,8 @@ public class TalkTests : PlayerSession
         Assert.True((Vector2)willow.transform.position == new Vector2(0.3f, 0.7f));
         QuitToMenu();
         GameData saved = Saved(1);
-        Assert.Equal(140, saved.dew);
-        Assert.Equal(22, saved.townsfolkHeartEXPTemp[1]);
+        Assert.Equal(160, saved.dew);
+        Assert.Equal((0, 36), (saved.townsfolkHeartEXPTemp[0], saved.townsfolkHeartEXPTemp[1]));
         NoExceptions();
     }
 

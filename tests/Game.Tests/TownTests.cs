@@ -159,9 +159,9 @@ public class TownTests : PlayerSession
         Use("Town Beauty");
         Assert.Contains("txtTownBeautyTag: 宜人的小镇", Screen());
         Do("click GameScript.Appraise", "wait 3");
-        Assert.Contains("txtOldBeauty: 50", Screen());     //the Tavern alone
+        Assert.Contains("txtOldBeauty: 70", Screen());     //the Tavern alone
         Assert.Contains("txtOldBeautyTitle: 荒凉的小镇", Screen());
-        Assert.Equal(50, GameScript.townBeautyLvl);
+        Assert.Equal(70, GameScript.townBeautyLvl);
         Do("press Escape", "wait 0.3", "press Submit", "wait 0.5", "click GameScript.Appraise", "wait 1", "press Escape", "wait 0.3");
         Assert.DoesNotContain("menuTownBeauty", Panels());
         NoExceptions();

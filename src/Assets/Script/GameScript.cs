@@ -647,7 +647,7 @@ public partial class GameScript : MonoBehaviour
 				}
 				else
 				{
-					QuestionMark (adjacentObj[facingDir]);
+					Exclamation (adjacentObj[facingDir]);
 				}
 				yield return new WaitForSeconds(0.5f);
 				StartCoroutine(TalkPhase(curTownsfolkName));

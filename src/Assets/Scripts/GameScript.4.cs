@@ -369,12 +369,12 @@ public partial class GameScript : MonoBehaviour{
   private int GetBuildItemValue(int id){
     int value = 200;
 
-    if(id % 2 == 0){
+    if(id % 4 == 0){
+      value = 350;
+    } else if(id % 2 == 0){
       value = 250;
     } else if (id % 3 == 0){
       value = 300;
-    } else if (id % 4 == 0){
-      value = 350;
     }
 
     switch(id){
@@ -679,7 +679,7 @@ public partial class GameScript : MonoBehaviour{
         AdjacentObjectCheck();
         AddEXP(8, 2);
       } else if(adjacentObj[facingDir].tag == "delucaAnimal"){
-        if(curBuyId > 100){
+        if(curBuyId >= 100){
           delucaBuildItemObj.SetActive(false);
           discoverLevel[curBuyId] = 1;
           Unlock(curBuyId);
@@ -725,7 +725,7 @@ public partial class GameScript : MonoBehaviour{
   private bool HitElevationEdge1(Vector2 p){
     Vector2 direction = p;
 
-    RaycastHit2D hit = Physics2D.Raycast(direction, Vector2.zero, 10f, 0);
+    RaycastHit2D hit = Physics2D.Raycast(direction, Vector2.zero, 10f, 2048);
 
     bool adjacentGround1 = false;
     if(hit && hit.transform.gameObject.name == "ElevationEdges1"){

@@ -293,8 +293,8 @@ public partial class GameScript : MonoBehaviour {
 
         //Score bar animation
         for (int i = 0; i < 5; i++) {
-            audio.PlayOneShot(levelupSound, MenuScript.soundEffectsVolume);
             if (eventScore[todaysEvent] >= e.thresholds[i] && oldScore < e.thresholds[i]) {
+                audio.PlayOneShot(levelupSound, MenuScript.soundEffectsVolume);
                 scoreBar[i].sprite = thresholdCompleteSprite;
                 if (e.rewardIds[i] > 1000) {
                     Unlock(e.rewardIds[i] - 1000);

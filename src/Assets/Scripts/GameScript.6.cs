@@ -32,7 +32,7 @@ public partial class GameScript : MonoBehaviour
 
 	private void AddToPersonalGoals(string s, int id)
 	{
-		if (this.hangingOut)
+		if (this.hangingOut && s == "Hobby_Perform")
 		{
 			for (int i = 0; i < 5; i++)
 			{

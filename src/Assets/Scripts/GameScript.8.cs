@@ -744,7 +744,7 @@ public partial class GameScript : MonoBehaviour {
     }
 
     private GameObject GetFirstActiveInventoryButton() {
-        GameObject ga = new GameObject();
+        GameObject ga = null;
         for(int i = 0; i < 70; i++) {
             if (inventorySlotObj[i].activeSelf) {
                 ga = inventorySlotObj[i];

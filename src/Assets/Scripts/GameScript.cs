@@ -1328,6 +1328,7 @@ public partial class GameScript : MonoBehaviour
     private GameObject willowObj;
     private int startingChestCounter;
     private IEnumerator ErrorMessageCoroutine;
+    private IEnumerator disableExclamationCoroutine;
     private PlayerController playerController;
     public bool debugMode;
     private string curLocation;

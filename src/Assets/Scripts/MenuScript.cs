@@ -895,7 +895,7 @@ public class MenuScript : MonoBehaviour
             gameData[curSave].cutsceneLevel = new int[20];
             gameData[curSave].inventory = new int[400];
             gameData[curSave].museumDonatedItem = new bool[400];
-            gameData[curSave].itemStand = new int[8];
+            gameData[curSave].itemStand = xx;
             gameData[curSave].isMyItemInItemStand = new bool[8];
             gameData[curSave].discoverLevel = new int[1000];
             gameData[curSave].chestRewardID = new int[2500];
@@ -1126,8 +1126,8 @@ public class MenuScript : MonoBehaviour
 
     private void CharacterCreate()
     {
-        RefreshCharacter();
         RefreshCreateCharacter();
+        RefreshCharacter();
         menuCharacterCreate.SetActive(true);
         SetButton(bLeftHair);
     }
@@ -1166,6 +1166,7 @@ public class MenuScript : MonoBehaviour
         skinImage.sprite = Resources.Load<Sprite>("player/skin" + curSkin);
         outfitImage.sprite = Resources.Load<Sprite>("player/outfit" + curOutfit);
         hairImage.sprite = Resources.Load<Sprite>("player/hair" + curHair + "c" + curColor);
+        RefreshCharacter();
     }
 
 

@@ -766,7 +766,7 @@ public partial class GameScript : MonoBehaviour
             {
                 Vector2 rayOrigin = new Vector2(objStartX + (0.1f * i), objStartY + (0.1f * j) - 0.05f);
 
-                RaycastHit2D checkForObject = Physics2D.Raycast(rayOrigin, Vector2.zero, 0f, (1 << 10), (1 << 25)); //Check for Object Level Map
+                RaycastHit2D checkForObject = Physics2D.Raycast(rayOrigin, Vector2.zero, 0f, (1 << 10) | (1 << 25)); //Check for Object Level Map
                 if (checkForObject)
                 {
                     if (checkForObject.transform.gameObject.tag == "stand") //Animation can destroy

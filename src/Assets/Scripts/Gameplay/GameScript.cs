@@ -92,7 +92,7 @@ public partial class GameScript : MonoBehaviour
             editRoomSelector.SetActive(true);
             whiteSquareObj.SetActive(true);
             SetButton(null);
-            SetPointerOnButton(bAction[curAction].GetComponent<RectTransform>());
+            SetPointerOnButton(bActionIndoor[curAction].GetComponent<RectTransform>());
             canPlaceTile = false;
             building = true;
             inEditMode = false;
@@ -110,7 +110,7 @@ public partial class GameScript : MonoBehaviour
             editRoomSelector.SetActive(true);
             whiteSquareObj.SetActive(true);
             SetButton(null);
-            SetPointerOnButton(bAction[curAction].GetComponent<RectTransform>());
+            SetPointerOnButton(bActionIndoor[curAction].GetComponent<RectTransform>());
             canPlaceTile = false;
             building = true;
             inEditMode = false;
