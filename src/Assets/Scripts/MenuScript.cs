@@ -895,7 +895,6 @@ public class MenuScript : MonoBehaviour
             gameData[curSave].cutsceneLevel = new int[20];
             gameData[curSave].inventory = new int[400];
             gameData[curSave].museumDonatedItem = new bool[400];
-            gameData[curSave].itemStand = xx;
             gameData[curSave].isMyItemInItemStand = new bool[8];
             gameData[curSave].discoverLevel = new int[1000];
             gameData[curSave].chestRewardID = new int[2500];
@@ -1163,9 +1162,6 @@ public class MenuScript : MonoBehaviour
         curColor = Random.Range(0, 7);
         curOutfit = Random.Range(0, 7);
 
-        skinImage.sprite = Resources.Load<Sprite>("player/skin" + curSkin);
-        outfitImage.sprite = Resources.Load<Sprite>("player/outfit" + curOutfit);
-        hairImage.sprite = Resources.Load<Sprite>("player/hair" + curHair + "c" + curColor);
         RefreshCharacter();
     }
 
