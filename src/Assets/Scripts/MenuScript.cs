@@ -175,12 +175,12 @@ public class MenuScript : MonoBehaviour
     private void SetCurActionObj(RectTransform t)
     {
         curActionObj.transform.SetParent(t);
-        int xx = 0;
+        int xOffset = 0;
         if (t.rect.width <= 12)
         {
-            xx = -1;
+            xOffset = -1;
         }
-        curActionObj.GetComponent<RectTransform>().localPosition = new Vector2((t.rect.width / 2f * -1f)+xx, 0f);
+        curActionObj.GetComponent<RectTransform>().localPosition = new Vector2((t.rect.width / 2f * -1f)+xOffset, 0f);
         curActionObj.SetActive(true);
         curActionSpriteAnim.GetComponent<Animation>().Play();
     }
@@ -197,9 +197,9 @@ public class MenuScript : MonoBehaviour
 
         if (PlayerPrefs.GetInt("resolutionX") == 0)
         {
-            Resolution curResolution = Screen.currentResolution;
-            GameScript.resolutionX = curResolution.width;
-            GameScript.resolutionY = curResolution.height;
+            Resolution screenResolution = Screen.currentResolution;
+            GameScript.resolutionX = screenResolution.width;
+            GameScript.resolutionY = screenResolution.height;
             PlayerPrefs.SetInt("resolutionX", GameScript.resolutionX);
             PlayerPrefs.SetInt("resolutionY", GameScript.resolutionY);
             PlayerPrefs.SetFloat("musicVolume", 0.5f);
@@ -346,12 +346,12 @@ public class MenuScript : MonoBehaviour
                 txtkeyboard[i].text = string.Empty;
             }
         }
-        int xx = keyboardString.Length;
-        if (xx == 12)
+        int blockSlot = keyboardString.Length;
+        if (blockSlot == 12)
         {
-            xx = 11;
+            blockSlot = 11;
         }
-        keyboardBlock.transform.localPosition = new Vector2(xx * 10 + (-55.5f), keyboardBlock.transform.localPosition.y);
+        keyboardBlock.transform.localPosition = new Vector2(blockSlot * 10 + (-55.5f), keyboardBlock.transform.localPosition.y);
     }
 
 
@@ -959,82 +959,82 @@ public class MenuScript : MonoBehaviour
 
 
     private string GetSkinName(int a) {
-        string xx = string.Empty;
+        string skinName = string.Empty;
         switch (a)
         {
-            case 0: xx = "Ivory"; break;
-            case 1: xx = "Honey"; break;
-            case 2: xx = "Chestnut"; break;
+            case 0: skinName = "Ivory"; break;
+            case 1: skinName = "Honey"; break;
+            case 2: skinName = "Chestnut"; break;
         }
-        return xx;
+        return skinName;
     }
 
 
 
     private string GetHairName(int a) {
-        string xx = string.Empty;
+        string hairName = string.Empty;
         switch (a) {
-            case 0: xx = "Short";  break;
-            case 1: xx = "Long";   break;
-            case 2: xx = "Hero";   break;
-            case 3: xx = "Wavy";   break;
-            case 4: xx = "Fuzz";   break;
-            case 5: xx = "Ponytail";  break;
-            case 6: xx = "Smooth";    break;
-            case 7: xx = "Smooth";  break;
+            case 0: hairName = "Short";  break;
+            case 1: hairName = "Long";   break;
+            case 2: hairName = "Hero";   break;
+            case 3: hairName = "Wavy";   break;
+            case 4: hairName = "Fuzz";   break;
+            case 5: hairName = "Ponytail";  break;
+            case 6: hairName = "Smooth";    break;
+            case 7: hairName = "Smooth";  break;
         }
-        return xx;
+        return hairName;
     }
 
 
 
     private string GetColorName(int a) {
-        string xx = string.Empty;
+        string colorName = string.Empty;
         switch (a) {
-            case 0: xx = "Cedar";   break;
-            case 1: xx = "Onyx";    break;
-            case 2: xx = "Lemon";     break;
-            case 3: xx = "Ruby";    break;
-            case 4: xx = "Ocean";   break;
-            case 5: xx = "Emerald";   break;
-            case 6: xx = "泡泡糖"; break;
+            case 0: colorName = "Cedar";   break;
+            case 1: colorName = "Onyx";    break;
+            case 2: colorName = "Lemon";     break;
+            case 3: colorName = "Ruby";    break;
+            case 4: colorName = "Ocean";   break;
+            case 5: colorName = "Emerald";   break;
+            case 6: colorName = "泡泡糖"; break;
         }
-        return xx;
+        return colorName;
     }
 
 
 
     private string GetOutfitName(int a) {
-        string xx = string.Empty;
+        string outfitName = string.Empty;
         switch (a) {
-            case 0: xx = "Overalls";   break;
-            case 1: xx = "Farmhand";   break;
-            case 2: xx = "Wizard";     break;
-            case 3: xx = "Grayscale";  break;
-            case 4: xx = "Lilac";      break;
-            case 5: xx = "Adventurer"; break;
-            case 6: xx = "Peasant"; break;
+            case 0: outfitName = "Overalls";   break;
+            case 1: outfitName = "Farmhand";   break;
+            case 2: outfitName = "Wizard";     break;
+            case 3: outfitName = "Grayscale";  break;
+            case 4: outfitName = "Lilac";      break;
+            case 5: outfitName = "Adventurer"; break;
+            case 6: outfitName = "Peasant"; break;
         }
-        return xx;
+        return outfitName;
     }
 
 
 
     private string GetTypeName(int a)
     {
-        string xx = string.Empty;
+        string typeName = string.Empty;
         switch (a)
         {
-            case 0: xx = "Curious"; break;
-            case 1: xx = "Kind"; break;
-            case 2: xx = "Naughty"; break;
-            case 3: xx = "Creative"; break;
-            case 4: xx = "Friendly"; break;
-            case 5: xx = "Sassy"; break;
-            case 6: xx = "Pirate"; break;
-            case 7: xx = "Bookworm"; break;
+            case 0: typeName = "Curious"; break;
+            case 1: typeName = "Kind"; break;
+            case 2: typeName = "Naughty"; break;
+            case 3: typeName = "Creative"; break;
+            case 4: typeName = "Friendly"; break;
+            case 5: typeName = "Sassy"; break;
+            case 6: typeName = "Pirate"; break;
+            case 7: typeName = "Bookworm"; break;
         }
-        return xx;
+        return typeName;
     }
 
 
