@@ -373,8 +373,7 @@ public class MenuScript : MonoBehaviour
         if (keyboardString.Length > 0)
         {
             audio.PlayOneShot(clickSelect, soundEffectsVolume);
-            string xx = keyboardString.Substring(0, (keyboardString.Length - 1));
-            keyboardString = xx;
+            keyboardString = keyboardString.Substring(0, (keyboardString.Length - 1));
             RefreshKeyboard();
         }
     }
@@ -872,8 +871,7 @@ public class MenuScript : MonoBehaviour
             gameData[curSave].daysPlayed = 1;
             gameData[curSave].playerPos = new Vector2(0, 0);
 
-            int[] xx = { -1, -1, -1, -1, -1, -1, -1, -1 };
-            gameData[curSave].itemStand = xx;
+            gameData[curSave].itemStand = new int[] { -1, -1, -1, -1, -1, -1, -1, -1 };
 
             gameData[curSave].generalShopLevel = 0;
             gameData[curSave].generalShopItemID = new int[6];
@@ -1065,7 +1063,7 @@ public class MenuScript : MonoBehaviour
         {
             deleteCounter = 0;
             curDeletingCounter = a;
-            int xx = DeleteCounter();
+            DeleteCounter();
         }
     }
 
