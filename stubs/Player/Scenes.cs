@@ -20,8 +20,7 @@ public static class Scenes
 
     static Camera MainCamera()
     {
-        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
-        return camera.AddComponent<Camera>();
+        return new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
     }
 
     static void Menu()

@@ -86,11 +86,11 @@ public class PlayerController : MonoBehaviour
         gameScript.outfitSpriteObj.GetComponent<Animator>().Play(state);
     }
 
-    void SetSpritesEnabled(bool b)
+    void SetSpritesEnabled(bool visible)
     {
-        gameScript.skinSpriteObj.enabled = b;
-        gameScript.hairSpriteObj.enabled = b;
-        gameScript.outfitSpriteObj.enabled = b;
+        gameScript.skinSpriteObj.enabled = visible;
+        gameScript.hairSpriteObj.enabled = visible;
+        gameScript.outfitSpriteObj.enabled = visible;
     }
 
     public void MoveDown()
