@@ -70,7 +70,7 @@ public partial class GameScript : MonoBehaviour
         {
             bonusPlus.SetActive(true);
             audio.PlayOneShot(restSound, MenuScript.soundEffectsVolume);
-            switch(UnityEngine.Random.Range(0, 5))
+            switch(Random.Range(0, 5))
             {
                 case 0:
                     NotificationMessage( "美美地睡了一觉后，我感觉精神满满了！");
@@ -93,7 +93,7 @@ public partial class GameScript : MonoBehaviour
         {
             bonusPlus.SetActive(false);
             audio.PlayOneShot(noRestSound, MenuScript.soundEffectsVolume);
-            switch (UnityEngine.Random.Range(0, 5))
+            switch (Random.Range(0, 5))
             {
                 case 0:
                     NotificationMessage( "昨天晚上没有睡好觉……今天感觉好烦啊。");
@@ -135,7 +135,7 @@ public partial class GameScript : MonoBehaviour
             {
                 for (int i = 0; i < 5; i++)
                 {
-                    eventInfoInt[i] = UnityEngine.Random.Range(140, 146);
+                    eventInfoInt[i] = Random.Range(140, 146);
                     eventInfoString[i] = string.Empty;
                 }
             }
@@ -150,13 +150,13 @@ public partial class GameScript : MonoBehaviour
                 }
                 for (int i = 0; i < 4; i++)
                 {
-                    int type = UnityEngine.Random.Range(0, 2);
+                    int type = Random.Range(0, 2);
                     if (type == 0)
                     {
-                        int randomIndex = UnityEngine.Random.Range(0, availableIds.Count);
+                        int randomIndex = Random.Range(0, availableIds.Count);
                         if (discoverLevel[availableIds[randomIndex]] != 0)
                         {
-                            eventInfoInt[i] = spriteOptions[UnityEngine.Random.Range(0, 5)];
+                            eventInfoInt[i] = spriteOptions[Random.Range(0, 5)];
                             eventInfoInt2[i] = 0;
                         }
                         else
@@ -168,7 +168,7 @@ public partial class GameScript : MonoBehaviour
                     }
                     else
                     {
-                        eventInfoInt[i] = spriteOptions[UnityEngine.Random.Range(0, 5)];
+                        eventInfoInt[i] = spriteOptions[Random.Range(0, 5)];
                         eventInfoInt2[i] = 0;
                     }
                 }
@@ -388,7 +388,7 @@ public partial class GameScript : MonoBehaviour
             }
             else
             {
-                percent = Mathf.Round((float)((float)originalPackage.remainder / (float)originalPackage.cap) * 100f);
+                percent = Mathf.Round(((float)originalPackage.remainder / originalPackage.cap) * 100f);
                 percentFinal = (int)percent;
                 txtEXPCardPercent[slot].text = percentFinal + "%";
                 expCardBar[slot].localScale = new Vector3(percentFinal / 100f, 1f, 1f);
@@ -409,7 +409,7 @@ public partial class GameScript : MonoBehaviour
             }
             else
             {
-                percent = Mathf.Round((float)((float)originalPackage.remainder / (float)originalPackage.cap) * 100f);
+                percent = Mathf.Round(((float)originalPackage.remainder / originalPackage.cap) * 100f);
                 percentFinal = (int)percent;
                 txtEXPCardPercent[slot].text = percentFinal + "%";
                 expCardBar[slot].localScale = new Vector3(percentFinal / 100f, 1f, 1f);
@@ -463,9 +463,9 @@ public partial class GameScript : MonoBehaviour
         }
         else
         {
-            percent = Mathf.Round(((float)finalPackage.remainder / (float)finalPackage.cap) * 100f);
-            int percentFinal2 = (int)percent;
-            while (percentFinal < percentFinal2)
+            percent = Mathf.Round(((float)finalPackage.remainder / finalPackage.cap) * 100f);
+            int targetPercent = (int)percent;
+            while (percentFinal < targetPercent)
             {
                 percentFinal++;
                 if (percentFinal % 14 == 0)
