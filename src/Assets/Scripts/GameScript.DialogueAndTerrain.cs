@@ -12,8 +12,8 @@ public partial class GameScript : MonoBehaviour
 {
 	//AUCTION HOUSE
 	void RefreshDeluca(){
-		int[] temp = GetUpgradeLevelAndRemainder(structureUpgradeEXP[52]);
-		if(temp[0] >= 10){
+		int[] delucaLevelInfo = GetUpgradeLevelAndRemainder(structureUpgradeEXP[52]);
+		if(delucaLevelInfo[0] >= 10){
 			cardShopObj.SetActive(true);
 			petRescueObj.SetActive(true);
 			auctionHouseObj.SetActive(true);
@@ -21,7 +21,7 @@ public partial class GameScript : MonoBehaviour
 			petRescueRUINObj.SetActive(false);
 			auctionHouseRUINObj.SetActive(false);
 		}
-		else if(temp[0] >= 6){
+		else if(delucaLevelInfo[0] >= 6){
 			cardShopObj.SetActive(true);
 			petRescueObj.SetActive(true);
 			auctionHouseObj.SetActive(false);
@@ -29,7 +29,7 @@ public partial class GameScript : MonoBehaviour
 			petRescueRUINObj.SetActive(false);
 			auctionHouseRUINObj.SetActive(true);
 		}
-		else if(temp[0] >= 3){
+		else if(delucaLevelInfo[0] >= 3){
 			cardShopObj.SetActive(false);
 			petRescueObj.SetActive(true);
 			auctionHouseObj.SetActive(false);
@@ -46,7 +46,7 @@ public partial class GameScript : MonoBehaviour
 			auctionHouseRUINObj.SetActive(true);
 		}
 
-		if(temp[0] >= 3){
+		if(delucaLevelInfo[0] >= 3){
 			gobbyFishermanObj.transform.position = new Vector3(-1.7f, -0.9f, -0.0009f);
 			gobbyFishermanObj.transform.localScale = new Vector3(-1.0f, 1.0f, 1.0f);
 		}
@@ -418,7 +418,7 @@ public partial class GameScript : MonoBehaviour
 
 		for(int i = 0; i < 10; i++){
 			if(i < 5){
-				buildTopObj[i].GetComponent<UnityEngine.UI.Button>().interactable = true;
+				buildTopObj[i].GetComponent<Button>().interactable = true;
 			}
 			editModeButton[i].interactable = true;
 		}
@@ -437,7 +437,7 @@ public partial class GameScript : MonoBehaviour
 
 		for(int i = 0; i < 10; i++){
 			if(i < 5){
-				buildTopObj[i].GetComponent<UnityEngine.UI.Button>().interactable = true;
+				buildTopObj[i].GetComponent<Button>().interactable = true;
 			}
 			editModeButton[i].interactable = true;
 		}
