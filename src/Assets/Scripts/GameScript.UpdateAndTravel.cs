@@ -66,13 +66,13 @@ public partial class GameScript : MonoBehaviour
 			else
 			{
 				Vector2 ray = new Vector2(tileHoverObj.transform.position.x, tileHoverObj.transform.position.y - 0.05f);
-				RaycastHit2D hit2 = Physics2D.Raycast(ray, Vector2.zero, 0, 1 << 23);
-				RaycastHit2D hit3 = Physics2D.Raycast(ray, Vector2.zero, 0, 1 << 25);
+				RaycastHit2D dirtHit = Physics2D.Raycast(ray, Vector2.zero, 0, 1 << 23);
+				RaycastHit2D platformHit = Physics2D.Raycast(ray, Vector2.zero, 0, 1 << 25);
 				
 				audioWalk.pitch = Random.Range(-3, 4) * 0.1f + 1;
-				if(hit3)
+				if(platformHit)
 					audioWalk.PlayOneShot(stepSound, MenuScript.soundEffectsVolume);
-				else if(hit2)
+				else if(dirtHit)
 					audioWalk.PlayOneShot(dirtSound, MenuScript.soundEffectsVolume);
 				else
 					audioWalk.PlayOneShot(grassSound, MenuScript.soundEffectsVolume);
@@ -86,8 +86,7 @@ public partial class GameScript : MonoBehaviour
 	{
 		if(debugMode)
 		{
-			float fpsCount = 0;
-			fpsCount = (int)(1f / Time.unscaledDeltaTime);
+			float fpsCount = (int)(1f / Time.unscaledDeltaTime);
 			int newFpsCount = (int) fpsCount;
 			txtFPSCounter.text = newFpsCount.ToString();
 		}
