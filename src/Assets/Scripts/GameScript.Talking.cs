@@ -10,89 +10,89 @@ public partial class GameScript : MonoBehaviour
 {
 	private string GetTownsfolkUnlock(int a)
 	{
-		string text = string.Empty;
+		string unlockText = string.Empty;
 		switch (a)
 		{
 			case 1:
-				text = "这个人已经在我的小镇上了！";
+				unlockText = "这个人已经在我的小镇上了！";
 				break;
 			case 2:
-				text = "这个人已经在我的小镇上了！";
+				unlockText = "这个人已经在我的小镇上了！";
 				break;
 			case 3:
-				text = "如果我盖更多的房子，这个人可能会访问我的小镇！";
+				unlockText = "如果我盖更多的房子，这个人可能会访问我的小镇！";
 				break;
 			case 4:
-				text = "这个人可能会在第六天来我的小镇！";
+				unlockText = "这个人可能会在第六天来我的小镇！";
 				break;
 			case 5:
-				text = "这个人可能会在第三天访问我的小镇！";
+				unlockText = "这个人可能会在第三天访问我的小镇！";
 				break;
 			case 6:
-				text = "我可能会在魔尘洞窟深处找到这个人……";
+				unlockText = "我可能会在魔尘洞窟深处找到这个人……";
 				break;
 			case 7:
-				text = "我可以在无尽森林的入口处找到这个人！";
+				unlockText = "我可以在无尽森林的入口处找到这个人！";
 				break;
 			case 8:
-				text = "我可以在赌场找到这个人！";
+				unlockText = "我可以在赌场找到这个人！";
 				break;
 			case 9:
-				text = "如果我的小镇美观达到5000点以上，这个人可能会访问我的小镇!";
+				unlockText = "如果我的小镇美观达到5000点以上，这个人可能会访问我的小镇!";
 				break;
 			case 10:
-				text = "也许我会在港口城市德卢卡的某个地方遇见这个人！";
+				unlockText = "也许我会在港口城市德卢卡的某个地方遇见这个人！";
 				break;
 			case 11:
-				text = "我可以在魔兽塔罗牌店找到这个人！";
+				unlockText = "我可以在魔兽塔罗牌店找到这个人！";
 				break;
 			case 12:
-				text = "也许这个人会在一个特殊的随机事件中访问我的小镇……";
+				unlockText = "也许这个人会在一个特殊的随机事件中访问我的小镇……";
 				break;
 			case 13:
-				text = "如果我的小镇至少有12个镇民，我可能会在无尽森林里偶遇这个人！";
+				unlockText = "如果我的小镇至少有12个镇民，我可能会在无尽森林里偶遇这个人！";
 				break;
 			case 14:
-				text = string.Empty;
+				unlockText = string.Empty;
 				break;
 			case 15:
-				text = string.Empty;
+				unlockText = string.Empty;
 				break;
 			case 24:
-				text = "Gobby";
+				unlockText = "Gobby";
 				break;
 			case 25:
-				text = "Gobby Traveler";
+				unlockText = "Gobby Traveler";
 				break;
 			case 26:
-				text = "Gobby Merchant";
+				unlockText = "Gobby Merchant";
 				break;
 			case 27:
-				text = "Mayor Wadsworth";
+				unlockText = "Mayor Wadsworth";
 				break;
 			case 28:
-				text = "Hamilton";
+				unlockText = "Hamilton";
 				break;
 			case 29:
-				text = "Archmage Fiona";
+				unlockText = "Archmage Fiona";
 				break;
 			case 30:
-				text = "Toad";
+				unlockText = "Toad";
 				break;
 			case 31:
-				text = "Olivia";
+				unlockText = "Olivia";
 				break;
 			case 32:
-				text = "Freddy";
+				unlockText = "Freddy";
 				break;
 			case 33:
-				text = "Harold Pockets";
+				unlockText = "Harold Pockets";
 				break;
 			case 34:
-				text = "Beeford";
+				unlockText = "Beeford";
 				break;
 		}
-		return text;
+		return unlockText;
 	}
 
 	private void TalkToSelf(string s)
@@ -884,8 +884,7 @@ public partial class GameScript : MonoBehaviour
 	{
 		if (keyboardString.Length > 0)
 		{
-			string s = keyboardString.Substring(0, keyboardString.Length - 1);
-			keyboardString = s;
+			keyboardString = keyboardString.Substring(0, keyboardString.Length - 1);
 			RefreshKeyboard();
 		}
 	}
@@ -1051,7 +1050,6 @@ public partial class GameScript : MonoBehaviour
 
 	private int GetDayOfYear()
 	{
-		int dayOfYear = day + (week * 7) + (season * 28);
-		return dayOfYear;
+		return day + (week * 7) + (season * 28);
 	}
 }
