@@ -20,12 +20,12 @@ public partial class GameScript : MonoBehaviour
     private void SetPointerOnButton(RectTransform t)
     {
         curActionObj.transform.SetParent(t);
-        int xx = 0;
+        int xOffset = 0;
         if (t.rect.width <= 12)
         {
-            xx = -1;
+            xOffset = -1;
         }
-        curActionObj.GetComponent<RectTransform>().localPosition = new Vector2((t.rect.width / 2f * -1f) + xx, 0f);
+        curActionObj.GetComponent<RectTransform>().localPosition = new Vector2((t.rect.width / 2f * -1f) + xOffset, 0f);
         curActionObj.SetActive(true);
         curActionSpriteAnim.Play();
     }
