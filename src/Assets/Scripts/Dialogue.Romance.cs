@@ -2,7 +2,7 @@ using UnityEngine;
 
 public partial class Dialogue : MonoBehaviour
 {
-	public string GetRomanceText(string name, int tdc)
+	public string GetRomanceText(string name, int lineNum)
 	{
 		string text = string.Empty;
 		curTownsfolk = 0;
@@ -12,7 +12,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				case 0:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "我 们 居 然 要 出 去 约 会 啊 ！ ";
@@ -35,7 +35,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 1:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "嘿 ！ 一 起 去 德 卢 卡 吧 ！ ";
@@ -49,7 +49,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 2:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "So...";
@@ -95,7 +95,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 3:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "你 帮 了 大 忙 了 ， 重 建 了 " + TN() + ".";
@@ -106,7 +106,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 4:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "我 们 又 来 了 吗 … … ";
@@ -129,7 +129,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 5:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "不 要 让 本 小 姐 等 着 啊 ！ ";
@@ -143,7 +143,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 6:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "#moveLeft";
@@ -203,7 +203,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 7:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "我 们 一 直 在 约 会 ， 我 真 的 太 开 心 了 ！ ";
@@ -214,7 +214,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 8:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "嘿 ， " + N() + ".";
@@ -237,7 +237,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 9:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "Well?";
@@ -251,7 +251,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 10:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "好 ， 好 … … 我 有 两 个 惊 喜 ！ ";
@@ -317,14 +317,14 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 11:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "Teehee...";
 						PortraitBlush();
 					}
 					break;
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 们 约 会 时 我 总 是 很 开 心 ！ ";
 					}
@@ -337,7 +337,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				case 0:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "嘿 ， " + N() + "!";
@@ -360,7 +360,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 1:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "前 进 吧 ！ 大 英 雄 和 英 雄 的 助 手 ， 要 去 港 口 城 市 德 卢 卡 约 会 了 ！ ";
@@ -374,7 +374,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 2:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "今 天 天 气 是 很 好 。 ";
@@ -417,7 +417,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				case 3:
-					switch (tdc)
+					switch (lineNum)
 					{
 						case 0:
 							text = "重 建 索 伦 你 真 是 帮 了 大 忙 ， " + N() + ".";
@@ -428,7 +428,7 @@ public partial class Dialogue : MonoBehaviour
 					}
 					break;
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "约 会 真 有 意 思 。 一 整 天 的 约 会 都 行 ！ ";
 					}
@@ -445,7 +445,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -462,7 +462,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -479,7 +479,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -496,7 +496,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -513,7 +513,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -530,7 +530,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -547,7 +547,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -564,7 +564,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -581,7 +581,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
@@ -598,7 +598,7 @@ public partial class Dialogue : MonoBehaviour
 			switch (GameScript.townsfolkRomanceLevel[curTownsfolk])
 			{
 				default:
-					if (tdc == 0)
+					if (lineNum == 0)
 					{
 						text = "我 很 享 受 我 们 的 约 会 ！ （ 临 时 文 字 ） ";
 					}
