@@ -1971,8 +1971,7 @@ public partial class Dialogue : UnityEngine.MonoBehaviour{
 				} break;
 				
 			case "Maximilian":curTownsfolk = 11;
-					var maximilianLevel = GameScript.townsfolkLevel[curTownsfolk];
-					switch(maximilianLevel){
+					switch(GameScript.townsfolkLevel[curTownsfolk]){
 						case 1: switch(GameScript.tdc){
 							case 0: s = "#faceDown"; break;
 							case 1: s = "#!"; break;
@@ -2142,8 +2141,7 @@ public partial class Dialogue : UnityEngine.MonoBehaviour{
 				}break;
 				
 			case "Iris":curTownsfolk = 12;
-					var irisLevel = GameScript.townsfolkLevel[curTownsfolk];
-					switch(irisLevel){
+					switch(GameScript.townsfolkLevel[curTownsfolk]){
 						case 1: switch(GameScript.tdc){
 							case 0: s = TN()+"真漂亮。"; break;
 							case 1: s = ""; break;
@@ -2163,8 +2161,7 @@ public partial class Dialogue : UnityEngine.MonoBehaviour{
 						default: s = GetRandomText("Iris", GameScript.tdc); break;
 					}break;
 			case "Toad":curTownsfolk = 30;
-					var toadLevel = GameScript.townsfolkLevel[curTownsfolk];
-					switch(toadLevel){
+					switch(GameScript.townsfolkLevel[curTownsfolk]){
 						case 0: switch(GameScript.tdc){
 							case 0: s = "你好啊。"; break;
 							case 1: s = "我是矿工大师托德，人们也喜欢叫我…"; break;
@@ -2203,8 +2200,7 @@ public partial class Dialogue : UnityEngine.MonoBehaviour{
 					
 					
 			case "Olivia":curTownsfolk = 31;
-					var oliviaLevel = GameScript.townsfolkLevel[curTownsfolk];
-					switch(oliviaLevel){
+					switch(GameScript.townsfolkLevel[curTownsfolk]){
 						case 0: switch(GameScript.tdc){
 							case 0: s = "你好啊！"; break;
 							case 1: s = "我是奥利维亚。负责照料无尽森林里的回转虫。"; break;
@@ -2222,8 +2218,7 @@ public partial class Dialogue : UnityEngine.MonoBehaviour{
 					
 			case "Mayor Wadsworth":curTownsfolk = 27;
 					print("GameScript.townsfolkLevel: "+GameScript.townsfolkLevel.Length);
-					var wadsworthLevel = GameScript.townsfolkLevel[curTownsfolk];
-					switch(wadsworthLevel){
+					switch(GameScript.townsfolkLevel[curTownsfolk]){
 						case 0: switch(GameScript.tdc){
 							case 0: s = "你好啊。"; break;
 							case 1: s = "我是沃兹沃斯。港口城市德卢卡的市长！"; break;
