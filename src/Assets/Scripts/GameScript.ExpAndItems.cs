@@ -5,19 +5,18 @@ using UnityEngine;
 public partial class GameScript : MonoBehaviour {
     private void AddDayEXP(int a) {
         dayEXPObjAnim.Play();
-        int num = dayEXP;
+        int previousDayEXP = dayEXP;
         dayEXP += a;
-        float num2 = (float)dayEXP / (float)maxDayEXP;
         if (hangingOut && UnityEngine.Random.Range(0, 8) == 0 && canFindDewdrops) {
             townsfolkToAddHeartEXP = curTownsfolkHangingOutId;
             AddHeartEXPNoDayEXP(2);
-            int num4 = 0;
-            num4 += 5 * townWishLevel[99 + curTownsfolkHangingOutId];
+            int dewdropBonus = 0;
+            dewdropBonus += 5 * townWishLevel[99 + curTownsfolkHangingOutId];
             if (discoverLevel[228] == 2) {
-                num4 += 10;
+                dewdropBonus += 10;
             }
-            AddDewdrops(20 + num4);
-            txtDewdropsFound.text = "+" + (20 + num4);
+            AddDewdrops(20 + dewdropBonus);
+            txtDewdropsFound.text = "+" + (20 + dewdropBonus);
             SpawnItemSprite(9999, spawnedTownsfolkObj[curTownsfolkHangingOutId].transform.position);
             txtFoundDewdrops.text = GetDewdropsText(curTownsfolkHangingOutId);
             foundDewdropsImage.sprite = townsfolkHeadSprite[curTownsfolkHangingOutId];
@@ -25,7 +24,7 @@ public partial class GameScript : MonoBehaviour {
             canFindDewdrops = false;
             StartCoroutine(EnableFindingDewdrops());
         }
-        if (num == maxDayEXP && !timerGoing && a != 0) {
+        if (previousDayEXP == maxDayEXP && !timerGoing && a != 0) {
             dayEXP = maxDayEXP;
             interacting = true;
             SetButton(null);
@@ -50,8 +49,7 @@ public partial class GameScript : MonoBehaviour {
         AdjacentObjectCheck();
     }
     private void RefreshDayEXPBar() {
-        float num = (float)dayEXP / (float)maxDayEXP;
-        barDayEXP.transform.localScale = new Vector2(num, barDayEXP.transform.localScale.y);
+        barDayEXP.transform.localScale = new Vector2((float)dayEXP / maxDayEXP, barDayEXP.transform.localScale.y);
     }
     private void AddItemMsg(int[] package) {
         AddItem(package[0], package[1]);
@@ -61,41 +59,41 @@ public partial class GameScript : MonoBehaviour {
             inventory[id] += q;
             AddToPersonalGoals("Collect", id, q);
         }
-        bool flag = false;
-        int num = 0;
+        bool alreadyShown = false;
+        int slot = 0;
         for (int i = 0; i < 3; i++) {
             if (addItemArray[i] == id) {
-                flag = true;
-                num = i;
+                alreadyShown = true;
+                slot = i;
                 break;
             }
         }
-        if (flag) {
-            if (disableAddItemCoroutine[num] != null) {
-                StopCoroutine(disableAddItemCoroutine[num]);
+        if (alreadyShown) {
+            if (disableAddItemCoroutine[slot] != null) {
+                StopCoroutine(disableAddItemCoroutine[slot]);
             }
-            disableAddItemCoroutine[num] = DisablePickupObj(num);
-            pickupNotificationAnim[num].Play("pickupShake");
-            addItemRunningTotal[num] += q;
-            txtPickupNotification[num].text = "+" + addItemRunningTotal[num] + " " + GetItemName(id);
-            StartCoroutine(disableAddItemCoroutine[num]);
+            disableAddItemCoroutine[slot] = DisablePickupObj(slot);
+            pickupNotificationAnim[slot].Play("pickupShake");
+            addItemRunningTotal[slot] += q;
+            txtPickupNotification[slot].text = "+" + addItemRunningTotal[slot] + " " + GetItemName(id);
+            StartCoroutine(disableAddItemCoroutine[slot]);
         } else {
-            if (disableAddItemCoroutine[num] != null) {
-                StopCoroutine(disableAddItemCoroutine[num]);
+            if (disableAddItemCoroutine[slot] != null) {
+                StopCoroutine(disableAddItemCoroutine[slot]);
             }
-            disableAddItemCoroutine[num] = DisablePickupObj(num);
-            addItemArray[num] = id;
-            addItemRunningTotal[num] = q;
-            pickupNotificationObj[num].SetActive(false);
+            disableAddItemCoroutine[slot] = DisablePickupObj(slot);
+            addItemArray[slot] = id;
+            addItemRunningTotal[slot] = q;
+            pickupNotificationObj[slot].SetActive(false);
             if (id == 999) {
-                pickupNotificationSprite[num].sprite = dewdrop12;
-                txtPickupNotification[num].text = "+" + q + "露珠";
+                pickupNotificationSprite[slot].sprite = dewdrop12;
+                txtPickupNotification[slot].text = "+" + q + "露珠";
             } else if (id < inventory.Length) {
-                pickupNotificationSprite[num].sprite = itemSprite[id];
-                txtPickupNotification[num].text = "+" + addItemRunningTotal[num] + " " + GetItemName(id);
+                pickupNotificationSprite[slot].sprite = itemSprite[id];
+                txtPickupNotification[slot].text = "+" + addItemRunningTotal[slot] + " " + GetItemName(id);
             }
-            pickupNotificationObj[num].SetActive(true);
-            StartCoroutine(disableAddItemCoroutine[num]);
+            pickupNotificationObj[slot].SetActive(true);
+            StartCoroutine(disableAddItemCoroutine[slot]);
             if (id >= 120 && id < 140) {
                 if (id != 129) {
                     int id2 = id - 80;
@@ -108,8 +106,7 @@ public partial class GameScript : MonoBehaviour {
                     return;
                 }
                 if (adjacentObj[facingDir] != null && adjacentObj[facingDir].name == "Dudley") {
-                    int num2 = id - 60;
-                    discoverLevel[num2] = 1;
+                    discoverLevel[id - 60] = 1;
                     return;
                 }
                 int id3 = id - 60;
@@ -123,45 +120,45 @@ public partial class GameScript : MonoBehaviour {
         if (id != 999) {
             inventory[id] += q;
         }
-        bool flag = false;
-        int num = 0;
+        bool alreadyShown = false;
+        int slot = 0;
         for (int i = 0; i < 3; i++) {
             if (addItemArray[i] == id) {
-                flag = true;
-                num = i;
+                alreadyShown = true;
+                slot = i;
                 break;
             }
         }
-        if (flag) {
-            if (disableAddItemCoroutine[num] != null) {
-                StopCoroutine(disableAddItemCoroutine[num]);
+        if (alreadyShown) {
+            if (disableAddItemCoroutine[slot] != null) {
+                StopCoroutine(disableAddItemCoroutine[slot]);
             }
-            disableAddItemCoroutine[num] = DisablePickupObj(num);
-            pickupNotificationAnim[num].Play("pickupShake");
-            addItemRunningTotal[num] += q;
+            disableAddItemCoroutine[slot] = DisablePickupObj(slot);
+            pickupNotificationAnim[slot].Play("pickupShake");
+            addItemRunningTotal[slot] += q;
             if (id == 999) {
-                txtPickupNotification[num].text = "+" + q + "露珠";
+                txtPickupNotification[slot].text = "+" + q + "露珠";
             } else {
-                txtPickupNotification[num].text = "+" + addItemRunningTotal[num] + " " + GetItemName(id);
+                txtPickupNotification[slot].text = "+" + addItemRunningTotal[slot] + " " + GetItemName(id);
             }
-            StartCoroutine(disableAddItemCoroutine[num]);
+            StartCoroutine(disableAddItemCoroutine[slot]);
         } else {
-            if (disableAddItemCoroutine[num] != null) {
-                StopCoroutine(disableAddItemCoroutine[num]);
+            if (disableAddItemCoroutine[slot] != null) {
+                StopCoroutine(disableAddItemCoroutine[slot]);
             }
-            disableAddItemCoroutine[num] = DisablePickupObj(num);
-            addItemArray[num] = id;
-            addItemRunningTotal[num] = q;
-            pickupNotificationObj[num].SetActive(false);
+            disableAddItemCoroutine[slot] = DisablePickupObj(slot);
+            addItemArray[slot] = id;
+            addItemRunningTotal[slot] = q;
+            pickupNotificationObj[slot].SetActive(false);
             if (id == 999) {
-                pickupNotificationSprite[num].sprite = dewdrop12;
-                txtPickupNotification[num].text = "+" + q + "露珠";
+                pickupNotificationSprite[slot].sprite = dewdrop12;
+                txtPickupNotification[slot].text = "+" + q + "露珠";
             } else {
-                pickupNotificationSprite[num].sprite = itemSprite[id];
-                txtPickupNotification[num].text = "+" + addItemRunningTotal[num] + " " + GetItemName(id);
+                pickupNotificationSprite[slot].sprite = itemSprite[id];
+                txtPickupNotification[slot].text = "+" + addItemRunningTotal[slot] + " " + GetItemName(id);
             }
-            pickupNotificationObj[num].SetActive(true);
-            StartCoroutine(disableAddItemCoroutine[num]);
+            pickupNotificationObj[slot].SetActive(true);
+            StartCoroutine(disableAddItemCoroutine[slot]);
             if (id >= 120 && id < 140) {
                 int id2 = id - 80;
                 if (discoverLevel[id2] == 0 && !building) {
@@ -184,36 +181,36 @@ public partial class GameScript : MonoBehaviour {
             if (ids[i] >= 140 && ids[i] < 149 && discoverLevel[ids[i] - 60] == 0) {
                 discoverLevel[ids[i] - 60] = 1;
             }
-            bool flag = false;
-            int num = i;
+            bool alreadyShown = false;
+            int slot = i;
             for (int j = 0; j < 3; j++) {
                 if (addItemArray[j] == ids[i]) {
-                    flag = true;
-                    num = j;
+                    alreadyShown = true;
+                    slot = j;
                     break;
                 }
             }
-            if (flag) {
-                if (disableAddItemCoroutine[num] != null) {
-                    StopCoroutine(disableAddItemCoroutine[num]);
+            if (alreadyShown) {
+                if (disableAddItemCoroutine[slot] != null) {
+                    StopCoroutine(disableAddItemCoroutine[slot]);
                 }
-                disableAddItemCoroutine[num] = DisablePickupObj(num);
-                pickupNotificationAnim[num].Play("pickupShake");
-                addItemRunningTotal[num] += qs[i];
-                txtPickupNotification[num].text = "+" + addItemRunningTotal[num] + " " + GetItemName(ids[i]);
-                StartCoroutine(disableAddItemCoroutine[num]);
+                disableAddItemCoroutine[slot] = DisablePickupObj(slot);
+                pickupNotificationAnim[slot].Play("pickupShake");
+                addItemRunningTotal[slot] += qs[i];
+                txtPickupNotification[slot].text = "+" + addItemRunningTotal[slot] + " " + GetItemName(ids[i]);
+                StartCoroutine(disableAddItemCoroutine[slot]);
             } else {
-                if (disableAddItemCoroutine[num] != null) {
-                    StopCoroutine(disableAddItemCoroutine[num]);
+                if (disableAddItemCoroutine[slot] != null) {
+                    StopCoroutine(disableAddItemCoroutine[slot]);
                 }
-                disableAddItemCoroutine[num] = DisablePickupObj(num);
-                addItemArray[num] = ids[i];
-                addItemRunningTotal[num] = qs[i];
-                pickupNotificationObj[num].SetActive(false);
-                pickupNotificationSprite[num].sprite = itemSprite[ids[i]];
-                txtPickupNotification[num].text = "+" + addItemRunningTotal[num] + " " + GetItemName(ids[i]);
-                pickupNotificationObj[num].SetActive(true);
-                StartCoroutine(disableAddItemCoroutine[num]);
+                disableAddItemCoroutine[slot] = DisablePickupObj(slot);
+                addItemArray[slot] = ids[i];
+                addItemRunningTotal[slot] = qs[i];
+                pickupNotificationObj[slot].SetActive(false);
+                pickupNotificationSprite[slot].sprite = itemSprite[ids[i]];
+                txtPickupNotification[slot].text = "+" + addItemRunningTotal[slot] + " " + GetItemName(ids[i]);
+                pickupNotificationObj[slot].SetActive(true);
+                StartCoroutine(disableAddItemCoroutine[slot]);
             }
         }
     }
@@ -245,12 +242,11 @@ public partial class GameScript : MonoBehaviour {
         heartParticleObj.SetActive(true);
     }
     private void AddEXP(int stat, int value) {
-        int num = CheckToTriggerPassiveBonuses(stat);
-        value += num;
+        value += CheckToTriggerPassiveBonuses(stat);
         hobbyEXPTemp[stat] += value;
-        GameObject gameObject = Instantiate(addEXPObj, new Vector3(0f, 0f, 0f), Quaternion.identity);
-        gameObject.transform.SetParent(canvasObj.transform);
-        gameObject.SendMessage("Init", "+" + value + " " + GetHobbyName(stat) + "经验");
+        GameObject expPopup = Instantiate(addEXPObj, new Vector3(0f, 0f, 0f), Quaternion.identity);
+        expPopup.transform.SetParent(canvasObj.transform);
+        expPopup.SendMessage("Init", "+" + value + " " + GetHobbyName(stat) + "经验");
     }
     private IEnumerator MoveUIObjUp(RectTransform t, Vector2 target) {
         while (t.anchoredPosition.y < target.y) {
@@ -289,17 +285,13 @@ public partial class GameScript : MonoBehaviour {
     }
     private IEnumerator LerpBGColorNight() {
         if (curLocation == "Endless Forest" || curLocation == "Forest Entrance") {
-            Color forestBGColor2 = forestBGColor;
-            Color forestBGColorNight2 = forestBGColorNight;
             for (int i = 0; i < 30; i++) {
-                Camera.main.backgroundColor = Color.Lerp(Camera.main.backgroundColor, forestBGColorNight2, 0.12f);
+                Camera.main.backgroundColor = Color.Lerp(Camera.main.backgroundColor, forestBGColorNight, 0.12f);
                 yield return new WaitForSeconds(0.05f);
             }
         } else if (curLocation == "Cavern Entrance") {
-            Color cavernBGColor = CavernBGColor;
-            Color cavernBGColorNight = CavernBGColorNight;
             for (int i = 0; i < 30; i++) {
-                Camera.main.backgroundColor = Color.Lerp(Camera.main.backgroundColor, cavernBGColorNight, 0.12f);
+                Camera.main.backgroundColor = Color.Lerp(Camera.main.backgroundColor, CavernBGColorNight, 0.12f);
                 yield return new WaitForSeconds(0.05f);
             }
         }
@@ -332,51 +324,50 @@ public partial class GameScript : MonoBehaviour {
         yield break;
     }
     private Vector3 GetAdjacentEmptySpace(Vector3 v) {
-        float num = v.x;
-        float num2 = v.y;
-        int num3 = UnityEngine.Random.Range(0, 4);
-        int num4 = 0;
-        int num5 = 1;
+        float x = v.x;
+        float y = v.y;
+        int dir = UnityEngine.Random.Range(0, 4);
+        int dirsTried = 0;
+        int distance = 1;
         Vector3 result = new Vector3(0f, 0f, 0f);
-        bool flag = false;
         while (true) {
-            if (num3 == 0) {
-                Vector2 origin = new Vector2(num, num2 - 0.05f - (float)num5 * 0.1f);
-                RaycastHit2D raycastHit2D = Physics2D.Raycast(origin, Vector2.zero, 0f, (int)spawnMask);
-                if (!raycastHit2D) {
-                    result = new Vector3(num, num2 - (float)num5 * 0.1f, (num2 - (float)num5 * 0.1f) * 0.001f);
+            if (dir == 0) {
+                Vector2 origin = new Vector2(x, y - 0.05f - distance * 0.1f);
+                RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, (int)spawnMask);
+                if (!hit) {
+                    result = new Vector3(x, y - distance * 0.1f, (y - distance * 0.1f) * 0.001f);
                     break;
                 }
-            } else if (num3 == 1) {
-                Vector2 origin2 = new Vector2(num - (float)num5 * 0.1f, num2 - 0.05f);
-                RaycastHit2D raycastHit2D2 = Physics2D.Raycast(origin2, Vector2.zero, 0f, (int)spawnMask);
-                if (!raycastHit2D2) {
-                    result = new Vector3(num - (float)num5 * 0.1f, num2, num2 * 0.001f);
+            } else if (dir == 1) {
+                Vector2 origin = new Vector2(x - distance * 0.1f, y - 0.05f);
+                RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, (int)spawnMask);
+                if (!hit) {
+                    result = new Vector3(x - distance * 0.1f, y, y * 0.001f);
                     break;
                 }
-            } else if (num3 == 2) {
-                Vector2 origin3 = new Vector2(num, num2 - 0.05f + (float)num5 * 0.1f);
-                RaycastHit2D raycastHit2D3 = Physics2D.Raycast(origin3, Vector2.zero, 0f, (int)spawnMask);
-                if (!raycastHit2D3) {
-                    result = new Vector3(num, num2 + (float)num5 * 0.1f, (num2 + (float)num5 * 0.1f) * 0.001f);
+            } else if (dir == 2) {
+                Vector2 origin = new Vector2(x, y - 0.05f + distance * 0.1f);
+                RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, (int)spawnMask);
+                if (!hit) {
+                    result = new Vector3(x, y + distance * 0.1f, (y + distance * 0.1f) * 0.001f);
                     break;
                 }
-            } else if (num3 == 3) {
-                Vector2 origin4 = new Vector2(num + (float)num5 * 0.1f, num2 - 0.05f);
-                RaycastHit2D raycastHit2D4 = Physics2D.Raycast(origin4, Vector2.zero, 0f, (int)spawnMask);
-                if (!raycastHit2D4) {
-                    result = new Vector3(num + (float)num5 * 0.1f, num2, num2 * 0.001f);
+            } else if (dir == 3) {
+                Vector2 origin = new Vector2(x + distance * 0.1f, y - 0.05f);
+                RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, (int)spawnMask);
+                if (!hit) {
+                    result = new Vector3(x + distance * 0.1f, y, y * 0.001f);
                     break;
                 }
             }
-            num3++;
-            num4++;
-            if (num4 > 3) {
-                num4 = 0;
-                num3 = 0;
-                num5++;
-            } else if (num3 > 3) {
-                num3 = 0;
+            dir++;
+            dirsTried++;
+            if (dirsTried > 3) {
+                dirsTried = 0;
+                dir = 0;
+                distance++;
+            } else if (dir > 3) {
+                dir = 0;
             }
         }
         return result;
@@ -631,33 +622,33 @@ public partial class GameScript : MonoBehaviour {
                 print("curBuildOption: " + curBuildOption);
                 if (curBuildOption == 20 || curBuildOption == 21 || curBuildOption == 22) {
                     int[] totalTrees = GetTotalTrees();
-                    int num = totalTrees[0];
-                    int num2 = 30;
-                    txtLimit.text = "Trees: " + num + "/" + num2;
+                    int treeCount = totalTrees[0];
+                    int treeLimit = 30;
+                    txtLimit.text = "Trees: " + treeCount + "/" + treeLimit;
                 } else if (curBuildOption == 23 || curBuildOption == 24 || curBuildOption == 25) {
                     int[] totalOres = GetTotalOres();
-                    int num3 = totalOres[0];
-                    int num4 = 30;
-                    txtLimit.text = "Ores: " + num3 + "/" + num4;
+                    int oreCount = totalOres[0];
+                    int oreLimit = 30;
+                    txtLimit.text = "Ores: " + oreCount + "/" + oreLimit;
                 } else {
                     int[] totalFruitTrees = GetTotalFruitTrees();
-                    int num5 = totalFruitTrees[0];
-                    int num6 = 6 + townWishLevel[0] * 2;
-                    txtLimit.text = "Fruits: " + num5 + "/" + num6;
+                    int fruitTreeCount = totalFruitTrees[0];
+                    int fruitTreeLimit = 6 + townWishLevel[0] * 2;
+                    txtLimit.text = "Fruits: " + fruitTreeCount + "/" + fruitTreeLimit;
                 }
             } else {
                 int[] totalCrops = GetTotalCrops();
-                int num7 = totalCrops[0];
-                int num8 = 6 + townWishLevel[1] * 2;
-                txtLimit.text = "Crops: " + num7 + "/" + num8;
+                int cropCount = totalCrops[0];
+                int cropLimit = 6 + townWishLevel[1] * 2;
+                txtLimit.text = "Crops: " + cropCount + "/" + cropLimit;
             }
         } else if (curAction == 4) {
             if (curBuildPage == 2 && curBuildOption != 0 && curBuildOption != 1 || curBuildPage == 3 || curBuildPage == 4) {
                 panelLimit.SetActive(true);
                 int[] totalTownDecor = GetTotalTownDecor();
-                int num9 = totalTownDecor[0];
-                int num10 = 15 + townWishLevel[5] * 5;
-                txtLimit.text = "Decor: " + num9 + "/" + num10;
+                int decorCount = totalTownDecor[0];
+                int decorLimit = 15 + townWishLevel[5] * 5;
+                txtLimit.text = "Decor: " + decorCount + "/" + decorLimit;
             } else {
                 panelLimit.SetActive(false);
             }
