@@ -214,21 +214,21 @@ public partial class GameScript : MonoBehaviour
                 case "house":
                 case "structure":
                 {
-                    int num = GetHouseNum(g.name);
-                    townsfolkHouseObj[num] = g;
-                    g.SendMessage("SetHouseNum", num);
-                    if (num == 21)
-                        IndoorParentObj[num] = museumIndoorObj;
-                    else if (num != 26) //Gobby Statue
-                        IndoorParentObj[num] = Instantiate(Resources.Load<GameObject>("Indoor/" + GetIndoorName(num)), new Vector3(10 + num * 5, 0, 0), Quaternion.identity);
+                    int houseNum = GetHouseNum(g.name);
+                    townsfolkHouseObj[houseNum] = g;
+                    g.SendMessage("SetHouseNum", houseNum);
+                    if (houseNum == 21)
+                        IndoorParentObj[houseNum] = museumIndoorObj;
+                    else if (houseNum != 26) //Gobby Statue
+                        IndoorParentObj[houseNum] = Instantiate(Resources.Load<GameObject>("Indoor/" + GetIndoorName(houseNum)), new Vector3(10 + houseNum * 5, 0, 0), Quaternion.identity);
 
-                    if (num == 22)
-                        lumberMillIndoorObj = IndoorParentObj[num];
-                    else if (num == 27)
-                        smelterIndoorObj = IndoorParentObj[num];
+                    if (houseNum == 22)
+                        lumberMillIndoorObj = IndoorParentObj[houseNum];
+                    else if (houseNum == 27)
+                        smelterIndoorObj = IndoorParentObj[houseNum];
 
-                    if (num != 26)
-                        IndoorParentObj[num].SetActive(false);
+                    if (houseNum != 26)
+                        IndoorParentObj[houseNum].SetActive(false);
                     break;
                 }
                 default:
