@@ -1007,17 +1007,17 @@ public partial class GameScript : MonoBehaviour
     {
         for (int x = 0; x < forestNodeList.Count; x++)
         {
-            bool forbidEventArea = false;
+            bool outsideEventChunk = false;
             if (forestEventChunk == -1)
             {
-                forbidEventArea = true;
+                outsideEventChunk = true;
             }
             else if (x != forestEventChunk)
             {
-                forbidEventArea = true;
+                outsideEventChunk = true;
             }
 
-            if (forbidEventArea == true)
+            if (outsideEventChunk == true)
             {
                 int numOfExtras = Random.Range(0, maxNumOfForestExtras);
                 for (int i = 0; i < numOfExtras; i++)
@@ -1050,8 +1050,6 @@ public partial class GameScript : MonoBehaviour
                 {
                     continue;
                 }
-                Vector2 originSpace = new Vector2(forestChunkPosition.x + x * 0.1f,
-                    forestChunkPosition.y + y * 0.1f - 0.05f);
                 RaycastHit2D originSpaceRayHit = Physics2D.Raycast(voidForestSpace, Vector2.zero, 0f,
                     524288);
                 if (originSpaceRayHit)
