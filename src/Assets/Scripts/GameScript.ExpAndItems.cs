@@ -7,7 +7,7 @@ public partial class GameScript : MonoBehaviour {
         dayEXPObjAnim.Play();
         int previousDayEXP = dayEXP;
         dayEXP += a;
-        if (hangingOut && UnityEngine.Random.Range(0, 8) == 0 && canFindDewdrops) {
+        if (hangingOut && Random.Range(0, 8) == 0 && canFindDewdrops) {
             townsfolkToAddHeartEXP = curTownsfolkHangingOutId;
             AddHeartEXPNoDayEXP(2);
             int dewdropBonus = 0;
@@ -326,7 +326,7 @@ public partial class GameScript : MonoBehaviour {
     private Vector3 GetAdjacentEmptySpace(Vector3 v) {
         float x = v.x;
         float y = v.y;
-        int dir = UnityEngine.Random.Range(0, 4);
+        int dir = Random.Range(0, 4);
         int dirsTried = 0;
         int distance = 1;
         Vector3 result = new Vector3(0f, 0f, 0f);
@@ -386,24 +386,24 @@ public partial class GameScript : MonoBehaviour {
     }
     private GameObject GetPotentialCatch(Vector2 bobberPos) {
         Vector2 origin = new Vector2(bobberPos.x, bobberPos.y - 0.05f - 0.1f);
-        RaycastHit2D raycastHit2D = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
-        if (raycastHit2D) {
-            return raycastHit2D.transform.gameObject;
+        RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
+        if (hit) {
+            return hit.transform.gameObject;
         }
         origin = new Vector2(bobberPos.x - 0.1f, bobberPos.y - 0.05f);
-        raycastHit2D = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
-        if (raycastHit2D) {
-            return raycastHit2D.transform.gameObject;
+        hit = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
+        if (hit) {
+            return hit.transform.gameObject;
         }
         origin = new Vector2(bobberPos.x, bobberPos.y - 0.05f + 0.1f);
-        raycastHit2D = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
-        if (raycastHit2D) {
-            return raycastHit2D.transform.gameObject;
+        hit = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
+        if (hit) {
+            return hit.transform.gameObject;
         }
         origin = new Vector2(bobberPos.x + 0.1f, bobberPos.y - 0.05f);
-        raycastHit2D = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
-        if (raycastHit2D) {
-            return raycastHit2D.transform.gameObject;
+        hit = Physics2D.Raycast(origin, Vector2.zero, 0f, 8192);
+        if (hit) {
+            return hit.transform.gameObject;
         }
         return null;
     }
