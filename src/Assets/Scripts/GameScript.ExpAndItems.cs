@@ -96,9 +96,9 @@ public partial class GameScript : MonoBehaviour {
             StartCoroutine(disableAddItemCoroutine[slot]);
             if (id >= 120 && id < 140) {
                 if (id != 129) {
-                    int id2 = id - 80;
-                    if (discoverLevel[id2] == 0 && !building) {
-                        Unlock(id2);
+                    int fruitTreeId = id - 80;
+                    if (discoverLevel[fruitTreeId] == 0 && !building) {
+                        Unlock(fruitTreeId);
                     }
                 }
             } else if (id >= 140 && id < 160) {
@@ -109,9 +109,9 @@ public partial class GameScript : MonoBehaviour {
                     discoverLevel[id - 60] = 1;
                     return;
                 }
-                int id3 = id - 60;
-                if (discoverLevel[id3] == 0 && !building) {
-                    Unlock(id3);
+                int cropId = id - 60;
+                if (discoverLevel[cropId] == 0 && !building) {
+                    Unlock(cropId);
                 }
             }
         }
@@ -160,14 +160,14 @@ public partial class GameScript : MonoBehaviour {
             pickupNotificationObj[slot].SetActive(true);
             StartCoroutine(disableAddItemCoroutine[slot]);
             if (id >= 120 && id < 140) {
-                int id2 = id - 80;
-                if (discoverLevel[id2] == 0 && !building) {
-                    Unlock(id2);
+                int fruitTreeId = id - 80;
+                if (discoverLevel[fruitTreeId] == 0 && !building) {
+                    Unlock(fruitTreeId);
                 }
             } else if (id >= 140 && id < 160) {
-                int id3 = id - 60;
-                if (discoverLevel[id3] == 0 && !building) {
-                    Unlock(id3);
+                int cropId = id - 60;
+                if (discoverLevel[cropId] == 0 && !building) {
+                    Unlock(cropId);
                 }
             }
         }
