@@ -304,13 +304,13 @@ public partial class GameScript : MonoBehaviour {
         string s = string.Empty;
         int percent = UnityEngine.Random.Range(0, 100);
         int[] info = GetUpgradeLevelAndRemainder(structureUpgradeEXP[51]);
-        int modifier = 0;
-        int modifier2 = 0;
+        int magiciteBonus = 0;
+        int orichalcumBonus = 0;
         if (info[0] >= 6) {
-            modifier = 5;
+            magiciteBonus = 5;
         }
         if (info[0] >= 10) {
-            modifier2 = 5;
+            orichalcumBonus = 5;
         }
         if (percent < 10) {
             s = "Cavern Chest";
@@ -318,7 +318,7 @@ public partial class GameScript : MonoBehaviour {
             s = "Dust Spire " + UnityEngine.Random.Range(0, 4);
         } else if (percent < 25) {
             s = "Stone Deposit";
-        } else if (percent < 35 + modifier) {
+        } else if (percent < 35 + magiciteBonus) {
             s = "Magicite Deposit";
         } else if (percent < 45) {
             s = "Dust Spire " + UnityEngine.Random.Range(0, 4);
@@ -337,7 +337,7 @@ public partial class GameScript : MonoBehaviour {
             }
         } else if (percent < 85) {
             s = "Bug";
-        } else if (percent < 90 + modifier2) {
+        } else if (percent < 90 + orichalcumBonus) {
             s = "Orichalcum Deposit";
         } else {
             s = "Dust Spire " + UnityEngine.Random.Range(0, 4);
