@@ -94,11 +94,11 @@ public partial class GameScript : MonoBehaviour
 		}
 		else if (s == "Hobby_Smelter")
 		{
-			for (int num = 0; num < 5; num++)
+			for (int i = 0; i < 5; i++)
 			{
-				if (this.personalGoalExp[num] < this.personalGoalExpCap[num] && this.personalGoalArray[num].type == s && this.personalGoalArray[num].value0 == id)
+				if (this.personalGoalExp[i] < this.personalGoalExpCap[i] && this.personalGoalArray[i].type == s && this.personalGoalArray[i].value0 == id)
 				{
-					this.tempPersonalGoalExp[num]++;
+					this.tempPersonalGoalExp[i]++;
 				}
 			}
 		}
@@ -557,7 +557,7 @@ public partial class GameScript : MonoBehaviour
 
 	private void RefreshPersonalGoals()
 	{
-		int num = 0;
+		int completedCount = 0;
 		for (int i = 0; i < 5; i++)
 		{
 			if (this.personalGoalArray[i].type == "Collect")
@@ -615,9 +615,9 @@ public partial class GameScript : MonoBehaviour
 			else
 			{
 				this.bPersonalGoalAnim[i].Play("SetNormal");
-				num++;
+				completedCount++;
 			}
-			this.txtPersonalGoalsComplete.text = num + "/5 Complete";
+			this.txtPersonalGoalsComplete.text = completedCount + "/5 Complete";
 			this.personalGoalSpriteImage[i].SetNativeSize();
 		}
 		this.txtPersonalGoalsTitle.text = "我的个人目标#" + (this.curPersonalGoalPage + this.curPersonalGoalBook * 25 + 1);
@@ -688,19 +688,19 @@ public partial class GameScript : MonoBehaviour
 				this.requestTopNodeImage[j].sprite = this.nodeSprite2;
 			}
 		}
-		int c = 0;
+		int openCount = 0;
 		for (int k = 0; k < 5; k++)
 		{
 			if (this.townsfolkRequestLvl[curHouse, k + page * 5] == 0)
 			{
 				this.townsfolkRequestLvl[curHouse, k + page * 5] = 1;
-				c++;
+				openCount++;
 			}
 			else if (this.townsfolkRequestLvl[curHouse, k + page * 5] == 1)
 			{
-				c++;
+				openCount++;
 			}
-			if (c == 2)
+			if (openCount == 2)
 			{
 				break;
 			}
@@ -710,12 +710,12 @@ public partial class GameScript : MonoBehaviour
 			this.requestAnim[l].enabled = false;
 			if (this.townsfolkRequestLvlFirstTime[curHouse, l + page * 5] == 1)
 			{
-				TownsfolkRequest townsfolkRequest = this.GetTownsfolkRequest(curHouse, l + page * 5);
+				TownsfolkRequest request = this.GetTownsfolkRequest(curHouse, l + page * 5);
 				this.checkmarkNote[l].gameObject.SetActive(true);
 				this.panelComplete[l].SetActive(false);
 				this.checkmarkNote[l].sprite = this.checkmarkRed;
-				this.requestImage[l].sprite = this.buildIconSprite[townsfolkRequest.id];
-				this.txtRequest[l].text = townsfolkRequest.desc;
+				this.requestImage[l].sprite = this.buildIconSprite[request.id];
+				this.txtRequest[l].text = request.desc;
 			}
 			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 0)
 			{
@@ -726,19 +726,19 @@ public partial class GameScript : MonoBehaviour
 			}
 			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 1)
 			{
-				TownsfolkRequest townsfolkRequest2 = this.GetTownsfolkRequest(curHouse, l + page * 5);
+				TownsfolkRequest request = this.GetTownsfolkRequest(curHouse, l + page * 5);
 				this.panelComplete[l].SetActive(false);
 				this.checkmarkNote[l].sprite = this.checkmarkRed;
-				this.requestImage[l].sprite = this.buildIconSprite[townsfolkRequest2.id];
-				this.txtRequest[l].text = townsfolkRequest2.desc;
+				this.requestImage[l].sprite = this.buildIconSprite[request.id];
+				this.txtRequest[l].text = request.desc;
 			}
 			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 2)
 			{
-				TownsfolkRequest townsfolkRequest3 = this.GetTownsfolkRequest(curHouse, l + page * 5);
+				TownsfolkRequest request = this.GetTownsfolkRequest(curHouse, l + page * 5);
 				this.panelComplete[l].SetActive(true);
 				this.checkmarkNote[l].sprite = this.checkmarkGreen;
-				this.requestImage[l].sprite = this.buildIconSprite[townsfolkRequest3.id];
-				this.txtRequest[l].text = townsfolkRequest3.desc;
+				this.requestImage[l].sprite = this.buildIconSprite[request.id];
+				this.txtRequest[l].text = request.desc;
 			}
 		}
 		this.txtRequestName.text = this.GetTownsfolkName(curHouse) + "'s Requests";
@@ -757,17 +757,17 @@ public partial class GameScript : MonoBehaviour
 				this.AddDewdrops(100);
 			}
 		}
-		int num = 0;
+		int completedCount = 0;
 		if (page != 2)
 		{
 			for (int n = 0; n < 5; n++)
 			{
 				if (this.townsfolkRequestLvlFirstTime[curHouse, n + page * 5] == 2 && this.townsfolkRequestLvl[curHouse, n + page * 5] == 2)
 				{
-					num++;
+					completedCount++;
 				}
 			}
-			if (num == 5)
+			if (completedCount == 5)
 			{
 				yield return new WaitForSeconds(1f);
 				this.TownsfolkRequest();
@@ -792,12 +792,12 @@ public partial class GameScript : MonoBehaviour
 		{
 			if (this.townsfolkRequestLvl[townsfolk, i] != 0)
 			{
-				TownsfolkRequest tfR = this.GetTownsfolkRequest(townsfolk, i);
-				if (tfR.type == "I")
+				TownsfolkRequest request = this.GetTownsfolkRequest(townsfolk, i);
+				if (request.type == "I")
 				{
-					if (tfR.info == 0)
+					if (request.info == 0)
 					{
-						if (this.GetTotalObjectsIndoor(townsfolk, tfR.id) >= 1)
+						if (this.GetTotalObjectsIndoor(townsfolk, request.id) >= 1)
 						{
 							this.townsfolkRequestLvl[townsfolk, i] = 2;
 						}
@@ -806,7 +806,7 @@ public partial class GameScript : MonoBehaviour
 							this.townsfolkRequestLvl[townsfolk, i] = 1;
 						}
 					}
-					else if (this.GetTotalObjectsIndoor(townsfolk, tfR.id) >= 2)
+					else if (this.GetTotalObjectsIndoor(townsfolk, request.id) >= 2)
 					{
 						this.townsfolkRequestLvl[townsfolk, i] = 2;
 					}
@@ -815,11 +815,11 @@ public partial class GameScript : MonoBehaviour
 						this.townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
-				else if (tfR.type == "O")
+				else if (request.type == "O")
 				{
-					if (tfR.info == 0)
+					if (request.info == 0)
 					{
-						if (this.GetTotalObjectsAdjacentOutdoor(townsfolk, tfR.id) >= 1)
+						if (this.GetTotalObjectsAdjacentOutdoor(townsfolk, request.id) >= 1)
 						{
 							this.townsfolkRequestLvl[townsfolk, i] = 2;
 						}
@@ -828,7 +828,7 @@ public partial class GameScript : MonoBehaviour
 							this.townsfolkRequestLvl[townsfolk, i] = 1;
 						}
 					}
-					else if (this.GetTotalObjectsAdjacentOutdoor(townsfolk, tfR.id) >= 2)
+					else if (this.GetTotalObjectsAdjacentOutdoor(townsfolk, request.id) >= 2)
 					{
 						this.townsfolkRequestLvl[townsfolk, i] = 2;
 					}
@@ -837,9 +837,9 @@ public partial class GameScript : MonoBehaviour
 						this.townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
-				else if (tfR.type == "W")
+				else if (request.type == "W")
 				{
-					if (240 + this.wallpaper[townsfolk] == tfR.id)
+					if (240 + this.wallpaper[townsfolk] == request.id)
 					{
 						this.townsfolkRequestLvl[townsfolk, i] = 2;
 					}
@@ -848,9 +848,9 @@ public partial class GameScript : MonoBehaviour
 						this.townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
-				else if (tfR.type == "F")
+				else if (request.type == "F")
 				{
-					if (280 + this.flooring[townsfolk] == tfR.id)
+					if (280 + this.flooring[townsfolk] == request.id)
 					{
 						this.townsfolkRequestLvl[townsfolk, i] = 2;
 					}
@@ -859,23 +859,23 @@ public partial class GameScript : MonoBehaviour
 						this.townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
-				else if (tfR.type == "P")
+				else if (request.type == "P")
 				{
-					if (tfR.id >= 160)
+					if (request.id >= 160)
 					{
-						tfR.id -= 20;
+						request.id -= 20;
 					}
-					if (this.townsfolkHouseObj[townsfolk] == null || this.townsfolkHouseObj[tfR.id - 120] == null)
+					if (this.townsfolkHouseObj[townsfolk] == null || this.townsfolkHouseObj[request.id - 120] == null)
 					{
 						this.townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 					else
 					{
-						int distanceBetweenTwoStructures = this.GetDistanceBetweenTwoStructures(townsfolk, tfR.id - 120);
-						if (tfR.info < 0)
+						int distance = this.GetDistanceBetweenTwoStructures(townsfolk, request.id - 120);
+						if (request.info < 0)
 						{
-							tfR.info *= -1;
-							if (distanceBetweenTwoStructures <= tfR.info)
+							request.info *= -1;
+							if (distance <= request.info)
 							{
 								this.townsfolkRequestLvl[townsfolk, i] = 2;
 							}
@@ -884,7 +884,7 @@ public partial class GameScript : MonoBehaviour
 								this.townsfolkRequestLvl[townsfolk, i] = 1;
 							}
 						}
-						else if (distanceBetweenTwoStructures >= tfR.info)
+						else if (distance >= request.info)
 						{
 							this.townsfolkRequestLvl[townsfolk, i] = 2;
 						}
@@ -894,10 +894,10 @@ public partial class GameScript : MonoBehaviour
 						}
 					}
 				}
-				else if (tfR.type == "E")
+				else if (request.type == "E")
 				{
-					int elevationAtPosForRequest = this.GetElevationAtPosForRequest(this.townsfolkHouseObj[townsfolk].transform.position);
-					if (elevationAtPosForRequest == tfR.info)
+					int houseElevation = this.GetElevationAtPosForRequest(this.townsfolkHouseObj[townsfolk].transform.position);
+					if (houseElevation == request.info)
 					{
 						this.townsfolkRequestLvl[townsfolk, i] = 2;
 					}
@@ -918,14 +918,14 @@ public partial class GameScript : MonoBehaviour
 
 	private int GetElevationAtPosForRequest(Vector3 pos)
 	{
-		Vector2 vector = new Vector2(pos.x, pos.y);
-		RaycastHit2D raycastHit2D = Physics2D.Raycast(vector, Vector2.zero, 0f, 1048576);
-		if (raycastHit2D)
+		Vector2 point = new Vector2(pos.x, pos.y);
+		RaycastHit2D hit = Physics2D.Raycast(point, Vector2.zero, 0f, 1048576);
+		if (hit)
 		{
 			return 2;
 		}
-		raycastHit2D = Physics2D.Raycast(vector, Vector2.zero, 0f, 524288);
-		if (raycastHit2D)
+		hit = Physics2D.Raycast(point, Vector2.zero, 0f, 524288);
+		if (hit)
 		{
 			return 1;
 		}
@@ -934,21 +934,21 @@ public partial class GameScript : MonoBehaviour
 
 	private int GetTotalObjectsIndoor(int townsfolk, int objectId)
 	{
-		int num = 10 + townsfolk * 5;
-		Vector2 vector = new Vector2((float)num - 0.4f, 0.05f);
-		int num2 = 0;
+		int roomX = 10 + townsfolk * 5;
+		Vector2 corner = new Vector2(roomX - 0.4f, 0.05f);
+		int count = 0;
 		for (int i = 0; i < 8; i++)
 		{
 			for (int j = 0; j < 9; j++)
 			{
-				Vector2 origin = new Vector2(vector.x + (float)j * 0.1f, vector.y + (float)i * 0.1f);
-				RaycastHit2D raycastHit2D = Physics2D.Raycast(origin, Vector2.zero, 0f, 1024);
-				if (raycastHit2D && raycastHit2D.transform.gameObject.name == this.GetBuildItemName(objectId))
+				Vector2 origin = new Vector2(corner.x + j * 0.1f, corner.y + i * 0.1f);
+				RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, 1024);
+				if (hit && hit.transform.gameObject.name == this.GetBuildItemName(objectId))
 				{
-					num2++;
+					count++;
 				}
 			}
 		}
-		return num2;
+		return count;
 	}
 }
