@@ -12,9 +12,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				if (this.personalGoalExp[i] < this.personalGoalExpCap[i] && this.personalGoalArray[i].type == s)
+				if (personalGoalExp[i] < personalGoalExpCap[i] && personalGoalArray[i].type == s)
 				{
-					this.tempPersonalGoalExp[i]++;
+					tempPersonalGoalExp[i]++;
 				}
 			}
 		}
@@ -22,9 +22,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int j = 0; j < 5; j++)
 			{
-				if (this.personalGoalExp[j] < this.personalGoalExpCap[j] && this.personalGoalArray[j].type == s && this.personalGoalArray[j].value0 == this.curTownsfolkHangingOutId)
+				if (personalGoalExp[j] < personalGoalExpCap[j] && personalGoalArray[j].type == s && personalGoalArray[j].value0 == curTownsfolkHangingOutId)
 				{
-					this.tempPersonalGoalExp[j]++;
+					tempPersonalGoalExp[j]++;
 				}
 			}
 		}
@@ -32,13 +32,13 @@ public partial class GameScript : MonoBehaviour
 
 	private void AddToPersonalGoals(string s, int id)
 	{
-		if (this.hangingOut && s == "Hobby_Perform")
+		if (hangingOut && s == "Hobby_Perform")
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				if (this.personalGoalExp[i] < this.personalGoalExpCap[i] && this.personalGoalArray[i].type == "Hobby_Perform_Townsfolk" && this.personalGoalArray[i].value0 == id && this.personalGoalArray[i].value1 == this.curTownsfolkHangingOutId)
+				if (personalGoalExp[i] < personalGoalExpCap[i] && personalGoalArray[i].type == "Hobby_Perform_Townsfolk" && personalGoalArray[i].value0 == id && personalGoalArray[i].value1 == curTownsfolkHangingOutId)
 				{
-					this.tempPersonalGoalExp[i]++;
+					tempPersonalGoalExp[i]++;
 				}
 			}
 		}
@@ -46,9 +46,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int j = 0; j < 5; j++)
 			{
-				if (this.personalGoalExp[j] < this.personalGoalExpCap[j] && this.personalGoalArray[j].type == s && this.personalGoalArray[j].value0 == id)
+				if (personalGoalExp[j] < personalGoalExpCap[j] && personalGoalArray[j].type == s && personalGoalArray[j].value0 == id)
 				{
-					this.tempPersonalGoalExp[j]++;
+					tempPersonalGoalExp[j]++;
 				}
 			}
 		}
@@ -56,9 +56,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int k = 0; k < 5; k++)
 			{
-				if (this.personalGoalExp[k] < this.personalGoalExpCap[k] && this.personalGoalArray[k].type == s)
+				if (personalGoalExp[k] < personalGoalExpCap[k] && personalGoalArray[k].type == s)
 				{
-					this.tempPersonalGoalExp[k] += id;
+					tempPersonalGoalExp[k] += id;
 				}
 			}
 		}
@@ -66,9 +66,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int l = 0; l < 5; l++)
 			{
-				if (this.personalGoalExp[l] < this.personalGoalExpCap[l] && this.personalGoalArray[l].type == s)
+				if (personalGoalExp[l] < personalGoalExpCap[l] && personalGoalArray[l].type == s)
 				{
-					this.tempPersonalGoalExp[l] += id;
+					tempPersonalGoalExp[l] += id;
 				}
 			}
 		}
@@ -76,9 +76,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int m = 0; m < 5; m++)
 			{
-				if (this.personalGoalExp[m] < this.personalGoalExpCap[m] && this.personalGoalArray[m].type == s)
+				if (personalGoalExp[m] < personalGoalExpCap[m] && personalGoalArray[m].type == s)
 				{
-					this.tempPersonalGoalExp[m] += id;
+					tempPersonalGoalExp[m] += id;
 				}
 			}
 		}
@@ -86,9 +86,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int n = 0; n < 5; n++)
 			{
-				if (this.personalGoalExp[n] < this.personalGoalExpCap[n] && this.personalGoalArray[n].type == s && this.personalGoalArray[n].value0 == id)
+				if (personalGoalExp[n] < personalGoalExpCap[n] && personalGoalArray[n].type == s && personalGoalArray[n].value0 == id)
 				{
-					this.tempPersonalGoalExp[n]++;
+					tempPersonalGoalExp[n]++;
 				}
 			}
 		}
@@ -96,9 +96,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				if (this.personalGoalExp[i] < this.personalGoalExpCap[i] && this.personalGoalArray[i].type == s && this.personalGoalArray[i].value0 == id)
+				if (personalGoalExp[i] < personalGoalExpCap[i] && personalGoalArray[i].type == s && personalGoalArray[i].value0 == id)
 				{
-					this.tempPersonalGoalExp[i]++;
+					tempPersonalGoalExp[i]++;
 				}
 			}
 		}
@@ -110,9 +110,9 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				if (this.personalGoalExp[i] < this.personalGoalExpCap[i] && this.personalGoalArray[i].type == s && this.personalGoalArray[i].value0 == id)
+				if (personalGoalExp[i] < personalGoalExpCap[i] && personalGoalArray[i].type == s && personalGoalArray[i].value0 == id)
 				{
-					this.tempPersonalGoalExp[i] += q;
+					tempPersonalGoalExp[i] += q;
 				}
 			}
 		}
@@ -120,17 +120,17 @@ public partial class GameScript : MonoBehaviour
 
 	private void MyPersonalGoals()
 	{
-		this.animatingPersonalGoals = true;
-		this.txtPersonalGoalDesc.text = string.Empty;
-		this.SetButton(null);
+		animatingPersonalGoals = true;
+		txtPersonalGoalDesc.text = string.Empty;
+		SetButton(null);
 		for (int i = 0; i < 5; i++)
 		{
-			this.bPersonalGoal[i].GetComponent<Button>().interactable = false;
+			bPersonalGoal[i].GetComponent<Button>().interactable = false;
 		}
-		this.curActionObj.SetActive(false);
-		this.menuPersonalGoals.SetActive(true);
-		this.RefreshPersonalGoals();
-		base.StartCoroutine(this.CheckPersonalGoals());
+		curActionObj.SetActive(false);
+		menuPersonalGoals.SetActive(true);
+		RefreshPersonalGoals();
+		StartCoroutine(CheckPersonalGoals());
 	}
 
 	private IEnumerator CheckPersonalGoals()
@@ -140,50 +140,50 @@ public partial class GameScript : MonoBehaviour
 		yield return new WaitForSeconds(0.01f);
 		for (int j = 0; j < 5; j++)
 		{
-			if (this.personalGoalExp[j] < this.personalGoalExpCap[j])
+			if (personalGoalExp[j] < personalGoalExpCap[j])
 			{
-				if (this.personalGoalArray[j].type == "Hobby_Level")
+				if (personalGoalArray[j].type == "Hobby_Level")
 				{
-					this.tempPersonalGoalExp[j] = this.hobbyEXPPackage[this.personalGoalArray[j].value0].level;
-					this.personalGoalExp[j] = this.tempPersonalGoalExp[j];
+					tempPersonalGoalExp[j] = hobbyEXPPackage[personalGoalArray[j].value0].level;
+					personalGoalExp[j] = tempPersonalGoalExp[j];
 				}
-				else if (this.personalGoalArray[j].type == "Donate_Museum")
+				else if (personalGoalArray[j].type == "Donate_Museum")
 				{
-					this.tempPersonalGoalExp[j] = this.museumDonations;
-					this.personalGoalExp[j] = this.tempPersonalGoalExp[j];
+					tempPersonalGoalExp[j] = museumDonations;
+					personalGoalExp[j] = tempPersonalGoalExp[j];
 				}
-				else if (this.personalGoalArray[j].type == "Meet")
+				else if (personalGoalArray[j].type == "Meet")
 				{
-					this.tempPersonalGoalExp[j] = this.GetTownsfolkMet();
-					this.personalGoalExp[j] = this.tempPersonalGoalExp[j];
+					tempPersonalGoalExp[j] = GetTownsfolkMet();
+					personalGoalExp[j] = tempPersonalGoalExp[j];
 				}
-				else if (this.personalGoalArray[j].type == "Tool_Silver")
+				else if (personalGoalArray[j].type == "Tool_Silver")
 				{
-					this.tempPersonalGoalExp[j] = this.GetNumberOfSilverTools();
-					this.personalGoalExp[j] = this.tempPersonalGoalExp[j];
+					tempPersonalGoalExp[j] = GetNumberOfSilverTools();
+					personalGoalExp[j] = tempPersonalGoalExp[j];
 				}
-				else if (this.personalGoalArray[j].type == "Tool_Gold")
+				else if (personalGoalArray[j].type == "Tool_Gold")
 				{
-					this.tempPersonalGoalExp[j] = this.GetNumberOfGoldenTools();
-					this.personalGoalExp[j] = this.tempPersonalGoalExp[j];
+					tempPersonalGoalExp[j] = GetNumberOfGoldenTools();
+					personalGoalExp[j] = tempPersonalGoalExp[j];
 				}
-				else if (this.personalGoalArray[j].type == "Town_Beauty")
+				else if (personalGoalArray[j].type == "Town_Beauty")
 				{
-					this.tempPersonalGoalExp[j] = townBeautyLvl;
-					this.personalGoalExp[j] = this.tempPersonalGoalExp[j];
+					tempPersonalGoalExp[j] = townBeautyLvl;
+					personalGoalExp[j] = tempPersonalGoalExp[j];
 				}
 				else
 				{
-					this.personalGoalExp[j] += this.tempPersonalGoalExp[j];
+					personalGoalExp[j] += tempPersonalGoalExp[j];
 				}
-				this.tempPersonalGoalExp[j] = 0;
-				if (this.personalGoalExp[j] >= this.personalGoalExpCap[j])
+				tempPersonalGoalExp[j] = 0;
+				if (personalGoalExp[j] >= personalGoalExpCap[j])
 				{
 					completedOne = true;
-					this.audio.PlayOneShot(this.personalGoalSound, MenuScript.soundEffectsVolume);
+					audio.PlayOneShot(personalGoalSound, MenuScript.soundEffectsVolume);
 					yield return new WaitForSeconds(0.2f);
-					this.personalGoalExp[j] = this.personalGoalExpCap[j];
-					this.bPersonalGoalAnim[j].Play("goalPop");
+					personalGoalExp[j] = personalGoalExpCap[j];
+					bPersonalGoalAnim[j].Play("goalPop");
 					completedCount++;
 					yield return new WaitForSeconds(0.4f);
 				}
@@ -193,27 +193,27 @@ public partial class GameScript : MonoBehaviour
 				completedCount++;
 			}
 		}
-		this.txtPersonalGoalsComplete.text = completedCount + "/5 Complete";
+		txtPersonalGoalsComplete.text = completedCount + "/5 Complete";
 		if (completedCount == 5)
 		{
-			if (this.curPersonalGoalPage < 25)
+			if (curPersonalGoalPage < 25)
 			{
-				this.curPersonalGoalPage++;
+				curPersonalGoalPage++;
 				for (int k = 0; k < 5; k++)
 				{
-					this.bPersonalGoalAnim[k].Play("goalDissipate");
-					this.personalGoalExp[k] = 0;
-					this.tempPersonalGoalExp[k] = 0;
+					bPersonalGoalAnim[k].Play("goalDissipate");
+					personalGoalExp[k] = 0;
+					tempPersonalGoalExp[k] = 0;
 					yield return new WaitForSeconds(0.2f);
 				}
 				yield return new WaitForSeconds(0.2f);
-				this.AddDewdrops(100);
-				this.menuPersonalGoals.SetActive(false);
-				this.InitPersonalGoals();
-				this.SpawnFancyChest();
-				this.NotificationMessage("A Special Chest has spawned somewhere in " + this.TownName() + "...");
+				AddDewdrops(100);
+				menuPersonalGoals.SetActive(false);
+				InitPersonalGoals();
+				SpawnFancyChest();
+				NotificationMessage("A Special Chest has spawned somewhere in " + TownName() + "...");
 				yield return new WaitForSeconds(0.2f);
-				this.animatingPersonalGoals = false;
+				animatingPersonalGoals = false;
 				interacting = false;
 			}
 		}
@@ -225,10 +225,10 @@ public partial class GameScript : MonoBehaviour
 			}
 			for (int i = 0; i < 5; i++)
 			{
-				this.bPersonalGoal[i].GetComponent<Button>().interactable = true;
+				bPersonalGoal[i].GetComponent<Button>().interactable = true;
 			}
-			this.animatingPersonalGoals = false;
-			this.SetButton(this.bPersonalGoal[0]);
+			animatingPersonalGoals = false;
+			SetButton(bPersonalGoal[0]);
 		}
 		yield break;
 	}
@@ -547,11 +547,11 @@ public partial class GameScript : MonoBehaviour
 
 	private void InitPersonalGoals()
 	{
-		this.personalGoalArray = new PersonalGoal[5];
+		personalGoalArray = new PersonalGoal[5];
 		for (int i = 0; i < 5; i++)
 		{
-			this.personalGoalArray[i] = this.GetPersonalGoal(i + this.curPersonalGoalPage * 5 + this.curPersonalGoalBook * 25);
-			this.personalGoalExpCap[i] = this.personalGoalArray[i].cap;
+			personalGoalArray[i] = GetPersonalGoal(i + curPersonalGoalPage * 5 + curPersonalGoalBook * 25);
+			personalGoalExpCap[i] = personalGoalArray[i].cap;
 		}
 	}
 
@@ -560,107 +560,107 @@ public partial class GameScript : MonoBehaviour
 		int completedCount = 0;
 		for (int i = 0; i < 5; i++)
 		{
-			if (this.personalGoalArray[i].type == "Collect")
+			if (personalGoalArray[i].type == "Collect")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.itemSprite[this.personalGoalArray[i].value0];
+				personalGoalSpriteImage[i].sprite = itemSprite[personalGoalArray[i].value0];
 			}
-			else if (this.personalGoalArray[i].type == "Hobby_Perform")
+			else if (personalGoalArray[i].type == "Hobby_Perform")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[this.personalGoalArray[i].value0];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[personalGoalArray[i].value0];
 			}
-			else if (this.personalGoalArray[i].type == "Hobby_Perform_Townsfolk")
+			else if (personalGoalArray[i].type == "Hobby_Perform_Townsfolk")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.townsfolkHeadSprite[this.personalGoalArray[i].value1];
+				personalGoalSpriteImage[i].sprite = townsfolkHeadSprite[personalGoalArray[i].value1];
 			}
-			else if (this.personalGoalArray[i].type == "Hobby_Level")
+			else if (personalGoalArray[i].type == "Hobby_Level")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[this.personalGoalArray[i].value0];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[personalGoalArray[i].value0];
 			}
-			else if (this.personalGoalArray[i].type == "Sell")
+			else if (personalGoalArray[i].type == "Sell")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[9];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[9];
 			}
-			else if (this.personalGoalArray[i].type == "Donate_Museum")
+			else if (personalGoalArray[i].type == "Donate_Museum")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[12];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[12];
 			}
-			else if (this.personalGoalArray[i].type == "Meet")
+			else if (personalGoalArray[i].type == "Meet")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[13];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[13];
 			}
-			else if (this.personalGoalArray[i].type == "Tool_Silver")
+			else if (personalGoalArray[i].type == "Tool_Silver")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[14];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[14];
 			}
-			else if (this.personalGoalArray[i].type == "Tool_Gold")
+			else if (personalGoalArray[i].type == "Tool_Gold")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[15];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[15];
 			}
-			else if (this.personalGoalArray[i].type == "Talk_Gobby")
+			else if (personalGoalArray[i].type == "Talk_Gobby")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[16];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[16];
 			}
-			else if (this.personalGoalArray[i].type == "Town_Beauty")
+			else if (personalGoalArray[i].type == "Town_Beauty")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.hobbyGoalSprite[17];
+				personalGoalSpriteImage[i].sprite = hobbyGoalSprite[17];
 			}
-			else if (this.personalGoalArray[i].type == "Compliment")
+			else if (personalGoalArray[i].type == "Compliment")
 			{
-				this.personalGoalSpriteImage[i].sprite = this.heartSprite;
+				personalGoalSpriteImage[i].sprite = heartSprite;
 			}
-			if (this.personalGoalExp[i] < this.personalGoalExpCap[i])
+			if (personalGoalExp[i] < personalGoalExpCap[i])
 			{
-				this.bPersonalGoalAnim[i].Play("SetFaded");
+				bPersonalGoalAnim[i].Play("SetFaded");
 			}
 			else
 			{
-				this.bPersonalGoalAnim[i].Play("SetNormal");
+				bPersonalGoalAnim[i].Play("SetNormal");
 				completedCount++;
 			}
-			this.txtPersonalGoalsComplete.text = completedCount + "/5 Complete";
-			this.personalGoalSpriteImage[i].SetNativeSize();
+			txtPersonalGoalsComplete.text = completedCount + "/5 Complete";
+			personalGoalSpriteImage[i].SetNativeSize();
 		}
-		this.txtPersonalGoalsTitle.text = "我的个人目标#" + (this.curPersonalGoalPage + this.curPersonalGoalBook * 25 + 1);
+		txtPersonalGoalsTitle.text = "我的个人目标#" + (curPersonalGoalPage + curPersonalGoalBook * 25 + 1);
 		for (int j = 0; j < 25; j++)
 		{
-			if (this.curPersonalGoalPage >= j)
+			if (curPersonalGoalPage >= j)
 			{
-				this.personalGoalTopNodeImage[j].sprite = this.personalGoalTopNodeSprite1;
+				personalGoalTopNodeImage[j].sprite = personalGoalTopNodeSprite1;
 			}
 			else
 			{
-				this.personalGoalTopNodeImage[j].sprite = this.personalGoalTopNodeSprite0;
+				personalGoalTopNodeImage[j].sprite = personalGoalTopNodeSprite0;
 			}
 		}
 	}
 
 	private void TownsfolkRequest()
 	{
-		base.StartCoroutine(this.TownsfolkRequest2());
+		StartCoroutine(TownsfolkRequest2());
 	}
 
 	public void HoverPersonalGoal(int a)
 	{
-		this.txtPersonalGoalDesc.text = string.Concat(new object[]
+		txtPersonalGoalDesc.text = string.Concat(new object[]
 		{
-			this.personalGoalArray[a].desc,
+			personalGoalArray[a].desc,
 			" (",
-			this.personalGoalExp[a],
+			personalGoalExp[a],
 			"/",
-			this.personalGoalExpCap[a],
+			personalGoalExpCap[a],
 			")"
 		});
-		this.SetPointerOnButton(this.bPersonalGoal[a].GetComponent<RectTransform>());
+		SetPointerOnButton(bPersonalGoal[a].GetComponent<RectTransform>());
 	}
 
 	private IEnumerator TownsfolkRequest2()
 	{
-		yield return base.StartCoroutine(this.CheckIfTownsfolkRequestsAreFulfilled(curHouse));
+		yield return StartCoroutine(CheckIfTownsfolkRequestsAreFulfilled(curHouse));
 		yield return new WaitForSeconds(0.001f);
 		int page = 2;
 		for (int i = 0; i < 15; i++)
 		{
-			if (this.townsfolkRequestLvl[curHouse, i] != 2 || this.townsfolkRequestLvlFirstTime[curHouse, i] == 1)
+			if (townsfolkRequestLvl[curHouse, i] != 2 || townsfolkRequestLvlFirstTime[curHouse, i] == 1)
 			{
 				if (i < 5)
 				{
@@ -681,22 +681,22 @@ public partial class GameScript : MonoBehaviour
 		{
 			if (j == page)
 			{
-				this.requestTopNodeImage[j].sprite = this.nodeSprite3;
+				requestTopNodeImage[j].sprite = nodeSprite3;
 			}
 			else
 			{
-				this.requestTopNodeImage[j].sprite = this.nodeSprite2;
+				requestTopNodeImage[j].sprite = nodeSprite2;
 			}
 		}
 		int openCount = 0;
 		for (int k = 0; k < 5; k++)
 		{
-			if (this.townsfolkRequestLvl[curHouse, k + page * 5] == 0)
+			if (townsfolkRequestLvl[curHouse, k + page * 5] == 0)
 			{
-				this.townsfolkRequestLvl[curHouse, k + page * 5] = 1;
+				townsfolkRequestLvl[curHouse, k + page * 5] = 1;
 				openCount++;
 			}
-			else if (this.townsfolkRequestLvl[curHouse, k + page * 5] == 1)
+			else if (townsfolkRequestLvl[curHouse, k + page * 5] == 1)
 			{
 				openCount++;
 			}
@@ -707,54 +707,54 @@ public partial class GameScript : MonoBehaviour
 		}
 		for (int l = 0; l < 5; l++)
 		{
-			this.requestAnim[l].enabled = false;
-			if (this.townsfolkRequestLvlFirstTime[curHouse, l + page * 5] == 1)
+			requestAnim[l].enabled = false;
+			if (townsfolkRequestLvlFirstTime[curHouse, l + page * 5] == 1)
 			{
-				TownsfolkRequest request = this.GetTownsfolkRequest(curHouse, l + page * 5);
-				this.checkmarkNote[l].gameObject.SetActive(true);
-				this.panelComplete[l].SetActive(false);
-				this.checkmarkNote[l].sprite = this.checkmarkRed;
-				this.requestImage[l].sprite = this.buildIconSprite[request.id];
-				this.txtRequest[l].text = request.desc;
+				TownsfolkRequest request = GetTownsfolkRequest(curHouse, l + page * 5);
+				checkmarkNote[l].gameObject.SetActive(true);
+				panelComplete[l].SetActive(false);
+				checkmarkNote[l].sprite = checkmarkRed;
+				requestImage[l].sprite = buildIconSprite[request.id];
+				txtRequest[l].text = request.desc;
 			}
-			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 0)
+			else if (townsfolkRequestLvl[curHouse, l + page * 5] == 0)
 			{
-				this.checkmarkNote[l].sprite = this.checkmarkRed;
-				this.panelComplete[l].SetActive(false);
-				this.requestImage[l].sprite = this.requestEmptySprite;
-				this.txtRequest[l].text = "???";
+				checkmarkNote[l].sprite = checkmarkRed;
+				panelComplete[l].SetActive(false);
+				requestImage[l].sprite = requestEmptySprite;
+				txtRequest[l].text = "???";
 			}
-			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 1)
+			else if (townsfolkRequestLvl[curHouse, l + page * 5] == 1)
 			{
-				TownsfolkRequest request = this.GetTownsfolkRequest(curHouse, l + page * 5);
-				this.panelComplete[l].SetActive(false);
-				this.checkmarkNote[l].sprite = this.checkmarkRed;
-				this.requestImage[l].sprite = this.buildIconSprite[request.id];
-				this.txtRequest[l].text = request.desc;
+				TownsfolkRequest request = GetTownsfolkRequest(curHouse, l + page * 5);
+				panelComplete[l].SetActive(false);
+				checkmarkNote[l].sprite = checkmarkRed;
+				requestImage[l].sprite = buildIconSprite[request.id];
+				txtRequest[l].text = request.desc;
 			}
-			else if (this.townsfolkRequestLvl[curHouse, l + page * 5] == 2)
+			else if (townsfolkRequestLvl[curHouse, l + page * 5] == 2)
 			{
-				TownsfolkRequest request = this.GetTownsfolkRequest(curHouse, l + page * 5);
-				this.panelComplete[l].SetActive(true);
-				this.checkmarkNote[l].sprite = this.checkmarkGreen;
-				this.requestImage[l].sprite = this.buildIconSprite[request.id];
-				this.txtRequest[l].text = request.desc;
+				TownsfolkRequest request = GetTownsfolkRequest(curHouse, l + page * 5);
+				panelComplete[l].SetActive(true);
+				checkmarkNote[l].sprite = checkmarkGreen;
+				requestImage[l].sprite = buildIconSprite[request.id];
+				txtRequest[l].text = request.desc;
 			}
 		}
-		this.txtRequestName.text = this.GetTownsfolkName(curHouse) + "'s Requests";
-		this.txtRequestPercent.text = this.GetRequestPercent(curHouse) + "%";
-		this.menuRequests.SetActive(true);
+		txtRequestName.text = GetTownsfolkName(curHouse) + "'s Requests";
+		txtRequestPercent.text = GetRequestPercent(curHouse) + "%";
+		menuRequests.SetActive(true);
 		for (int m = 0; m < 5; m++)
 		{
-			if (this.townsfolkRequestLvlFirstTime[curHouse, m + page * 5] != 2 && this.townsfolkRequestLvl[curHouse, m + page * 5] == 2)
+			if (townsfolkRequestLvlFirstTime[curHouse, m + page * 5] != 2 && townsfolkRequestLvl[curHouse, m + page * 5] == 2)
 			{
 				yield return new WaitForSeconds(0.1f);
-				this.townsfolkRequestLvlFirstTime[curHouse, m + page * 5] = 2;
-				this.requestAnim[m].enabled = true;
-				this.requestAnim[m].Play("Complete");
-				this.audio.PlayOneShot(this.personalGoalSound, MenuScript.soundEffectsVolume);
+				townsfolkRequestLvlFirstTime[curHouse, m + page * 5] = 2;
+				requestAnim[m].enabled = true;
+				requestAnim[m].Play("Complete");
+				audio.PlayOneShot(personalGoalSound, MenuScript.soundEffectsVolume);
 				yield return new WaitForSeconds(0.2f);
-				this.AddDewdrops(100);
+				AddDewdrops(100);
 			}
 		}
 		int completedCount = 0;
@@ -762,7 +762,7 @@ public partial class GameScript : MonoBehaviour
 		{
 			for (int n = 0; n < 5; n++)
 			{
-				if (this.townsfolkRequestLvlFirstTime[curHouse, n + page * 5] == 2 && this.townsfolkRequestLvl[curHouse, n + page * 5] == 2)
+				if (townsfolkRequestLvlFirstTime[curHouse, n + page * 5] == 2 && townsfolkRequestLvl[curHouse, n + page * 5] == 2)
 				{
 					completedCount++;
 				}
@@ -770,18 +770,18 @@ public partial class GameScript : MonoBehaviour
 			if (completedCount == 5)
 			{
 				yield return new WaitForSeconds(1f);
-				this.TownsfolkRequest();
+				TownsfolkRequest();
 			}
 			else
 			{
 				yield return new WaitForSeconds(0.1f);
-				this.animatingPersonalGoals = false;
+				animatingPersonalGoals = false;
 			}
 		}
 		else
 		{
 			yield return new WaitForSeconds(0.1f);
-			this.animatingPersonalGoals = false;
+			animatingPersonalGoals = false;
 		}
 		yield break;
 	}
@@ -790,73 +790,73 @@ public partial class GameScript : MonoBehaviour
 	{
 		for (int i = 0; i < 15; i++)
 		{
-			if (this.townsfolkRequestLvl[townsfolk, i] != 0)
+			if (townsfolkRequestLvl[townsfolk, i] != 0)
 			{
-				TownsfolkRequest request = this.GetTownsfolkRequest(townsfolk, i);
+				TownsfolkRequest request = GetTownsfolkRequest(townsfolk, i);
 				if (request.type == "I")
 				{
 					if (request.info == 0)
 					{
-						if (this.GetTotalObjectsIndoor(townsfolk, request.id) >= 1)
+						if (GetTotalObjectsIndoor(townsfolk, request.id) >= 1)
 						{
-							this.townsfolkRequestLvl[townsfolk, i] = 2;
+							townsfolkRequestLvl[townsfolk, i] = 2;
 						}
 						else
 						{
-							this.townsfolkRequestLvl[townsfolk, i] = 1;
+							townsfolkRequestLvl[townsfolk, i] = 1;
 						}
 					}
-					else if (this.GetTotalObjectsIndoor(townsfolk, request.id) >= 2)
+					else if (GetTotalObjectsIndoor(townsfolk, request.id) >= 2)
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 2;
+						townsfolkRequestLvl[townsfolk, i] = 2;
 					}
 					else
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 1;
+						townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
 				else if (request.type == "O")
 				{
 					if (request.info == 0)
 					{
-						if (this.GetTotalObjectsAdjacentOutdoor(townsfolk, request.id) >= 1)
+						if (GetTotalObjectsAdjacentOutdoor(townsfolk, request.id) >= 1)
 						{
-							this.townsfolkRequestLvl[townsfolk, i] = 2;
+							townsfolkRequestLvl[townsfolk, i] = 2;
 						}
 						else
 						{
-							this.townsfolkRequestLvl[townsfolk, i] = 1;
+							townsfolkRequestLvl[townsfolk, i] = 1;
 						}
 					}
-					else if (this.GetTotalObjectsAdjacentOutdoor(townsfolk, request.id) >= 2)
+					else if (GetTotalObjectsAdjacentOutdoor(townsfolk, request.id) >= 2)
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 2;
+						townsfolkRequestLvl[townsfolk, i] = 2;
 					}
 					else
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 1;
+						townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
 				else if (request.type == "W")
 				{
-					if (240 + this.wallpaper[townsfolk] == request.id)
+					if (240 + wallpaper[townsfolk] == request.id)
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 2;
+						townsfolkRequestLvl[townsfolk, i] = 2;
 					}
 					else
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 1;
+						townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
 				else if (request.type == "F")
 				{
-					if (280 + this.flooring[townsfolk] == request.id)
+					if (280 + flooring[townsfolk] == request.id)
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 2;
+						townsfolkRequestLvl[townsfolk, i] = 2;
 					}
 					else
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 1;
+						townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
 				else if (request.type == "P")
@@ -865,50 +865,50 @@ public partial class GameScript : MonoBehaviour
 					{
 						request.id -= 20;
 					}
-					if (this.townsfolkHouseObj[townsfolk] == null || this.townsfolkHouseObj[request.id - 120] == null)
+					if (townsfolkHouseObj[townsfolk] == null || townsfolkHouseObj[request.id - 120] == null)
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 1;
+						townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 					else
 					{
-						int distance = this.GetDistanceBetweenTwoStructures(townsfolk, request.id - 120);
+						int distance = GetDistanceBetweenTwoStructures(townsfolk, request.id - 120);
 						if (request.info < 0)
 						{
 							request.info *= -1;
 							if (distance <= request.info)
 							{
-								this.townsfolkRequestLvl[townsfolk, i] = 2;
+								townsfolkRequestLvl[townsfolk, i] = 2;
 							}
 							else
 							{
-								this.townsfolkRequestLvl[townsfolk, i] = 1;
+								townsfolkRequestLvl[townsfolk, i] = 1;
 							}
 						}
 						else if (distance >= request.info)
 						{
-							this.townsfolkRequestLvl[townsfolk, i] = 2;
+							townsfolkRequestLvl[townsfolk, i] = 2;
 						}
 						else
 						{
-							this.townsfolkRequestLvl[townsfolk, i] = 1;
+							townsfolkRequestLvl[townsfolk, i] = 1;
 						}
 					}
 				}
 				else if (request.type == "E")
 				{
-					int houseElevation = this.GetElevationAtPosForRequest(this.townsfolkHouseObj[townsfolk].transform.position);
+					int houseElevation = GetElevationAtPosForRequest(townsfolkHouseObj[townsfolk].transform.position);
 					if (houseElevation == request.info)
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 2;
+						townsfolkRequestLvl[townsfolk, i] = 2;
 					}
 					else
 					{
-						this.townsfolkRequestLvl[townsfolk, i] = 1;
+						townsfolkRequestLvl[townsfolk, i] = 1;
 					}
 				}
-				if (this.townsfolkRequestLvl[townsfolk, i] == 2 && this.townsfolkRequestLvlFirstTime[townsfolk, i] == 0)
+				if (townsfolkRequestLvl[townsfolk, i] == 2 && townsfolkRequestLvlFirstTime[townsfolk, i] == 0)
 				{
-					this.townsfolkRequestLvlFirstTime[townsfolk, i] = 1;
+					townsfolkRequestLvlFirstTime[townsfolk, i] = 1;
 				}
 			}
 		}
@@ -943,7 +943,7 @@ public partial class GameScript : MonoBehaviour
 			{
 				Vector2 origin = new Vector2(corner.x + j * 0.1f, corner.y + i * 0.1f);
 				RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, 1024);
-				if (hit && hit.transform.gameObject.name == this.GetBuildItemName(objectId))
+				if (hit && hit.transform.gameObject.name == GetBuildItemName(objectId))
 				{
 					count++;
 				}
