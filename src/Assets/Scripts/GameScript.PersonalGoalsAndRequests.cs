@@ -641,15 +641,7 @@ public partial class GameScript : MonoBehaviour
 
 	public void HoverPersonalGoal(int a)
 	{
-		txtPersonalGoalDesc.text = string.Concat(new object[]
-		{
-			personalGoalArray[a].desc,
-			" (",
-			personalGoalExp[a],
-			"/",
-			personalGoalExpCap[a],
-			")"
-		});
+		txtPersonalGoalDesc.text = personalGoalArray[a].desc + " (" + personalGoalExp[a] + "/" + personalGoalExpCap[a] + ")";
 		SetPointerOnButton(bPersonalGoal[a].GetComponent<RectTransform>());
 	}
 
