@@ -326,13 +326,13 @@ public partial class GameScript : MonoBehaviour
                 }
                 else if (s[counter] == "ZanaPunch")
                 {
-                    NPCScript npc2 = spawnedTownsfolkObj[28].GetComponent<NPCScript>();
+                    NPCScript hamilton = spawnedTownsfolkObj[28].GetComponent<NPCScript>();
 
                     npc.ZanaPunch();
                     yield return new WaitForSeconds(0.3f);
                     Camera.main.SendMessage("ScreenShake");
                     audio.PlayOneShot(punchSound, MenuScript.soundEffectsVolume);
-                    npc2.Shake();
+                    hamilton.Shake();
                 }
                 else if (s[counter] == "Kiss")
                 {
@@ -703,7 +703,6 @@ public partial class GameScript : MonoBehaviour
 
     bool PastureSurroundedByFence(int i)
     {
-        List<Vector3> spots = new List<Vector3>();
         float startX = spawnedAnimalObj[i].transform.position.x;
         float startY = spawnedAnimalObj[i].transform.position.y;
 
@@ -1072,25 +1071,25 @@ public partial class GameScript : MonoBehaviour
         {
             for (int i = 0; i < 10; i++)
             {
-                Button b = inventoryTopButton[i].GetComponent<Button>();
+                Button button = inventoryTopButton[i].GetComponent<Button>();
 
                 if (i == 3)
                 {
-                    Navigation nav = b.navigation;
+                    Navigation nav = button.navigation;
                     nav.mode = Navigation.Mode.Horizontal;
-                    b.navigation = nav;
+                    button.navigation = nav;
                 }
                 else if (i == 4)
                 {
-                    Navigation nav = b.navigation;
+                    Navigation nav = button.navigation;
                     nav.mode = Navigation.Mode.Horizontal;
-                    b.navigation = nav;
+                    button.navigation = nav;
                 }
                 else if (i == 6)
                 {
-                    Navigation nav = b.navigation;
+                    Navigation nav = button.navigation;
                     nav.mode = Navigation.Mode.Horizontal;
-                    b.navigation = nav;
+                    button.navigation = nav;
                 }
             }
         }
@@ -1098,31 +1097,31 @@ public partial class GameScript : MonoBehaviour
         {
             for (int i = 0; i < 10; i++)
             {
-                Button b = inventoryTopButton[i].GetComponent<Button>();
+                Button button = inventoryTopButton[i].GetComponent<Button>();
 
                 if (i == 3)
                 {
-                    Navigation nav = b.navigation;
+                    Navigation nav = button.navigation;
                     nav.mode = Navigation.Mode.Explicit;
                     nav.selectOnLeft = null;
                     nav.selectOnRight = inventoryTopButton[4].GetComponent<Button>();
-                    b.navigation = nav;
+                    button.navigation = nav;
                 }
                 else if (i == 4)
                 {
-                    Navigation nav = b.navigation;
+                    Navigation nav = button.navigation;
                     nav.mode = Navigation.Mode.Explicit;
                     nav.selectOnLeft = inventoryTopButton[3].GetComponent<Button>();
                     nav.selectOnRight = inventoryTopButton[6].GetComponent<Button>();
-                    b.navigation = nav;
+                    button.navigation = nav;
                 }
                 else if (i == 6)
                 {
-                    Navigation nav = b.navigation;
+                    Navigation nav = button.navigation;
                     nav.mode = Navigation.Mode.Explicit;
                     nav.selectOnLeft = inventoryTopButton[4].GetComponent<Button>();
                     nav.selectOnRight = null;
-                    b.navigation = nav;
+                    button.navigation = nav;
                 }
             }
         }
