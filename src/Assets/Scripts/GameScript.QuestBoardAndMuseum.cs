@@ -454,8 +454,8 @@ public partial class GameScript : MonoBehaviour
 
         //anim is complete, spawn chests
         List<Vector3> spawnPosList = GetOpenSpaces();
-        int num = Random.Range(1, 4);
-        for (int i = 0; i < num; i++)
+        int chestCount = Random.Range(1, 4);
+        for (int i = 0; i < chestCount; i++)
         {
             int rand = Random.Range(0, spawnPosList.Count);
             FadeOutFast();
