@@ -116,7 +116,6 @@ public partial class GameScript : MonoBehaviour {
         interacting = true;
 
         int todaysEvent = GetTodaysEvent();
-        int score = eventScore[todaysEvent];
         ScoreEvent e = GetScoreEvent(todaysEvent);
 
         FadeOutFast();
@@ -226,8 +225,6 @@ public partial class GameScript : MonoBehaviour {
         yield return new WaitForSeconds(0.4f);
 
         int todaysEvent = GetTodaysEvent();
-        int score = eventScore[todaysEvent];
-        ScoreEvent e = GetScoreEvent(todaysEvent);
 
         if (todaysEvent == 5) {
             for (int i = 0; i < 25; i++) {
@@ -436,7 +433,7 @@ public partial class GameScript : MonoBehaviour {
                 break;
             }
 
-            float yScale = (float)donationCount / (float)donationMax;
+            float yScale = (float)donationCount / donationMax;
             barMuseum.localScale = new Vector3(yScale, 1, 1);
 
             txtMuseumCompletion.text = donationCount + "/" + donationMax + " items donated";
@@ -787,7 +784,6 @@ public partial class GameScript : MonoBehaviour {
         
         yield return new WaitForSeconds(0.1f);
         g.GetComponent<Animator>().Play("whirlyBurst");
-        int counter = 0;
         yield return new WaitForSeconds(0.3f);
 
         //Set offset
