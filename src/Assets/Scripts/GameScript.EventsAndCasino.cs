@@ -433,14 +433,14 @@ public partial class GameScript : MonoBehaviour {
                 break;
             }
 
-            float yScale = (float)donationCount / donationMax;
-            barMuseum.localScale = new Vector3(yScale, 1, 1);
+            float xScale = (float)donationCount / donationMax;
+            barMuseum.localScale = new Vector3(xScale, 1, 1);
 
             txtMuseumCompletion.text = donationCount + "/" + donationMax + " items donated";
         } else {
             name = TownName() + "'s Museum";
-            float yScale = museumDonations / 118f;
-            barMuseum.localScale = new Vector3(yScale, 1, 1);
+            float xScale = museumDonations / 118f;
+            barMuseum.localScale = new Vector3(xScale, 1, 1);
 
             txtMuseumCompletion.text = museumDonations + "/118 items donated";
         }
