@@ -927,8 +927,7 @@ public partial class GameScript : MonoBehaviour {
 
 	
 	string GetBuildItemUnlockDesc (int id) {
-		string desc = string.Empty;
-		return desc;
+		return string.Empty;
 	}
 
 	string GetItemNamePlural(int id) {
