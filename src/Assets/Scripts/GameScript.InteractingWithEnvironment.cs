@@ -115,8 +115,8 @@ private void MineSuccess(int tier)
 		{
 				SpawnItemSprite(296, pos);
 				int rngMother = 1;
-				int[] mY = GetUpgradeLevelAndRemainder(structureUpgradeEXP[51]);
-				if (mY[0] >= 3)		//bonus mother shell
+				int[] upgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[51]);
+				if (upgrade[0] >= 3)		//bonus mother shell
 					rngMother = 2;
 				AddItem(296, rngMother);
 				AddEXP (1, 1);
@@ -1131,13 +1131,13 @@ private void AddEXPPackage(PackageEXP p)
 
 private void RefreshPassiveBonuses()
 {
-	int rng = 10;
+	int duration = 10;
 	int[] upgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[29]);
 	if (upgrade[0] >= 10)		//last child structure
-		rng = 15;
+		duration = 15;
 	for (int i = 0; i < 3; i++)
 	{
-		if (passiveBonusArray[i].id == -1 || passiveBonusArray[i].exp >= rng)
+		if (passiveBonusArray[i].id == -1 || passiveBonusArray[i].exp >= duration)
 		{
 			passiveBonusObj[i].SetActive(false);
 			passiveBonusArray[i].id = -1;
@@ -1150,7 +1150,7 @@ private void RefreshPassiveBonuses()
 				passiveBonusImage[i].sprite = hobbySprite[passiveBonusArray[i].id];
 			else
 				passiveBonusImage[i].sprite = passiveBonusDewdropSprite;
-			passiveBonusBar[i].transform.localScale = new Vector3(passiveBonusArray[i].exp / (float)rng, 1, 1);
+			passiveBonusBar[i].transform.localScale = new Vector3(passiveBonusArray[i].exp / (float)duration, 1, 1);
 		}
 	}
 }
@@ -1158,7 +1158,7 @@ private void RefreshPassiveBonuses()
 private int CheckToTriggerPassiveBonuses(int hobbyID)
 {
 	bool checkAgain = false;
-	int num = 0;
+	int bonusEXP = 0;
 	for (int i = 0; i < 3; i++)
 	{
 		if (passiveBonusArray[i].id == hobbyID)
@@ -1166,7 +1166,7 @@ private int CheckToTriggerPassiveBonuses(int hobbyID)
 			passiveBonusObj[i].GetComponent<Animation>().Play();
 			passiveBonusArray[i].exp++;
 			checkAgain = true;
-			num++;
+			bonusEXP++;
 		}
 	}
 
@@ -1178,12 +1178,12 @@ private int CheckToTriggerPassiveBonuses(int hobbyID)
 	
 	int[] upgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[29]);
 	
-	if (upgrade[0] >=3 && num > 0)		//BonusII
-		num += 1;
-	if (upgrade[0] >=6 && num > 0)		//BonusIII
-		num += 1;
+	if (upgrade[0] >=3 && bonusEXP > 0)		//BonusII
+		bonusEXP += 1;
+	if (upgrade[0] >=6 && bonusEXP > 0)		//BonusIII
+		bonusEXP += 1;
 	
-	return num;
+	return bonusEXP;
 }
 
 private void AddPassiveBonus(int hobbyID)
