@@ -190,27 +190,27 @@ public partial class GameScript : MonoBehaviour
 			}
 			if (roll < 35 && wish == -1 && boostWishes.Count > 0)
 			{
-				int index2 = Random.Range(0, boostWishes.Count);
-				wish = boostWishes[index2];
-				boostWishes.RemoveAt(index2);
+				int index = Random.Range(0, boostWishes.Count);
+				wish = boostWishes[index];
+				boostWishes.RemoveAt(index);
 			}
 			if (wish == -1 && basicWishes.Count > 0)
 			{
-				int index3 = Random.Range(0, basicWishes.Count);
-				wish = basicWishes[index3];
-				basicWishes.RemoveAt(index3);
+				int index = Random.Range(0, basicWishes.Count);
+				wish = basicWishes[index];
+				basicWishes.RemoveAt(index);
 			}
 			if (wish == -1 && boostWishes.Count > 0)
 			{
-				int index4 = Random.Range(0, boostWishes.Count);
-				wish = boostWishes[index4];
-				boostWishes.RemoveAt(index4);
+				int index = Random.Range(0, boostWishes.Count);
+				wish = boostWishes[index];
+				boostWishes.RemoveAt(index);
 			}
 			if (wish == -1 && friendWishes.Count > 0)
 			{
-				int index5 = Random.Range(0, friendWishes.Count);
-				wish = friendWishes[index5];
-				friendWishes.RemoveAt(index5);
+				int index = Random.Range(0, friendWishes.Count);
+				wish = friendWishes[index];
+				friendWishes.RemoveAt(index);
 			}
 			townWish[l] = wish;
 		}
@@ -218,7 +218,7 @@ public partial class GameScript : MonoBehaviour
 
 	private string GetTownWishName(int id)
 	{
-		string text = string.Empty;
+		string wishName = string.Empty;
 		string strangerName = "Stranger";
 		if (MenuScript.strangerName != null && MenuScript.strangerName != string.Empty)
 		{
@@ -227,91 +227,91 @@ public partial class GameScript : MonoBehaviour
 		switch (id)
 		{
 		case 0:
-			text = "可种植水果树 +2！";
+			wishName = "可种植水果树 +2！";
 			break;
 		case 1:
-			text = "可种植作物 +2！";
+			wishName = "可种植作物 +2！";
 			break;
 		case 2:
-			text = "鱼卵 +1！";
+			wishName = "鱼卵 +1！";
 			break;
 		case 3:
-			text = "虫卵 +1！";
+			wishName = "虫卵 +1！";
 			break;
 		case 4:
-			text = "杂草要多卖5颗露珠！";
+			wishName = "杂草要多卖5颗露珠！";
 			break;
 		case 5:
-			text = "可用的城镇装饰+5！";
+			wishName = "可用的城镇装饰+5！";
 			break;
 		case 50:
-			text = "取 得 额 外 的 水 果 的 几 率 +10%。 ";
+			wishName = "取 得 额 外 的 水 果 的 几 率 +10%。 ";
 			break;
 		case 51:
-			text = "收获额外的蔬菜的几率+10%。";
+			wishName = "收获额外的蔬菜的几率+10%。";
 			break;
 		case 52:
-			text = "捕获额外的鱼的几率+10%。";
+			wishName = "捕获额外的鱼的几率+10%。";
 			break;
 		case 53:
-			text = "捕获额外的虫的几率+10%。";
+			wishName = "捕获额外的虫的几率+10%。";
 			break;
 		case 54:
-			text = "潜在的陨石掉落+1";
+			wishName = "潜在的陨石掉落+1";
 			break;
 		case 55:
-			text = "从鸡的身上获得额外的物品的几率+10%。";
+			wishName = "从鸡的身上获得额外的物品的几率+10%。";
 			break;
 		case 56:
-			text = "从奶牛的身上获得额外的物品的几率+10%。";
+			wishName = "从奶牛的身上获得额外的物品的几率+10%。";
 			break;
 		case 57:
-			text = "从猪的身上获得额外的物品的几率+10%。";
+			wishName = "从猪的身上获得额外的物品的几率+10%。";
 			break;
 		case 58:
-			text = "从羊的身上获得额外的物品的几率+10%。";
+			wishName = "从羊的身上获得额外的物品的几率+10%。";
 			break;
 		case 100:
-			text = "与薇洛闲逛时发现的露珠+5";
+			wishName = "与薇洛闲逛时发现的露珠+5";
 			break;
 		case 101:
-			text = "与道顿闲逛时发现的露珠+5";
+			wishName = "与道顿闲逛时发现的露珠+5";
 			break;
 		case 102:
-			text = "与杜德利闲逛时发现的露珠+5";
+			wishName = "与杜德利闲逛时发现的露珠+5";
 			break;
 		case 103:
-			text = "与劳拉闲逛时发现的露珠+5";
+			wishName = "与劳拉闲逛时发现的露珠+5";
 			break;
 		case 104:
-			text = "与巴布西闲逛时发现的露珠+5";
+			wishName = "与巴布西闲逛时发现的露珠+5";
 			break;
 		case 105:
-			text = "与艾许闲逛时发现的露珠+5";
+			wishName = "与艾许闲逛时发现的露珠+5";
 			break;
 		case 106:
-			text = "与莉莉丝闲逛时发现的露珠+5";
+			wishName = "与莉莉丝闲逛时发现的露珠+5";
 			break;
 		case 107:
-			text = "与查娜闲逛时发现的露珠+5";
+			wishName = "与查娜闲逛时发现的露珠+5";
 			break;
 		case 108:
-			text = "与泰里克闲逛时发现的露珠+5";
+			wishName = "与泰里克闲逛时发现的露珠+5";
 			break;
 		case 109:
-			text = "与梅尔闲逛时发现的露珠+5";
+			wishName = "与梅尔闲逛时发现的露珠+5";
 			break;
 		case 110:
-			text = "与马克西米兰闲逛时发现的露珠+5";
+			wishName = "与马克西米兰闲逛时发现的露珠+5";
 			break;
 		case 111:
-			text = "与伊利斯闲逛时发现的露珠+5";
+			wishName = "与伊利斯闲逛时发现的露珠+5";
 			break;
 		case 112:
-			text = "+5 Dewdrops found when hanging out with " + strangerName;
+			wishName = "+5 Dewdrops found when hanging out with " + strangerName;
 			break;
 		}
-		return text;
+		return wishName;
 	}
 
 	private void ChairResponse(int chairID)
@@ -341,7 +341,7 @@ public partial class GameScript : MonoBehaviour
 		{
 			seatPosition = new Vector3(playerTransform.position.x + 0.1f, playerTransform.position.y, playerTransform.position.y * 0.001f);
 		}
-		PlayerController.pos = (Vector2)seatPosition;
+		PlayerController.pos = seatPosition;
 		playerTransform.SendMessage("SitOnChair", id);
 	}
 
@@ -353,7 +353,7 @@ public partial class GameScript : MonoBehaviour
 
 	private void StopSitting()
 	{
-		PlayerController.pos = (Vector2)lastPositionBeforeSitting;
+		PlayerController.pos = lastPositionBeforeSitting;
 		playerTransform.SendMessage("StopSitting");
 		sitting = false;
 		StartCoroutine(DelayedSetInteracting());
@@ -419,7 +419,7 @@ public partial class GameScript : MonoBehaviour
 			{
 				AddItem(lootID, 1);
 			}
-			this.AddEXP(7, 2);
+			AddEXP(7, 2);
 			sawIcon[slot].GetComponent<Animation>().Play();
 			SpawnItemSprite(lootID, adjacentObj[facingDir].transform.position);
 			audio.PlayOneShot(sawSound, MenuScript.soundEffectsVolume);
@@ -514,7 +514,7 @@ public partial class GameScript : MonoBehaviour
 			{
 				AddItem(lootID, 1);
 			}
-			this.AddEXP(7, 2);
+			AddEXP(7, 2);
 			sawIcon[slot].GetComponent<Animation>().Play();
 			SpawnItemSprite(lootID, adjacentObj[facingDir].transform.position);
 			audio.PlayOneShot(smeltSound, MenuScript.soundEffectsVolume);
@@ -594,7 +594,7 @@ public partial class GameScript : MonoBehaviour
 			SetSpriteIndex(5);
 			yield return new WaitForSeconds(0.2f);
 			AddItem(lootID, 1);
-			this.AddEXP(7, 4);
+			AddEXP(7, 4);
 			forgeIcon[slot].GetComponent<Animation>().Play();
 			SpawnItemSprite(lootID, adjacentObj[facingDir].transform.position);
 			audio.PlayOneShot(forgeSound, MenuScript.soundEffectsVolume);
