@@ -176,8 +176,8 @@ public partial class GameScript : MonoBehaviour
                 {
                     audio.PlayOneShot(sizzleSound, MenuScript.soundEffectsVolume);
 
-                    int[] qLevel = GetUpgradeLevelAndRemainder(structureUpgradeEXP[20]);
-                    if (qLevel[0] >= 3)
+                    int[] upgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[20]);
+                    if (upgrade[0] >= 3)
                     {
                         CookSizzlePan();
                     }
@@ -189,8 +189,8 @@ public partial class GameScript : MonoBehaviour
                 else if (type == 3)
                 {
                     audio.PlayOneShot(chopCookSound, MenuScript.soundEffectsVolume);
-                    int[] qLevel = GetUpgradeLevelAndRemainder(structureUpgradeEXP[20]);
-                    if (qLevel[0] >= 6)
+                    int[] upgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[20]);
+                    if (upgrade[0] >= 6)
                     {
                         CookChopBoard();
                     }
@@ -617,8 +617,8 @@ public partial class GameScript : MonoBehaviour
 
     void GetFancyChestReward()
     {
-        int i = UnityEngine.Random.Range(0, 100);
-        if (i < 5)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < 5)
         {
             // DISCOVERY
             bool gottenByDewdrop = false;
@@ -690,18 +690,18 @@ public partial class GameScript : MonoBehaviour
             else
                 curChestObj.SendMessage("OpenChest", trans);
         }
-        else if (i < 80)
+        else if (roll < 80)
         {
             // DEWDROPS
             AddDewdrops(25);
             curChestObj.SendMessage("OpenChest", dewdropSprite);
         }
-        else if (i < 90)
+        else if (roll < 90)
         {
             AddItem(280, 1);
             curChestObj.SendMessage("OpenChest", itemSprite[280]);
         }
-        else if (i < 100)
+        else if (roll < 100)
         {
             AddItem(281, 1);
             curChestObj.SendMessage("OpenChest", itemSprite[281]);
@@ -710,8 +710,8 @@ public partial class GameScript : MonoBehaviour
 
     void GetForestChestReward()
     {
-        int i = UnityEngine.Random.Range(0, 100);
-        if (i == 0)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll == 0)
         {
             // EPIC DISCOVERY
             bool gottenByDewdrop = false;
@@ -755,32 +755,32 @@ public partial class GameScript : MonoBehaviour
             else
                 curChestObj.SendMessage("OpenChest", trans);
         }
-        else if (i < 80)
+        else if (roll < 80)
         {
             // DEWDROPS
             AddDewdrops(10);
             curChestObj.SendMessage("OpenChest", dewdropSprite);
         }
-        else if (i < 90)
+        else if (roll < 90)
         {
             // COMMON FOREST ITEM
-            int q = UnityEngine.Random.Range(40, 43);
-            AddItem(q, UnityEngine.Random.Range(1, 4));
-            curChestObj.SendMessage("OpenChest", itemSprite[q]);
+            int id = UnityEngine.Random.Range(40, 43);
+            AddItem(id, UnityEngine.Random.Range(1, 4));
+            curChestObj.SendMessage("OpenChest", itemSprite[id]);
         }
         else
         {
-            int q = UnityEngine.Random.Range(0, 3);
-            AddItem(q, UnityEngine.Random.Range(1, 4));
-            curChestObj.SendMessage("OpenChest", itemSprite[q]);
+            int id = UnityEngine.Random.Range(0, 3);
+            AddItem(id, UnityEngine.Random.Range(1, 4));
+            curChestObj.SendMessage("OpenChest", itemSprite[id]);
         }
     }
 
     void GetCavernChestReward()
     {
 
-        int i = UnityEngine.Random.Range(0, 100);
-        if (i == 0)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll == 0)
         {
             // EPIC DISCOVERY
             bool gottenByDewdrop = false;
@@ -824,24 +824,24 @@ public partial class GameScript : MonoBehaviour
             else
                 curChestObj.SendMessage("OpenChest", trans);
         }
-        else if (i < 80)
+        else if (roll < 80)
         {
             // DEWDROPS
             AddDewdrops(10);
             curChestObj.SendMessage("OpenChest", dewdropSprite);
         }
-        else if (i < 90)
+        else if (roll < 90)
         {
             // COMMON FOREST ITEM
-            int q = UnityEngine.Random.Range(40, 43);
-            AddItem(q, UnityEngine.Random.Range(1, 4));
-            curChestObj.SendMessage("OpenChest", itemSprite[q]);
+            int id = UnityEngine.Random.Range(40, 43);
+            AddItem(id, UnityEngine.Random.Range(1, 4));
+            curChestObj.SendMessage("OpenChest", itemSprite[id]);
         }
-        else if (i < 100)
+        else if (roll < 100)
         {
-            int q = UnityEngine.Random.Range(80, 84);
-            AddItem(q, UnityEngine.Random.Range(1, 4));
-            curChestObj.SendMessage("OpenChest", itemSprite[q]);
+            int id = UnityEngine.Random.Range(80, 84);
+            AddItem(id, UnityEngine.Random.Range(1, 4));
+            curChestObj.SendMessage("OpenChest", itemSprite[id]);
         }
     }
 
