@@ -492,9 +492,9 @@ public partial class GameScript : MonoBehaviour
 	}
 
 	void RefreshRecipeMenu (){
-		int numRows = 0;
+		int numUnlocked = 0;
 		if (curRecipePage == 0) {
-			numRows = 0;
+			numUnlocked = 0;
 			txtRecipePage.text = "泡泡锅食谱";
 			kitchenObjImage.sprite = kitchenObjSprite [1];
 			for (int i = 0; i < 40; i++) {
@@ -502,12 +502,12 @@ public partial class GameScript : MonoBehaviour
 					recipeImage [i].sprite = emptyPlate;
 				} else {
 					recipeImage [i].sprite = recipeSprite [i];
-					numRows++;
+					numUnlocked++;
 				}
 			}
-			txtRecipesUnlocked.text = numRows + "/40";
+			txtRecipesUnlocked.text = numUnlocked + "/40";
 		} else if (curRecipePage == 1) {
-			numRows = 0;
+			numUnlocked = 0;
 			txtRecipePage.text = "嘶嘶盘食谱";
 			kitchenObjImage.sprite = kitchenObjSprite [2];
 			for (int i = 0; i < 40; i++) {
@@ -515,12 +515,12 @@ public partial class GameScript : MonoBehaviour
 					recipeImage [i].sprite = emptyPlate;
 				} else {
 					recipeImage [i].sprite = recipeSprite [i + 40];
-					numRows++;
+					numUnlocked++;
 				}
 			}
-			txtRecipesUnlocked.text = numRows + "/40";
+			txtRecipesUnlocked.text = numUnlocked + "/40";
 		} else {
-			numRows = 0;
+			numUnlocked = 0;
 			txtRecipePage.text = "剁剁板食谱";
 			kitchenObjImage.sprite = kitchenObjSprite [3];
 			for (int i = 0; i < 40; i++) {
@@ -528,10 +528,10 @@ public partial class GameScript : MonoBehaviour
 					recipeImage [i].sprite = emptyPlate;
 				} else {
 					recipeImage [i].sprite = recipeSprite [i + 80];
-					numRows++;
+					numUnlocked++;
 				}
 			}
-			txtRecipesUnlocked.text = numRows + "/40";
+			txtRecipesUnlocked.text = numUnlocked + "/40";
 		}
 	}
 
@@ -730,12 +730,12 @@ public partial class GameScript : MonoBehaviour
 				if (hasIngredients == true) {
 					if (OpenSpaceInPantry ()) {
 						bool newMasterpiece = false;
-						int qualityRR = UnityEngine.Random.Range (0, 100);
+						int qualityRoll = UnityEngine.Random.Range (0, 100);
 						int[] structureInfo = GetUpgradeLevelAndRemainder (structureUpgradeEXP [20]);
 						if (structureInfo [0] >= 10) {
-							qualityRR += 5;
+							qualityRoll += 5;
 						}
-						if (qualityRR >= 99) {
+						if (qualityRoll >= 99) {
 							newMasterpiece = true;
 						}
 						AddDayEXP (3);
@@ -771,12 +771,12 @@ public partial class GameScript : MonoBehaviour
 				if (hasIngredients == true) {
 					if (OpenSpaceInPantry ()) {
 						bool newMasterpiece = false;
-						int qualityRR = UnityEngine.Random.Range (0, 100);
+						int qualityRoll = UnityEngine.Random.Range (0, 100);
 						int[] structureInfo = GetUpgradeLevelAndRemainder (structureUpgradeEXP [20]);
 						if (structureInfo [0] >= 10) {
-							qualityRR += 5;
+							qualityRoll += 5;
 						}
-						if (qualityRR >= 99) {
+						if (qualityRoll >= 99) {
 							newMasterpiece = true;
 						}
 						AddDayEXP (3);
@@ -812,12 +812,12 @@ public partial class GameScript : MonoBehaviour
 				if (hasIngredients == true) {
 					if (OpenSpaceInPantry ()) {
 						bool newMasterpiece = false;
-						int qualityRR = UnityEngine.Random.Range (0, 100);
+						int qualityRoll = UnityEngine.Random.Range (0, 100);
 						int[] structureInfo = GetUpgradeLevelAndRemainder (structureUpgradeEXP [20]);
 						if (structureInfo [0] >= 10) {
-							qualityRR += 5;
+							qualityRoll += 5;
 						}
-						if (qualityRR >= 99) {
+						if (qualityRoll >= 99) {
 							newMasterpiece = true;
 						}
 						AddDayEXP (3);
@@ -890,8 +890,8 @@ public partial class GameScript : MonoBehaviour
 		return returnItem;
 	}
 
-	public void ChangeVSYNC (Toggle result){
-		if (result.isOn == true) {
+	public void ChangeVSYNC (Toggle toggle){
+		if (toggle.isOn == true) {
 			QualitySettings.vSyncCount = 1;
 			print ("vsync on");
 			PlayerPrefs.SetInt ("vsync", 1);
