@@ -138,9 +138,9 @@ public partial class GameScript : MonoBehaviour
         {
             return -1;
         }
-        int r = Random.Range(0, ids.Count);
-        int id = ids[r];
-        ids.RemoveAt(r);
+        int index = Random.Range(0, ids.Count);
+        int id = ids[index];
+        ids.RemoveAt(index);
         return id;
     }
 
@@ -474,7 +474,7 @@ public partial class GameScript : MonoBehaviour
             return;
         }
 
-        int r = -1;
+        int match = -1;
         bool isNewRecipe = false;
         for (int i = 39; i >= 0; i--)
         {
@@ -489,7 +489,7 @@ public partial class GameScript : MonoBehaviour
             }
             if (matches)
             {
-                r = i;
+                match = i;
                 if (recipeUnlocked[i] == 0)
                 {
                     isNewRecipe = true;
@@ -498,7 +498,7 @@ public partial class GameScript : MonoBehaviour
             }
         }
 
-        if (r == -1)
+        if (match == -1)
         {
             ErrorMessage("我不能用这些材料制作出食谱！我该试试其他组合……");
         }
@@ -508,7 +508,7 @@ public partial class GameScript : MonoBehaviour
         }
         else
         {
-            int id = firstId + r;
+            int id = firstId + match;
             bool masterpiece = false;
             int roll = Random.Range(0, 100);
             if (GetUpgradeLevelAndRemainder(structureUpgradeEXP[20])[0] >= 10)
@@ -537,9 +537,9 @@ public partial class GameScript : MonoBehaviour
             AddItemToPantry(id, masterpiece);
             ShowPickupRecipe(id);
             recipeTimesCooked[id]++;
-            recipeUnlocked[r] = 1;
-            RemoveSpecificIngredient(recipes[r].ingredientId[0]);
-            RemoveSpecificIngredient(recipes[r].ingredientId[1]);
+            recipeUnlocked[match] = 1;
+            RemoveSpecificIngredient(recipes[match].ingredientId[0]);
+            RemoveSpecificIngredient(recipes[match].ingredientId[1]);
             RefreshActiveIngredients();
         }
     }
