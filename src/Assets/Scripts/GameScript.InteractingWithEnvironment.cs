@@ -280,17 +280,17 @@ private void CatchBugSuccess()
 		AddToPersonalGoals("Hobby_Perform", 3);	//catch bugs
 		CheckQuestHobby(3);
 		
-		int rng = GetBugReward();		
+		int bug = GetBugReward();		
 			if (Random.Range(0,10) < townWishLevel[53])
 			{
 				audio.PlayOneShot(bonusSound, MenuScript.soundEffectsVolume);
 				BonusItemText();
-				AddItem(rng, 1);
+				AddItem(bug, 1);
 			}
 
 		interacting = false;
-		SpawnItemSprite(rng, pos);
-		AddItem(rng, 1);
+		SpawnItemSprite(bug, pos);
+		AddItem(bug, 1);
 		bugsCaught++;
 }
 
@@ -339,7 +339,7 @@ private void CatchFishSuccess()
 
 private int GetFishReward()
 {
-	int rng = 160;
+	int fish = 160;
 	int rng2 = Random.Range(0, 120);
 	if (discoverLevel[224] == 2)
 		rng2 -= 3;
@@ -349,11 +349,11 @@ private int GetFishReward()
 		if (Random.Range(0,5)==0)
 		{
 			if (rng2 < 60)
-				rng = 249;		//tiny fish
+				fish = 249;		//tiny fish
 			else if (rng2 < 95)
-				rng = 284;		//tiny plower
+				fish = 284;		//tiny plower
 			else
-				rng = 250;		//tiny snail
+				fish = 250;		//tiny snail
 		}
 		else
 		{
@@ -364,49 +364,49 @@ private int GetFishReward()
 				
 				  case 0:
 					if (rng2 < 1) {
-						rng = 168;
+						fish = 168;
 					}
 					else if (rng2 < 10) {
-						rng = 164;
+						fish = 164;
 					}
 					else {
-						rng = 160;
+						fish = 160;
 					}
 					break;
 						
 				  case 1:
 					if (rng2 < 1) {
-						rng = 169;
+						fish = 169;
 					}
 					else if (rng2 < 10) {
-						rng = 165;
+						fish = 165;
 					}
 					else {
-						rng = 161;
+						fish = 161;
 					}
 					break;
 						
 				  case 2:
 					if (rng2 < 1) {
-						rng = 170;
+						fish = 170;
 					}
 					else if (rng2 < 10) {
-						rng = 166;
+						fish = 166;
 					}
 					else {
-						rng = 162;
+						fish = 162;
 					}
 					break;
 						
 				  case 3:
 					if (rng2 < 1) {
-						rng = 171;
+						fish = 171;
 					}
 					else if (rng2 < 10) {
-						rng = 167;
+						fish = 167;
 					}
 					else {
-						rng = 163;
+						fish = 163;
 					}
 					break;
 					
@@ -420,11 +420,11 @@ private int GetFishReward()
 		if (Random.Range(0,5)==0)
 		{
 			if (rng2 < 60)
-				rng = 285;		//deep tiny fish
+				fish = 285;		//deep tiny fish
 			else if (rng2 < 95)
-				rng = 286;		//deep tiny plower
+				fish = 286;		//deep tiny plower
 			else
-				rng = 287;		//deep tiny snail
+				fish = 287;		//deep tiny snail
 		}
 		else
 		{
@@ -435,49 +435,49 @@ private int GetFishReward()
 			{
 			  case 0:
 					if (rng2 < 1) {
-						rng = 176;
+						fish = 176;
 					}
 					else if (rng2 < 10) {
-						rng = 164;
+						fish = 164;
 					}
 					else {
-						rng = 160;
+						fish = 160;
 					}
 					break;
 					
 				case 1:
 					if (rng2 < 1) {
-						rng = 177;
+						fish = 177;
 					}
 					else if (rng2 < 10) {
-						rng = 165;
+						fish = 165;
 					}
 					else {
-						rng = 161;
+						fish = 161;
 					}
 					break;
 					
 				case 2:
 					if (rng2 < 1) {
-						rng = 178;	//frog
+						fish = 178;	//frog
 					}
 					else if (rng2 < 10) {
-						rng = 166;		//flower fin
+						fish = 166;		//flower fin
 					}
 					else {
-						rng = 162;		//splashy carp
+						fish = 162;		//splashy carp
 					}
 					break;
 					
 				case 3:
 					if (rng2 < 1) {
-						rng = 179;	//palette
+						fish = 179;	//palette
 					}
 					else if (rng2 < 10) {
-						rng = 167;		//blowfish
+						fish = 167;		//blowfish
 					}
 					else {
-						rng = 163;		//marlin
+						fish = 163;		//marlin
 					}
 					break;
 					
@@ -492,11 +492,11 @@ private int GetFishReward()
 		if (Random.Range(0,5)==0)
 		{
 			if (rng2 < 60)
-				rng = 288;		//mushroom tiny fish
+				fish = 288;		//mushroom tiny fish
 			else if (rng2 < 95)
-				rng = 251;		//mushroom tiny plower
+				fish = 251;		//mushroom tiny plower
 			else
-				rng = 252;		//mushroom tiny snail
+				fish = 252;		//mushroom tiny snail
 		}
 		else
 		{
@@ -506,49 +506,49 @@ private int GetFishReward()
 			{
 			  case 0:
 					if (rng2 < 1) {
-						rng = 168;
+						fish = 168;
 					}
 					else if (rng2 < 10) {
-						rng = 164;
+						fish = 164;
 					}
 					else {
-						rng = 160;
+						fish = 160;
 					}
 					break;
 						
 				  case 1:
 					if (rng2 < 1) {
-						rng = 169;
+						fish = 169;
 					}
 					else if (rng2 < 10) {
-						rng = 165;
+						fish = 165;
 					}
 					else {
-						rng = 161;
+						fish = 161;
 					}
 					break;
 						
 				  case 2:
 					if (rng2 < 1) {
-						rng = 170;
+						fish = 170;
 					}
 					else if (rng2 < 10) {
-						rng = 166;
+						fish = 166;
 					}
 					else {
-						rng = 162;
+						fish = 162;
 					}
 					break;
 						
 				  case 3:
 					if (rng2 < 1) {
-						rng = 171;
+						fish = 171;
 					}
 					else if (rng2 < 10) {
-						rng = 167;
+						fish = 167;
 					}
 					else {
-						rng = 163;
+						fish = 163;
 					}
 					break;
 					
@@ -562,11 +562,11 @@ private int GetFishReward()
 		if (Random.Range(0,5)==0)
 		{
 			if (rng2 < 60)
-				rng = 253;		//candy tiny plower
+				fish = 253;		//candy tiny plower
 			else if (rng2 < 95)
-				rng = 289;		//candy tiny fish
+				fish = 289;		//candy tiny fish
 			else
-				rng = 290;		//candy tiny snail
+				fish = 290;		//candy tiny snail
 		}
 		else
 		{
@@ -576,49 +576,49 @@ private int GetFishReward()
 			{
 			  case 0:
 					if (rng2 < 1) {
-						rng = 172;
+						fish = 172;
 					}
 					else if (rng2 < 10) {
-						rng = 164;
+						fish = 164;
 					}
 					else {
-						rng = 160;
+						fish = 160;
 					}
 					break;
 						
 				  case 1:
 					if (rng2 < 1) {
-						rng = 173;
+						fish = 173;
 					}
 					else if (rng2 < 10) {
-						rng = 165;
+						fish = 165;
 					}
 					else {
-						rng = 161;
+						fish = 161;
 					}
 					break;
 						
 				  case 2:
 					if (rng2 < 1) {
-						rng = 174;
+						fish = 174;
 					}
 					else if (rng2 < 10) {
-						rng = 166;
+						fish = 166;
 					}
 					else {
-						rng = 162;
+						fish = 162;
 					}
 					break;
 						
 				  case 3:
 					if (rng2 < 1) {
-						rng = 175;
+						fish = 175;
 					}
 					else if (rng2 < 10) {
-						rng = 167;
+						fish = 167;
 					}
 					else {
-						rng = 163;
+						fish = 163;
 					}
 					break;
 					
@@ -629,12 +629,12 @@ private int GetFishReward()
 			
 		
 	}
-	return rng;
+	return fish;
 }
 
 private int GetBugReward()
 {
-	int rng = 200;
+	int bug = 200;
 	int rng2 = Random.Range(0, 120);
 	if (discoverLevel[223] == 2)
 		rng2 -= 3;
@@ -643,9 +643,9 @@ private int GetBugReward()
 						if (Random.Range(0,5)==0)
 						{
 							if (rng2 < 90)
-								rng = 291;		//tiny bee
+								bug = 291;		//tiny bee
 							else
-								rng = 254;		//tiny jelly
+								bug = 254;		//tiny jelly
 						}
 						else
 						{
@@ -654,49 +654,49 @@ private int GetBugReward()
 							{
 							  case 0:
 									if (rng2 < 1) {
-										rng = 208;
+										bug = 208;
 									}
 									else if (rng2 < 10) {
-										rng = 204;
+										bug = 204;
 									}
 									else {
-										rng = 200;
+										bug = 200;
 									}
 									break;
 									
 								case 1:
 									if (rng2 < 1) {
-										rng = 209;
+										bug = 209;
 									}
 									else if (rng2 < 10) {
-										rng = 205;
+										bug = 205;
 									}
 									else {
-										rng = 201;
+										bug = 201;
 									}
 									break;
 									
 								case 2:
 									if (rng2 < 1) {
-										rng = 210;
+										bug = 210;
 									}
 									else if (rng2 < 10) {
-										rng = 206;
+										bug = 206;
 									}
 									else {
-										rng = 202;
+										bug = 202;
 									}
 									break;
 									
 								case 3:
 									if (rng2 < 1) {
-										rng = 211;
+										bug = 211;
 									}
 									else if (rng2 < 10) {
-										rng = 207;
+										bug = 207;
 									}
 									else {
-										rng = 203;
+										bug = 203;
 									}
 									break;
 									
@@ -712,50 +712,50 @@ private int GetBugReward()
 					{
 					  case 0:
 							if (rng2 < 1) {
-								rng = 208;
+								bug = 208;
 							}
 							else if (rng2 < 10) {
-								rng = 204;
+								bug = 204;
 							}
 							else {
-								rng = 200;
+								bug = 200;
 							}
 							break;
 							
 						case 1:
 							if (rng2 < 1) {
-								rng = 209;
+								bug = 209;
 							}
 							else if (rng2 < 10) {
-								rng = 205;
+								bug = 205;
 							}
 							else {
-								rng = 201;
+								bug = 201;
 							}
 							break;
 							
 						case 2:
 							if (rng2 < 1) {
-								rng = 210;
+								bug = 210;
 							}
 							else if (rng2 < 10) {
-								rng = 206;
+								bug = 206;
 							}
 							else {
-								rng = 202;
+								bug = 202;
 							}
 							break;
 							
 						case 3:
 							if (rng2 < 1) {
-								rng = 211;
+								bug = 211;
 							}
 							else if (rng2 < 10) {
-								rng = 207;
+								bug = 207;
 
 							}
 							else {
-								rng = 203;
+								bug = 203;
 							}
 							break;
 							
@@ -768,9 +768,9 @@ private int GetBugReward()
 						if (Random.Range(0,5)==0)
 						{
 							if (rng2 < 90)
-								rng = 255;		//moth
+								bug = 255;		//moth
 							else
-								rng = 292;		//tiny flutter
+								bug = 292;		//tiny flutter
 						}
 						else
 						{
@@ -780,48 +780,48 @@ private int GetBugReward()
 					{
 					  case 0:
 							if (rng2 < 1) {
-								rng = 212;
+								bug = 212;
 							}
 							else if (rng2 < 10) {
-								rng = 204;
+								bug = 204;
 							}
 							else {
-								rng = 200;
+								bug = 200;
 							}
 							break;
 						case 1:
 							if (rng2 < 1) {
-								rng = 213;
+								bug = 213;
 							}
 							else if (rng2 < 10) {
-								rng = 205;
+								bug = 205;
 							}
 							else {
-								rng = 201;
+								bug = 201;
 							}
 							break;
 							
 						case 2:
 							if (rng2 < 1) {
-								rng = 214;
+								bug = 214;
 							}
 							else if (rng2 < 10) {
-								rng = 206;
+								bug = 206;
 							}
 							else {
-								rng = 202;
+								bug = 202;
 							}
 							break;
 							
 						case 3:
 							if (rng2 < 1) {
-								rng = 215;
+								bug = 215;
 							}
 							else if (rng2 < 10) {
-								rng = 207;
+								bug = 207;
 							}
 							else {
-								rng = 203;
+								bug = 203;
 							}
 							break;
 							
@@ -836,9 +836,9 @@ private int GetBugReward()
 						if (Random.Range(0,5)==0)
 						{
 							if (rng2 < 90)
-								rng = 294;		//clamberfly
+								bug = 294;		//clamberfly
 							else
-								rng = 293;		//wisp
+								bug = 293;		//wisp
 						}
 						else
 						{
@@ -848,48 +848,48 @@ private int GetBugReward()
 					{
 					  case 0:
 							if (rng2 < 1) {
-								rng = 216;
+								bug = 216;
 							}
 							else if (rng2 < 10) {
-								rng = 204;
+								bug = 204;
 							}
 							else {
-								rng = 200;
+								bug = 200;
 							}
 							break;
 						case 1:
 							if (rng2 < 1) {
-								rng = 217;
+								bug = 217;
 							}
 							else if (rng2 < 10) {
-								rng = 205;
+								bug = 205;
 							}
 							else {
-								rng = 201;
+								bug = 201;
 							}
 							break;
 							
 						case 2:
 							if (rng2 < 1) {
-								rng = 218;
+								bug = 218;
 							}
 							else if (rng2 < 10) {
-								rng = 206;
+								bug = 206;
 							}
 							else {
-								rng = 202;
+								bug = 202;
 							}
 							break;
 							
 						case 3:
 							if (rng2 < 1) {
-								rng = 219;
+								bug = 219;
 							}
 							else if (rng2 < 10) {
-								rng = 207;
+								bug = 207;
 							}
 							else {
-								rng = 203;
+								bug = 203;
 							}
 							break;
 							
@@ -900,7 +900,7 @@ private int GetBugReward()
 					}
 					}
 
-		return rng;
+		return bug;
 }
 
 private void SetSpriteIndex(int a)
