@@ -396,16 +396,16 @@ public partial class GameScript : MonoBehaviour
 			SetSpriteIndex(5);
 			yield return new WaitForSeconds(0.2f);
 			int rand = Random.Range(0, 100);
-			int[] info = GetUpgradeLevelAndRemainder(structureUpgradeEXP[22]);
-			if (info[0] >= 10)
+			int[] upgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[22]);
+			if (upgrade[0] >= 10)
 			{
 				rand -= 15;
 			}
-			else if (info[0] >= 6)
+			else if (upgrade[0] >= 6)
 			{
 				rand -= 10;
 			}
-			else if (info[0] >= 3)
+			else if (upgrade[0] >= 3)
 			{
 				rand -= 5;
 			}
@@ -491,16 +491,16 @@ public partial class GameScript : MonoBehaviour
 			SetSpriteIndex(5);
 			yield return new WaitForSeconds(0.2f);
 			int rand = Random.Range(0, 100);
-			int[] info = GetUpgradeLevelAndRemainder(structureUpgradeEXP[27]);
-			if (info[0] >= 10)
+			int[] upgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[27]);
+			if (upgrade[0] >= 10)
 			{
 				rand -= 15;
 			}
-			else if (info[0] >= 6)
+			else if (upgrade[0] >= 6)
 			{
 				rand -= 10;
 			}
-			else if (info[0] >= 3)
+			else if (upgrade[0] >= 3)
 			{
 				rand -= 5;
 			}
