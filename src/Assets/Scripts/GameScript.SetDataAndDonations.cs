@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public partial class GameScript : MonoBehaviour
 {
-    private System.Collections.IEnumerator SetData2(GameData gameData)
+    private IEnumerator SetData2(GameData gameData)
     {
         this.forestSpritesFound = gameData.forestSpritesFound;
         for (int i = 0; i < 18; i++)
@@ -13,13 +13,11 @@ public partial class GameScript : MonoBehaviour
             this.pantryItem[i] = -1;
         }
         this.maxDayEXP = gameData.maxDayEXP;
-        bool flag = this.maxDayEXP == 0;
-        if (flag)
+        if (this.maxDayEXP == 0)
         {
             this.maxDayEXP = 100;
         }
-        bool flag2 = this.maxDayEXP == 125;
-        if (flag2)
+        if (this.maxDayEXP == 125)
         {
             this.bonusPlus.SetActive(true);
             this.barDayProgress.sprite = this.sliceBarBG1;
@@ -29,8 +27,7 @@ public partial class GameScript : MonoBehaviour
             this.bonusPlus.SetActive(false);
             this.barDayProgress.sprite = this.sliceBarBG0;
         }
-        bool flag3 = gameData.townsfolkHasDesk == null;
-        if (flag3)
+        if (gameData.townsfolkHasDesk == null)
         {
             townsfolkHasDesk = new int[20];
         }
@@ -38,8 +35,7 @@ public partial class GameScript : MonoBehaviour
         {
             townsfolkHasDesk = gameData.townsfolkHasDesk;
         }
-        bool flag4 = gameData.savedMailSenderId == null || gameData.savedMailSenderId.Length < 20;
-        if (flag4)
+        if (gameData.savedMailSenderId == null || gameData.savedMailSenderId.Length < 20)
         {
             this.savedMailSenderId = new int[20];
         }
@@ -47,8 +43,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.savedMailSenderId = gameData.savedMailSenderId;
         }
-        bool flag5 = gameData.savedMailRewardId == null;
-        if (flag5)
+        if (gameData.savedMailRewardId == null)
         {
             this.savedMailRewardId = new int[20];
         }
@@ -56,8 +51,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.savedMailRewardId = gameData.savedMailRewardId;
         }
-        bool flag6 = gameData.savedMailRewardQ == null;
-        if (flag6)
+        if (gameData.savedMailRewardQ == null)
         {
             this.savedMailRewardQ = new int[20];
         }
@@ -65,8 +59,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.savedMailRewardQ = gameData.savedMailRewardQ;
         }
-        bool flag7 = gameData.savedMailType == null;
-        if (flag7)
+        if (gameData.savedMailType == null)
         {
             this.savedMailType = new int[20];
         }
@@ -74,8 +67,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.savedMailType = gameData.savedMailType;
         }
-        bool flag8 = gameData.savedMailIndexI == null;
-        if (flag8)
+        if (gameData.savedMailIndexI == null)
         {
             this.savedMailIndexI = new int[20];
         }
@@ -83,8 +75,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.savedMailIndexI = gameData.savedMailIndexI;
         }
-        bool flag9 = gameData.savedMailIndexA == null;
-        if (flag9)
+        if (gameData.savedMailIndexA == null)
         {
             this.savedMailIndexA = new int[20];
         }
@@ -94,8 +85,7 @@ public partial class GameScript : MonoBehaviour
         }
         for (int i = 0; i < 20; i++)
         {
-            bool flag10 = this.savedMailSenderId[i] != 0;
-            if (flag10)
+            if (this.savedMailSenderId[i] != 0)
             {
                 this.mailList.Add(new Mail(this.savedMailSenderId[i], this.savedMailRewardId[i], this.savedMailRewardQ[i], this.savedMailType[i], this.savedMailIndexI[i], this.savedMailIndexA[i]));
             }
@@ -107,14 +97,12 @@ public partial class GameScript : MonoBehaviour
         this.enteredForestCount = gameData.enteredForestCount;
         this.enteredCavernCount = gameData.enteredCavernCount;
         this.tarottUnlock = gameData.tarottUnlock;
-        bool flag11 = this.tarottUnlock == null;
-        if (flag11)
+        if (this.tarottUnlock == null)
         {
             this.tarottUnlock = new int[24];
         }
         poemString = gameData.poemString;
-        bool flag12 = poemString == null;
-        if (flag12)
+        if (poemString == null)
         {
             poemString = new string[5];
         }
@@ -145,8 +133,7 @@ public partial class GameScript : MonoBehaviour
         this.eventInfoInt = gameData.eventInfoInt;
         this.eventInfoInt2 = gameData.eventInfoInt2;
         this.eventInfoString = gameData.eventInfoString;
-        bool flag13 = gameData.decorShopItemID == null;
-        if (flag13)
+        if (gameData.decorShopItemID == null)
         {
             this.decorShopItemID = new int[6];
         }
@@ -154,8 +141,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.decorShopItemID = gameData.decorShopItemID;
         }
-        bool flag14 = gameData.decorShopType == null;
-        if (flag14)
+        if (gameData.decorShopType == null)
         {
             this.decorShopType = new int[6];
         }
@@ -164,8 +150,7 @@ public partial class GameScript : MonoBehaviour
             this.decorShopType = gameData.decorShopType;
         }
         this.museumMilestone = gameData.museumMilestone;
-        bool flag15 = gameData.hobbyMilestone == null;
-        if (flag15)
+        if (gameData.hobbyMilestone == null)
         {
             this.hobbyMilestone = new int[20];
         }
@@ -173,8 +158,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.hobbyMilestone = gameData.hobbyMilestone;
         }
-        bool flag16 = gameData.townsfolkMilestone == null;
-        if (flag16)
+        if (gameData.townsfolkMilestone == null)
         {
             this.townsfolkMilestone = new int[20];
         }
@@ -182,8 +166,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.townsfolkMilestone = gameData.townsfolkMilestone;
         }
-        bool flag17 = gameData.timesFlirted == null;
-        if (flag17)
+        if (gameData.timesFlirted == null)
         {
             this.timesFlirted = new int[20];
         }
@@ -191,8 +174,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.timesFlirted = gameData.timesFlirted;
         }
-        bool flag18 = gameData.timesDated == null;
-        if (flag18)
+        if (gameData.timesDated == null)
         {
             this.timesDated = new int[20];
         }
@@ -200,8 +182,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.timesDated = gameData.timesDated;
         }
-        bool flag19 = gameData.spawnedDelucaFishPos == null;
-        if (flag19)
+        if (gameData.spawnedDelucaFishPos == null)
         {
             this.spawnedDelucaFishPos = new Vector2[9];
         }
@@ -209,8 +190,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.spawnedDelucaFishPos = gameData.spawnedDelucaFishPos;
         }
-        bool flag20 = gameData.farmAnimalLevel == null;
-        if (flag20)
+        if (gameData.farmAnimalLevel == null)
         {
             this.farmAnimalLevel = new int[12];
         }
@@ -218,8 +198,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.farmAnimalLevel = gameData.farmAnimalLevel;
         }
-        bool flag21 = gameData.farmAnimalWant == null;
-        if (flag21)
+        if (gameData.farmAnimalWant == null)
         {
             this.farmAnimalWant = new int[12];
         }
@@ -227,8 +206,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.farmAnimalWant = gameData.farmAnimalWant;
         }
-        bool flag22 = gameData.farmAnimalDrop == null;
-        if (flag22)
+        if (gameData.farmAnimalDrop == null)
         {
             this.farmAnimalDrop = new int[12];
         }
@@ -236,8 +214,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.farmAnimalDrop = gameData.farmAnimalDrop;
         }
-        bool flag23 = gameData.delucaItemShopId == null;
-        if (flag23)
+        if (gameData.delucaItemShopId == null)
         {
             this.delucaItemShopId = new int[5];
         }
@@ -245,8 +222,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.delucaItemShopId = gameData.delucaItemShopId;
         }
-        bool flag24 = gameData.auctionHouseId == null;
-        if (flag24)
+        if (gameData.auctionHouseId == null)
         {
             this.auctionHouseId = new int[4];
         }
@@ -254,8 +230,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.auctionHouseId = gameData.auctionHouseId;
         }
-        bool flag25 = gameData.delucaFurnitureShopId == null;
-        if (flag25)
+        if (gameData.delucaFurnitureShopId == null)
         {
             this.delucaFurnitureShopId = new int[5];
         }
@@ -264,8 +239,7 @@ public partial class GameScript : MonoBehaviour
             this.delucaFurnitureShopId = gameData.delucaFurnitureShopId;
         }
         this.delucaAnimalShopId = gameData.delucaAnimalShopId;
-        bool flag26 = gameData.eventScore == null;
-        if (flag26)
+        if (gameData.eventScore == null)
         {
             this.eventScore = new int[200];
         }
@@ -273,8 +247,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.eventScore = gameData.eventScore;
         }
-        bool flag27 = gameData.calendarEvents == null;
-        if (flag27)
+        if (gameData.calendarEvents == null)
         {
             this.calendarEvents = new int[112];
         }
@@ -282,8 +255,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.calendarEvents = gameData.calendarEvents;
         }
-        bool flag28 = gameData.townWish == null;
-        if (flag28)
+        if (gameData.townWish == null)
         {
             this.townWish = new int[4];
         }
@@ -291,8 +263,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.townWish = gameData.townWish;
         }
-        bool flag29 = gameData.townWishLevel == null;
-        if (flag29)
+        if (gameData.townWishLevel == null)
         {
             this.townWishLevel = new int[200];
         }
@@ -300,8 +271,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.townWishLevel = gameData.townWishLevel;
         }
-        bool flag30 = gameData.questId == null;
-        if (flag30)
+        if (gameData.questId == null)
         {
             this.questId = new int[3];
         }
@@ -309,8 +279,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.questId = gameData.questId;
         }
-        bool flag31 = gameData.questQ == null;
-        if (flag31)
+        if (gameData.questQ == null)
         {
             this.questQ = new int[3];
         }
@@ -318,8 +287,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.questQ = gameData.questQ;
         }
-        bool flag32 = gameData.questQCompleted == null;
-        if (flag32)
+        if (gameData.questQCompleted == null)
         {
             this.questQCompleted = new int[3];
         }
@@ -327,8 +295,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.questQCompleted = gameData.questQCompleted;
         }
-        bool flag33 = gameData.questTownsfolk == null;
-        if (flag33)
+        if (gameData.questTownsfolk == null)
         {
             this.questTownsfolk = new int[3];
         }
@@ -336,8 +303,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.questTownsfolk = gameData.questTownsfolk;
         }
-        bool flag34 = gameData.questType == null;
-        if (flag34)
+        if (gameData.questType == null)
         {
             this.questType = new int[3];
         }
@@ -345,8 +311,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.questType = gameData.questType;
         }
-        bool flag35 = gameData.questNeedToActivate == null;
-        if (flag35)
+        if (gameData.questNeedToActivate == null)
         {
             this.questNeedToActivate = new int[3];
         }
@@ -354,8 +319,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.questNeedToActivate = gameData.questNeedToActivate;
         }
-        bool flag36 = gameData.alreadyDonatedToday == null;
-        if (flag36)
+        if (gameData.alreadyDonatedToday == null)
         {
             this.alreadyDonatedToday = new bool[60];
         }
@@ -363,8 +327,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.alreadyDonatedToday = gameData.alreadyDonatedToday;
         }
-        bool flag37 = gameData.structureUpgradeEXP == null;
-        if (flag37)
+        if (gameData.structureUpgradeEXP == null)
         {
             structureUpgradeEXP = new int[60];
         }
@@ -373,8 +336,7 @@ public partial class GameScript : MonoBehaviour
             structureUpgradeEXP = gameData.structureUpgradeEXP;
         }
         this.generalShopLevel = gameData.generalShopLevel;
-        bool flag38 = gameData.generalShopItemID == null;
-        if (flag38)
+        if (gameData.generalShopItemID == null)
         {
             this.generalShopItemID = new int[6];
             this.generalShopType = new int[6];
@@ -389,8 +351,7 @@ public partial class GameScript : MonoBehaviour
             this.generalShopItemID = gameData.generalShopItemID;
             this.generalShopType = gameData.generalShopType;
         }
-        bool flag39 = gameData.townsfolkTalkedTo == null;
-        if (flag39)
+        if (gameData.townsfolkTalkedTo == null)
         {
             townsfolkTalkedTo = new int[50];
         }
@@ -400,8 +361,7 @@ public partial class GameScript : MonoBehaviour
         }
         this.curMuseumWing = gameData.curMuseumWing;
         this.curMuseumRoom = gameData.curMuseumRoom;
-        bool flag40 = gameData.townsfolkLevel == null;
-        if (flag40)
+        if (gameData.townsfolkLevel == null)
         {
             townsfolkLevel = new int[50];
         }
@@ -409,8 +369,7 @@ public partial class GameScript : MonoBehaviour
         {
             townsfolkLevel = gameData.townsfolkLevel;
         }
-        bool flag41 = gameData.townsfolkRomanceLevel == null;
-        if (flag41)
+        if (gameData.townsfolkRomanceLevel == null)
         {
             townsfolkRomanceLevel = new int[50];
         }
@@ -418,8 +377,7 @@ public partial class GameScript : MonoBehaviour
         {
             townsfolkRomanceLevel = gameData.townsfolkRomanceLevel;
         }
-        bool flag42 = gameData.title != null;
-        if (flag42)
+        if (gameData.title != null)
         {
             MenuScript.title = gameData.title;
         }
@@ -427,8 +385,7 @@ public partial class GameScript : MonoBehaviour
         {
             MenuScript.title = " ";
         }
-        bool flag43 = gameData.daysPlayed == 0;
-        if (flag43)
+        if (gameData.daysPlayed == 0)
         {
             gameData.daysPlayed = 1;
         }
@@ -461,30 +418,25 @@ public partial class GameScript : MonoBehaviour
         this.townsfolkHeartEXP = gameData.townsfolkHeartEXP;
         this.townsfolkHeartEXPTemp = gameData.townsfolkHeartEXPTemp;
         this.townsfolkTomorrowLevel = gameData.townsfolkTomorrowLevel;
-        bool flag44 = gameData.wallpaper != null;
-        if (flag44)
+        if (gameData.wallpaper != null)
         {
             this.wallpaper = gameData.wallpaper;
         }
-        bool flag45 = gameData.flooring != null;
-        if (flag45)
+        if (gameData.flooring != null)
         {
             this.flooring = gameData.flooring;
         }
-        bool flag46 = this.hobbyEXP == null;
-        if (flag46)
+        if (this.hobbyEXP == null)
         {
             this.hobbyEXP = new int[10];
             this.hobbyEXPTemp = new int[10];
         }
-        bool flag47 = this.townsfolkHeartEXP == null;
-        if (flag47)
+        if (this.townsfolkHeartEXP == null)
         {
             this.townsfolkHeartEXP = new int[50];
             this.townsfolkHeartEXPTemp = new int[50];
         }
-        bool flag48 = gameData.discoverLevel != null;
-        if (flag48)
+        if (gameData.discoverLevel != null)
         {
             discoverLevel = gameData.discoverLevel;
         }
@@ -492,8 +444,7 @@ public partial class GameScript : MonoBehaviour
         {
             discoverLevel = new int[1000];
         }
-        bool flag49 = gameData.museumDonatedItem == null;
-        if (flag49)
+        if (gameData.museumDonatedItem == null)
         {
             this.museumDonatedItem = new bool[400];
         }
@@ -501,8 +452,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.museumDonatedItem = gameData.museumDonatedItem;
         }
-        bool flag50 = this.townsfolkTomorrowLevel == null;
-        if (flag50)
+        if (this.townsfolkTomorrowLevel == null)
         {
             this.townsfolkTomorrowLevel = new int[50];
         }
@@ -514,25 +464,21 @@ public partial class GameScript : MonoBehaviour
         {
             this.townsfolkHeartExpPackage[k] = this.GetHeartExpPackage(this.townsfolkHeartEXP[k]);
         }
-        bool flag51 = gameData.bloomLevel != null;
-        if (flag51)
+        if (gameData.bloomLevel != null)
         {
             this.bloomLevel = gameData.bloomLevel;
         }
-        bool flag52 = this.mapData == string.Empty;
-        if (flag52)
+        if (this.mapData == string.Empty)
         {
             this.mapData = this.GetStartingMap();
         }
         this.tilledSoilCollider.enabled = true;
         this.passiveBonusArray = new PassiveBonus[3];
-        bool flag53 = gameData.passiveBonusIds != null;
-        if (flag53)
+        if (gameData.passiveBonusIds != null)
         {
             for (int l = 0; l < 3; l++)
             {
-                bool flag54 = gameData.passiveBonusIds[l] != -1;
-                if (flag54)
+                if (gameData.passiveBonusIds[l] != -1)
                 {
                     this.passiveBonusArray[l] = new PassiveBonus(gameData.passiveBonusIds[l], gameData.passiveBonusExp[l]);
                 }
@@ -552,18 +498,15 @@ public partial class GameScript : MonoBehaviour
             }
         }
         this.coffeesHadToday = gameData.coffeesHadToday;
-        bool flag55 = gameData.townsfolkRequestLvl != null;
-        if (flag55)
+        if (gameData.townsfolkRequestLvl != null)
         {
             this.townsfolkRequestLvl = this.ArrayToArray2D(gameData.townsfolkRequestLvl);
         }
-        bool flag56 = gameData.townsfolkRequestLvlFirstTime != null;
-        if (flag56)
+        if (gameData.townsfolkRequestLvlFirstTime != null)
         {
             this.townsfolkRequestLvlFirstTime = this.ArrayToArray2D(gameData.townsfolkRequestLvlFirstTime);
         }
-        bool flag57 = gameData.townsfolkPositions != null;
-        if (flag57)
+        if (gameData.townsfolkPositions != null)
         {
             this.townsfolkPositions = gameData.townsfolkPositions;
         }
@@ -575,8 +518,7 @@ public partial class GameScript : MonoBehaviour
                 this.townsfolkPositions[l] = new Vector2(-999f, -999f);
             }
         }
-        bool flag58 = gameData.farmAnimalPositions != null;
-        if (flag58)
+        if (gameData.farmAnimalPositions != null)
         {
             this.farmAnimalPositions = gameData.farmAnimalPositions;
         }
@@ -588,8 +530,7 @@ public partial class GameScript : MonoBehaviour
                 this.farmAnimalPositions[l] = new Vector2(-999f, -999f);
             }
         }
-        bool flag59 = gameData.gobbyPositions != null;
-        if (flag59)
+        if (gameData.gobbyPositions != null)
         {
             this.gobbyPositions = gameData.gobbyPositions;
             this.gobbyIds = gameData.gobbyIds;
@@ -605,33 +546,27 @@ public partial class GameScript : MonoBehaviour
                 this.gobbyPositions[l] = new Vector2(-999f, -999f);
             }
         }
-        bool flag60 = gameData.bubblePotRecipeUnlocked != null;
-        if (flag60)
+        if (gameData.bubblePotRecipeUnlocked != null)
         {
             this.bubblePotRecipeUnlocked = gameData.bubblePotRecipeUnlocked;
         }
-        bool flag61 = gameData.sizzlePanRecipeUnlocked != null;
-        if (flag61)
+        if (gameData.sizzlePanRecipeUnlocked != null)
         {
             this.sizzlePanRecipeUnlocked = gameData.sizzlePanRecipeUnlocked;
         }
-        bool flag62 = gameData.chopBoardRecipeUnlocked != null;
-        if (flag62)
+        if (gameData.chopBoardRecipeUnlocked != null)
         {
             this.chopBoardRecipeUnlocked = gameData.chopBoardRecipeUnlocked;
         }
-        bool flag63 = gameData.pantryItem != null;
-        if (flag63)
+        if (gameData.pantryItem != null)
         {
             this.pantryItem = gameData.pantryItem;
         }
-        bool flag64 = gameData.activeIngredients != null;
-        if (flag64)
+        if (gameData.activeIngredients != null)
         {
             this.activeIngredients = gameData.activeIngredients;
         }
-        bool flag65 = gameData.bubblePotRecipeUnlocked != null;
-        if (flag65)
+        if (gameData.bubblePotRecipeUnlocked != null)
         {
             this.recipeTimesCooked = gameData.recipeTimesCooked;
         }
@@ -639,8 +574,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.recipeTimesCooked = new int[120];
         }
-        bool flag66 = gameData.sizzlePanRecipeUnlocked != null;
-        if (flag66)
+        if (gameData.sizzlePanRecipeUnlocked != null)
         {
             this.recipeMasterpiecesCooked = gameData.recipeMasterpiecesCooked;
         }
@@ -648,8 +582,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.recipeMasterpiecesCooked = new int[120];
         }
-        bool flag67 = gameData.isMasterpiece != null;
-        if (flag67)
+        if (gameData.isMasterpiece != null)
         {
             this.isMasterpiece = gameData.isMasterpiece;
         }
@@ -659,8 +592,7 @@ public partial class GameScript : MonoBehaviour
         }
         this.curPersonalGoalBook = gameData.curPersonalGoalBook;
         this.curPersonalGoalPage = gameData.curPersonalGoalPage;
-        bool flag68 = gameData.personalGoalExp == null;
-        if (flag68)
+        if (gameData.personalGoalExp == null)
         {
             this.personalGoalExp = new int[5];
         }
@@ -668,8 +600,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.personalGoalExp = gameData.personalGoalExp;
         }
-        bool flag69 = gameData.personalGoalExpCap == null;
-        if (flag69)
+        if (gameData.personalGoalExpCap == null)
         {
             this.personalGoalExpCap = new int[5];
         }
@@ -677,8 +608,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.personalGoalExpCap = gameData.personalGoalExpCap;
         }
-        bool flag70 = gameData.tempPersonalGoalExp == null;
-        if (flag70)
+        if (gameData.tempPersonalGoalExp == null)
         {
             this.tempPersonalGoalExp = new int[5];
         }
@@ -709,8 +639,7 @@ public partial class GameScript : MonoBehaviour
         this.buttonNo.SetActive(false);
         answeringMiniQuestion = false;
         this.Dialogue_Arrow.SetActive(false);
-        bool flag = this.inventory != null;
-        if (!flag)
+        if (this.inventory == null)
         {
             this.inventory = new int[400];
         }
@@ -722,8 +651,7 @@ public partial class GameScript : MonoBehaviour
         this.particlePlace = this.particlePlaceTransform.GetComponent<ParticleSystem>();
         this.particleChopWood = this.particleChopWoodObj.GetComponent<ParticleSystem>();
         this.particleWater = this.particleWaterObj.GetComponent<ParticleSystem>();
-        bool flag2 = this.itemStand != null;
-        if (!flag2)
+        if (this.itemStand == null)
         {
             this.itemStand = new int[8];
             for (int j = 0; j < 8; j++)
@@ -731,8 +659,7 @@ public partial class GameScript : MonoBehaviour
                 this.itemStand[j] = -1;
             }
         }
-        bool flag3 = this.isMyItemInItemStand != null;
-        if (!flag3)
+        if (this.isMyItemInItemStand == null)
         {
             this.isMyItemInItemStand = new bool[8];
             for (int k = 0; k < 8; k++)
@@ -740,8 +667,7 @@ public partial class GameScript : MonoBehaviour
                 this.isMyItemInItemStand[k] = false;
             }
         }
-        bool flag4 = this.itemStandValue != null;
-        if (!flag4)
+        if (this.itemStandValue == null)
         {
             this.itemStandValue = new int[8];
             for (int l = 0; l < 8; l++)
@@ -803,21 +729,18 @@ public partial class GameScript : MonoBehaviour
         this.RefreshDew();
         this.RefreshPassiveBonuses();
         this.tileHoverObj.gameObject.SetActive(false);
-        bool activeSelf = this.MarketplaceObj.activeSelf;
-        if (activeSelf)
+        if (this.MarketplaceObj.activeSelf)
         {
             this.RefreshItemStands();
         }
-        bool flag5 = this.mailList.Count > 0 && this.mailboxObj != null;
-        if (flag5)
+        if (this.mailList.Count > 0 && this.mailboxObj != null)
         {
             this.mailboxObj.SendMessage("EnableExcla", SendMessageOptions.DontRequireReceiver);
         }
         this.showingEXPstat = -1;
         this.RefreshPlayer();
         this.PopulateValidRecipes();
-        bool flag6 = day == 0 || cutsceneLevel[0] == 0;
-        if (flag6)
+        if (day == 0 || cutsceneLevel[0] == 0)
         {
             base.StartCoroutine(this.InitFirstTime());
         }
@@ -831,8 +754,7 @@ public partial class GameScript : MonoBehaviour
         }
         this.tilledSoilCollider.enabled = true;
         this.verticalArrow.SetActive(false);
-        bool flag7 = this.playerTransform.position.x < 8f;
-        if (flag7)
+        if (this.playerTransform.position.x < 8f)
         {
             curHouse = 0;
         }
@@ -840,55 +762,48 @@ public partial class GameScript : MonoBehaviour
 
     private string GetStartingMap()
     {
-        string text = string.Empty;
+        string map = string.Empty;
         for (int i = 0; i < 50; i++)
         {
             for (int j = 0; j < 50; j++)
             {
-                text += '0';
+                map += '0';
             }
         }
-        return text;
+        return map;
     }
 
     public void Donate()
     {
-        bool flag = false;
-        bool flag2 = this.curDonationID == 999;
-        if (flag2)
+        bool canAfford = false;
+        if (this.curDonationID == 999)
         {
-            bool flag3 = actualDew >= this.curDonationQ;
-            if (flag3)
+            if (actualDew >= this.curDonationQ)
             {
-                flag = true;
+                canAfford = true;
             }
         }
         else
         {
-            bool flag4 = this.inventory[this.curDonationID] >= this.curDonationQ;
-            if (flag4)
+            if (this.inventory[this.curDonationID] >= this.curDonationQ)
             {
-                flag = true;
+                canAfford = true;
             }
         }
-        bool flag5 = flag;
-        if (flag5)
+        if (canAfford)
         {
             this.audio.PlayOneShot(this.clickSelect, MenuScript.soundEffectsVolume);
             this.doneDonating = false;
             this.eventSystem.SetSelectedGameObject(null);
             this.bDonate.SetActive(false);
             this.alreadyDonatedToday[this.curDonatingStructure] = true;
-            bool flag6 = this.curDonationID == 999;
-            if (flag6)
+            if (this.curDonationID == 999)
             {
                 this.RemoveDewdrops(this.curDonationQ);
             }
             else
             {
-                int[] array = this.inventory;
-                int curDonationID = this.curDonationID;
-                array[curDonationID] -= this.curDonationQ;
+                this.inventory[this.curDonationID] -= this.curDonationQ;
             }
             this.structureDonations++;
             base.StartCoroutine(this.AnimateDonate());
@@ -909,8 +824,7 @@ public partial class GameScript : MonoBehaviour
         float endX = 0f;
         bool levelUp = false;
         print("newInfo[0]:" + newInfo[0] + "info[0]:" + info[0]);
-        bool flag = newInfo[0] > info[0];
-        if (flag)
+        if (newInfo[0] > info[0])
         {
             levelUp = true;
             startX = 0.66f;
@@ -918,16 +832,14 @@ public partial class GameScript : MonoBehaviour
         }
         else
         {
-            bool flag2 = newInfo[1] == 1;
-            if (flag2)
+            if (newInfo[1] == 1)
             {
                 startX = 0f;
                 endX = 0.33f;
             }
             else
             {
-                bool flag3 = newInfo[1] == 2;
-                if (flag3)
+                if (newInfo[1] == 2)
                 {
                     startX = 0.33f;
                     endX = 0.66f;
@@ -939,8 +851,7 @@ public partial class GameScript : MonoBehaviour
         {
             this.donateBar.localScale = new Vector2(startX, 1f);
             startX += 0.01f;
-            bool flag4 = counter % 3 == 0;
-            if (flag4)
+            if (counter % 3 == 0)
             {
                 this.audio.PlayOneShot(this.expTick, MenuScript.soundEffectsVolume);
             }
@@ -948,16 +859,12 @@ public partial class GameScript : MonoBehaviour
             yield return new WaitForSeconds(0.01f);
         }
         startX += 0.01f;
-        int[] array = structureUpgradeEXP;
-        int curDonatingStructure = this.curDonatingStructure;
-        array[curDonatingStructure]++;
-        bool flag5 = levelUp;
-        if (flag5)
+        structureUpgradeEXP[this.curDonatingStructure]++;
+        if (levelUp)
         {
             this.audio.PlayOneShot(this.levelupSound, MenuScript.soundEffectsVolume);
             this.donateBarAnim.Play();
-            bool flag6 = newInfo[0] == 10;
-            if (flag6)
+            if (newInfo[0] == 10)
             {
                 this.donateBar.localScale = new Vector2(1f, 1f);
                 this.txtDonateLevel.text = "Level MAX";
@@ -969,18 +876,15 @@ public partial class GameScript : MonoBehaviour
                 this.txtDonateLevel.text = "等级" + newInfo[0];
                 this.txtEmptyDonate.text = "正 在 建 设 中 … … ";
             }
-            bool flag7 = newInfo[0] == 3 && info[0] == 2;
-            if (flag7)
+            if (newInfo[0] == 3 && info[0] == 2)
             {
-                bool flag8 = this.curDonatingStructure == 21;
-                if (flag8)
+                if (this.curDonatingStructure == 21)
                 {
                     this.RefreshMuseumFrontRoom();
                 }
                 else
                 {
-                    bool flag9 = this.curDonatingStructure == 28;
-                    if (flag9)
+                    if (this.curDonatingStructure == 28)
                     {
                         this.InitDelucaShops();
                     }
@@ -989,11 +893,9 @@ public partial class GameScript : MonoBehaviour
             }
             else
             {
-                bool flag10 = newInfo[0] == 6 && info[0] == 5;
-                if (flag10)
+                if (newInfo[0] == 6 && info[0] == 5)
                 {
-                    bool flag11 = this.curDonatingStructure == 21;
-                    if (flag11)
+                    if (this.curDonatingStructure == 21)
                     {
                         this.SetResearcherReward();
                         this.RefreshMuseumFrontRoom();
@@ -1002,11 +904,9 @@ public partial class GameScript : MonoBehaviour
                 }
                 else
                 {
-                    bool flag12 = newInfo[0] == 10 && info[0] == 9;
-                    if (flag12)
+                    if (newInfo[0] == 10 && info[0] == 9)
                     {
-                        bool flag13 = this.curDonatingStructure == 21;
-                        if (flag13)
+                        if (this.curDonatingStructure == 21)
                         {
                             this.SetResearcherReward();
                             this.RefreshMuseumFrontRoom();
@@ -1031,15 +931,14 @@ public partial class GameScript : MonoBehaviour
 
     private IEnumerator UpgradeStructure()
     {
-        bool flag = this.townsfolkHouseObj[this.curDonatingStructure] != null;
-        if (flag)
+        bool hasHouse = this.townsfolkHouseObj[this.curDonatingStructure] != null;
+        if (hasHouse)
         {
             this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("CloseDoor", SendMessageOptions.DontRequireReceiver);
             CameraScript.followingPlayer = false;
             Camera.main.transform.position = new Vector3(this.townsfolkHouseObj[this.curDonatingStructure].transform.position.x + 0.2f, this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y + 0.5f, -5f);
         }
-        bool flag2 = dayEXP >= this.maxDayEXP - 20;
-        if (flag2)
+        if (dayEXP >= this.maxDayEXP - 20)
         {
             this.nightLightObj.SetActive(true);
         }
@@ -1052,14 +951,14 @@ public partial class GameScript : MonoBehaviour
         this.menuSaw.SetActive(false);
         this.menuForge.SetActive(false);
         this.FadeInFast();
-        while (flag && Camera.main.transform.position.y > this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y)
+        while (hasHouse && Camera.main.transform.position.y > this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y)
         {
             Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y - 0.01f, Camera.main.transform.position.z);
             yield return new WaitForSeconds(0.005f);
         }
         yield return new WaitForSeconds(0.02f);
         this.audio.PlayOneShot(this.levelupSound, MenuScript.soundEffectsVolume);
-        if (flag)
+        if (hasHouse)
         {
             this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("SetSprite", structureUpgradeEXP[this.curDonatingStructure]);
         }
@@ -1068,8 +967,7 @@ public partial class GameScript : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
         CameraScript.followingPlayer = true;
         Camera.main.transform.position = this.playerTransform.position;
-        bool flag3 = dayEXP >= this.maxDayEXP - 20;
-        if (flag3)
+        if (dayEXP >= this.maxDayEXP - 20)
         {
             this.nightLightObj.SetActive(false);
         }
