@@ -18,7 +18,7 @@ public partial class GameScript : MonoBehaviour
         txtJournal.text = GetHobbyName(i);
         txtJournalProgress.text = "Lv." + hobbyEXPPackage[i].level;
         SetPointerOnButton(bHobby[i].GetComponent<RectTransform>());
-        barJournal.localScale = new Vector3(((float)hobbyEXPPackage[i].remainder / (float)hobbyEXPPackage[i].cap), 1, 1);
+        barJournal.localScale = new Vector3(((float)hobbyEXPPackage[i].remainder / hobbyEXPPackage[i].cap), 1, 1);
     }
 
     public void HoverTownsfolk(int i)
@@ -115,12 +115,12 @@ public partial class GameScript : MonoBehaviour
 
     private void RefreshStats()
     {
-        int i = 0;//number of villagers met
+        int townsfolkMet = 0;//number of villagers met
         for(int j = 0; j < 20; j++)
         {
             if(townsfolkLevel[j] > 1)
             {
-                i += 1;
+                townsfolkMet += 1;
             }
         }
         int timesCooked = 0;
@@ -150,29 +150,29 @@ public partial class GameScript : MonoBehaviour
                 itemsDiscovered += 1;
             }
         }
-        string a = string.Empty;
+        string dewdropsText = string.Empty;
         if(dewdropsEarned >= 10000)
         {
             int tempDew = dewdropsEarned / 1000;
-            a = tempDew.ToString() + "K";
+            dewdropsText = tempDew.ToString() + "K";
         }
         else
         {
-            a = dewdropsEarned.ToString();
+            dewdropsText = dewdropsEarned.ToString();
         }
-        string c = string.Empty;
+        string stepsText = string.Empty;
         if(steps >= 10000)
         {
             int tempStep = steps / 1000;
-            c = tempStep.ToString() + "K";
+            stepsText = tempStep.ToString() + "K";
         }
         else
         {
-            c = steps.ToString();
+            stepsText = steps.ToString();
         }
-        txtJournalStats[0].text = i + "\n" + c + "\n" + itemsGathered + "\n" + oresMined + "\n" + treesChopped + "\n" + bugsCaught + "\n" + fishCaught + "\n" + cropsHarvested + "\n"
+        txtJournalStats[0].text = townsfolkMet + "\n" + stepsText + "\n" + itemsGathered + "\n" + oresMined + "\n" + treesChopped + "\n" + bugsCaught + "\n" + fishCaught + "\n" + cropsHarvested + "\n"
             + itemsCrafted + "\n" + numRecipeUnlocked + "\n" + timesCooked;
-        txtJournalStats[1].text = questsCompleted + "\n" + museumDonations + "\n" + itemsDiscovered + "\n" + townWishesMade + "\n" + itemsSold + "\n" + a + "\n" + structureDonations + "\n" + eventsExperienced + "\n" + numTarottUnlocked + "\n\n\n";
+        txtJournalStats[1].text = questsCompleted + "\n" + museumDonations + "\n" + itemsDiscovered + "\n" + townWishesMade + "\n" + itemsSold + "\n" + dewdropsText + "\n" + structureDonations + "\n" + eventsExperienced + "\n" + numTarottUnlocked + "\n\n\n";
     }
 
     public void JournalStats()
@@ -245,8 +245,8 @@ public partial class GameScript : MonoBehaviour
 
         float wishMadePercent = townWishesMade / 138.0f;//138
 
-        float temp2 = structureDonations / 330.0f;
-        float completePercent = (museumDonationPercent + recipesUnlockedPercent + wishMadePercent + temp2) / 4.0f;
+        float structureDonationPercent = structureDonations / 330.0f;
+        float completePercent = (museumDonationPercent + recipesUnlockedPercent + wishMadePercent + structureDonationPercent) / 4.0f;
         print("percentFinal: " + completePercent);
         return completePercent;
     }
@@ -642,15 +642,15 @@ public partial class GameScript : MonoBehaviour
         int j = 0;
         float startPosX = -2.4f;//-2.4
         float startPosY = -2.55f;//-2.55
-        string tempString = string.Empty;
-        string tempString2 = string.Empty;
-        string tempString3 = string.Empty;
-        string tempString4 = string.Empty;
-        string tempString5 = string.Empty;
-        string tempString6 = string.Empty;
-        string tempString7 = string.Empty;
-        string tempString8 = string.Empty;
-        string tempString9 = string.Empty;
+        string fenceMap = string.Empty;
+        string waterMap = string.Empty;
+        string flooringMap = string.Empty;
+        string tilledSoilMap = string.Empty;
+        string elevationEdges1Map = string.Empty;
+        string elevationEdges2Map = string.Empty;
+        string elevationHeight1Map = string.Empty;
+        string elevationHeight2Map = string.Empty;
+        string stairsMap = string.Empty;
         for (j = 0; j < 50; j++)
         {
             for (i = 0; i < 50; i++)
@@ -658,19 +658,19 @@ public partial class GameScript : MonoBehaviour
                 Vector3Int coordinates = tilemapElevationEdges1.WorldToCell(new Vector3(startPosX + i * 0.1f, startPosY + j * 0.1f, 0.0f) - new Vector3(0, 0.05f, 0));
                 if (tilemapFence.HasTile(coordinates))
                 {
-                    tempString += '1';
+                    fenceMap += '1';
                 }
                 else
                 {
-                    tempString += '0';
+                    fenceMap += '0';
                 }
                 if (tilemapWater.HasTile(coordinates))
                 {
-                    tempString2 += '1';
+                    waterMap += '1';
                 }
                 else
                 {
-                    tempString2 += '0';
+                    waterMap += '0';
                 }
                 if (tilemapFlooring.HasTile(coordinates))
                 {
@@ -678,74 +678,73 @@ public partial class GameScript : MonoBehaviour
                         tilemapFlooring.GetTile(coordinates) == flooringTile[3] ||
                         tilemapFlooring.GetTile(coordinates) == flooringTile[4])
                     {
-                        tempString3 += '1';
+                        flooringMap += '1';
                     }
                     else if (tilemapFlooring.GetTile(coordinates) == flooringTile[1])
                     {
-                        tempString3 += '2';
+                        flooringMap += '2';
                     }
                     else
                     {
-                        tempString3 += '0';
+                        flooringMap += '0';
                     }
                     if (tilemapStairs.HasTile(coordinates))
                     {
-                        tempString9 += '1';
+                        stairsMap += '1';
                     }
                     else
                     {
-                        tempString9 += '0';
+                        stairsMap += '0';
                     }
                 }
                 else
                 {
-                    tempString3 += '0';
-                    tempString9 += '0';
+                    flooringMap += '0';
+                    stairsMap += '0';
                 }
                 if (tilemapTilledSoil.HasTile(coordinates))
                 {
-                    tempString4 += '1';
+                    tilledSoilMap += '1';
                 }
                 else
                 {
-                    tempString4 += '0';
+                    tilledSoilMap += '0';
                 }
                 if (tilemapElevationEdges1.HasTile(coordinates))
                 {
-                    tempString5 += '1';
+                    elevationEdges1Map += '1';
                 }
                 else
                 {
-                    tempString5 += '0';
+                    elevationEdges1Map += '0';
                 }
                 if (tilemapElevationEdges2.HasTile(coordinates))
                 {
-                    tempString6 += '1';
+                    elevationEdges2Map += '1';
                 }
                 else
                 {
-                    tempString6 += '0';
+                    elevationEdges2Map += '0';
                 }
                 if (tilemapElevationHeight1.HasTile(coordinates))
                 {
-                    tempString7 += '1';
+                    elevationHeight1Map += '1';
                 }
                 else
                 {
-                    tempString7 += '0';
+                    elevationHeight1Map += '0';
                 }
                 if (tilemapElevationHeight2.HasTile(coordinates))
                 {
-                    tempString8 += '1';
+                    elevationHeight2Map += '1';
                 }
                 else
                 {
-                    tempString8 += '0';
+                    elevationHeight2Map += '0';
                 }
             }
         }
-        string tempString10 = tempString + tempString2 + tempString3 + tempString4 + tempString5 + tempString6 + tempString7 + tempString8 + tempString9;
-        return tempString10;
+        return fenceMap + waterMap + flooringMap + tilledSoilMap + elevationEdges1Map + elevationEdges2Map + elevationHeight1Map + elevationHeight2Map + stairsMap;
     }
 
     private string GetToolLevelPrefix(int i)
