@@ -152,10 +152,10 @@ public partial class GameScript : MonoBehaviour
         }
 
         //Refresh the Deluca Shops if the upgrade level is 3 or more
-        int[] Upgrade_AND_Remind = GetUpgradeLevelAndRemainder(structureUpgradeEXP[28]);
+        int[] delucaUpgrade = GetUpgradeLevelAndRemainder(structureUpgradeEXP[28]);
 
 
-        if (Upgrade_AND_Remind[0] >= 3)
+        if (delucaUpgrade[0] >= 3)
         {
             RefreshDelucaShops();
         }
@@ -199,9 +199,9 @@ public partial class GameScript : MonoBehaviour
         {
             if (IndoorParentObj[i] != null)
             {
-                IndoorScript IndoorMapNow = IndoorParentObj[i].GetComponent<IndoorScript>();
-                IndoorMapNow.ChangeWallpaper(wallpaper[i]);
-                IndoorMapNow.ChangeFlooring(flooring[i]);
+                IndoorScript indoorScript = IndoorParentObj[i].GetComponent<IndoorScript>();
+                indoorScript.ChangeWallpaper(wallpaper[i]);
+                indoorScript.ChangeFlooring(flooring[i]);
             }
         }
     }

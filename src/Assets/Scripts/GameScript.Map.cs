@@ -20,7 +20,7 @@ public partial class GameScript : MonoBehaviour
         string[] cols = mapDataObjectString.Split('/');
         string[] cols2 = indoorMapDataObjectString.Split('/');
         int weedCount = 0, fishCount = 0, oreCount = 0, cropCount = 0;
-        int fruitTreeCount = 0, woodCount = 0, bugCount = 0, meteoriteCount = 0, count = 0;
+        int fruitTreeCount = 0, woodCount = 0, bugCount = 0, meteoriteCount = 0, townDecorCount = 0;
 
         j = 0;
         for (; j < 50; j++) // 7n mapW ver
@@ -73,8 +73,8 @@ public partial class GameScript : MonoBehaviour
                     tilemapTilledSoil.SetTile(cell, null);
                 }
 
-                char eE1 = mapData[i + (j * 50) + 10000];
-                if (eE1 == '1')
+                char elevationEdge1 = mapData[i + (j * 50) + 10000];
+                if (elevationEdge1 == '1')
                 {
                     tilemapElevationEdges1.SetTile(cell, elevatedEdge1);
                 }
@@ -83,8 +83,8 @@ public partial class GameScript : MonoBehaviour
                     tilemapElevationEdges1.SetTile(cell, null);
                 }
 
-                char eE2 = mapData[i + (j * 50) + 12500];
-                if (eE2 == '1')
+                char elevationEdge2 = mapData[i + (j * 50) + 12500];
+                if (elevationEdge2 == '1')
                 {
                     tilemapElevationEdges2.SetTile(cell, elevatedEdge2);
                 }
@@ -93,8 +93,8 @@ public partial class GameScript : MonoBehaviour
                     tilemapElevationEdges2.SetTile(cell, null);
                 }
 
-                char eH1 = mapData[i + (j * 50) + 15000];
-                if (eH1 == '1')
+                char elevationHeight1 = mapData[i + (j * 50) + 15000];
+                if (elevationHeight1 == '1')
                 {
                     tilemapElevationHeight1.SetTile(cell, elevatedTile1);
                 }
@@ -103,8 +103,8 @@ public partial class GameScript : MonoBehaviour
                     tilemapElevationHeight1.SetTile(cell, null);
                 }
 
-                char eH2 = mapData[i + (j * 50) + 17500];
-                if (eH2 == '1')
+                char elevationHeight2 = mapData[i + (j * 50) + 17500];
+                if (elevationHeight2 == '1')
                 {
                     tilemapElevationHeight2.SetTile(cell, elevatedTile2);
                 }
@@ -200,38 +200,38 @@ public partial class GameScript : MonoBehaviour
                             case "house":
                             {
                                 skip = true;
-                                int num = GetHouseNum(mapDataObj[k].name); //Set the number
-                                townsfolkHouseObj[num] = mapDataObj[k].gameObject;
-                                mapDataObj[k].SendMessage("SetHouseNum", num);
-                                IndoorParentObj[num] =
-                                    Instantiate(Resources.Load<GameObject>("Indoor/" + GetIndoorName(num)),
-                                        new Vector3(10 + num * 5, 0, 0), //Virtual Location
+                                int houseNum = GetHouseNum(mapDataObj[k].name); //Set the number
+                                townsfolkHouseObj[houseNum] = mapDataObj[k].gameObject;
+                                mapDataObj[k].SendMessage("SetHouseNum", houseNum);
+                                IndoorParentObj[houseNum] =
+                                    Instantiate(Resources.Load<GameObject>("Indoor/" + GetIndoorName(houseNum)),
+                                        new Vector3(10 + houseNum * 5, 0, 0), //Virtual Location
                                         Quaternion.identity); //First load only/ Only load once
 
-                                IndoorParentObj[num].SetActive(false);
+                                IndoorParentObj[houseNum].SetActive(false);
                             }
                                 break;
                             case "structure":
                             {
                                 skip = true;
-                                int num = GetHouseNum(mapDataObj[k].name); //Set the number
-                                townsfolkHouseObj[num] = mapDataObj[k].gameObject;
-                                mapDataObj[k].SendMessage("SetHouseNum", num);
-                                string name = GetIndoorName(num);
-                                if (num == 21)
-                                    IndoorParentObj[num] = museumIndoorObj;
-                                else if (num != 26) //Gobby Statue
-                                    IndoorParentObj[num] =
+                                int houseNum = GetHouseNum(mapDataObj[k].name); //Set the number
+                                townsfolkHouseObj[houseNum] = mapDataObj[k].gameObject;
+                                mapDataObj[k].SendMessage("SetHouseNum", houseNum);
+                                string name = GetIndoorName(houseNum);
+                                if (houseNum == 21)
+                                    IndoorParentObj[houseNum] = museumIndoorObj;
+                                else if (houseNum != 26) //Gobby Statue
+                                    IndoorParentObj[houseNum] =
                                         Instantiate(Resources.Load<GameObject>("Indoor/" + name),
-                                            new Vector3(10 + num * 5, 0, 0), Quaternion.identity);
+                                            new Vector3(10 + houseNum * 5, 0, 0), Quaternion.identity);
 
                                 if (name == "Lumber Mill Indoor")
-                                    lumberMillIndoorObj = IndoorParentObj[num];
+                                    lumberMillIndoorObj = IndoorParentObj[houseNum];
                                 else if (name == "Smelter Indoor")
-                                    smelterIndoorObj = IndoorParentObj[num];
+                                    smelterIndoorObj = IndoorParentObj[houseNum];
 
-                                if (num != 26)
-                                    IndoorParentObj[num].SetActive(false);
+                                if (houseNum != 26)
+                                    IndoorParentObj[houseNum].SetActive(false);
                             }
                                 break;
                             case "wood":
@@ -302,8 +302,8 @@ public partial class GameScript : MonoBehaviour
 
                         if (!skip)
                         {
-                            spawnedTownDecorObj[count] = mapDataObj[k]; //Important
-                            count++;
+                            spawnedTownDecorObj[townDecorCount] = mapDataObj[k]; //Important
+                            townDecorCount++;
                         }
 
                         mapDataObj[k].transform.SetParent(mainTownObj.transform);
