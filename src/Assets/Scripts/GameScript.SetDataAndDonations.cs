@@ -7,25 +7,25 @@ public partial class GameScript : MonoBehaviour
 {
     private IEnumerator SetData2(GameData gameData)
     {
-        this.forestSpritesFound = gameData.forestSpritesFound;
+        forestSpritesFound = gameData.forestSpritesFound;
         for (int i = 0; i < 18; i++)
         {
-            this.pantryItem[i] = -1;
+            pantryItem[i] = -1;
         }
-        this.maxDayEXP = gameData.maxDayEXP;
-        if (this.maxDayEXP == 0)
+        maxDayEXP = gameData.maxDayEXP;
+        if (maxDayEXP == 0)
         {
-            this.maxDayEXP = 100;
+            maxDayEXP = 100;
         }
-        if (this.maxDayEXP == 125)
+        if (maxDayEXP == 125)
         {
-            this.bonusPlus.SetActive(true);
-            this.barDayProgress.sprite = this.sliceBarBG1;
+            bonusPlus.SetActive(true);
+            barDayProgress.sprite = sliceBarBG1;
         }
         else
         {
-            this.bonusPlus.SetActive(false);
-            this.barDayProgress.sprite = this.sliceBarBG0;
+            bonusPlus.SetActive(false);
+            barDayProgress.sprite = sliceBarBG0;
         }
         if (gameData.townsfolkHasDesk == null)
         {
@@ -37,69 +37,69 @@ public partial class GameScript : MonoBehaviour
         }
         if (gameData.savedMailSenderId == null || gameData.savedMailSenderId.Length < 20)
         {
-            this.savedMailSenderId = new int[20];
+            savedMailSenderId = new int[20];
         }
         else
         {
-            this.savedMailSenderId = gameData.savedMailSenderId;
+            savedMailSenderId = gameData.savedMailSenderId;
         }
         if (gameData.savedMailRewardId == null)
         {
-            this.savedMailRewardId = new int[20];
+            savedMailRewardId = new int[20];
         }
         else
         {
-            this.savedMailRewardId = gameData.savedMailRewardId;
+            savedMailRewardId = gameData.savedMailRewardId;
         }
         if (gameData.savedMailRewardQ == null)
         {
-            this.savedMailRewardQ = new int[20];
+            savedMailRewardQ = new int[20];
         }
         else
         {
-            this.savedMailRewardQ = gameData.savedMailRewardQ;
+            savedMailRewardQ = gameData.savedMailRewardQ;
         }
         if (gameData.savedMailType == null)
         {
-            this.savedMailType = new int[20];
+            savedMailType = new int[20];
         }
         else
         {
-            this.savedMailType = gameData.savedMailType;
+            savedMailType = gameData.savedMailType;
         }
         if (gameData.savedMailIndexI == null)
         {
-            this.savedMailIndexI = new int[20];
+            savedMailIndexI = new int[20];
         }
         else
         {
-            this.savedMailIndexI = gameData.savedMailIndexI;
+            savedMailIndexI = gameData.savedMailIndexI;
         }
         if (gameData.savedMailIndexA == null)
         {
-            this.savedMailIndexA = new int[20];
+            savedMailIndexA = new int[20];
         }
         else
         {
-            this.savedMailIndexA = gameData.savedMailIndexA;
+            savedMailIndexA = gameData.savedMailIndexA;
         }
         for (int i = 0; i < 20; i++)
         {
-            if (this.savedMailSenderId[i] != 0)
+            if (savedMailSenderId[i] != 0)
             {
-                this.mailList.Add(new Mail(this.savedMailSenderId[i], this.savedMailRewardId[i], this.savedMailRewardQ[i], this.savedMailType[i], this.savedMailIndexI[i], this.savedMailIndexA[i]));
+                mailList.Add(new Mail(savedMailSenderId[i], savedMailRewardId[i], savedMailRewardQ[i], savedMailType[i], savedMailIndexI[i], savedMailIndexA[i]));
             }
         }
-        this.questsCompleted = gameData.questsCompleted;
-        this.steps = gameData.steps;
-        this.curLocation = gameData.curLocation;
-        this.curLocation = "Town";
-        this.enteredForestCount = gameData.enteredForestCount;
-        this.enteredCavernCount = gameData.enteredCavernCount;
-        this.tarottUnlock = gameData.tarottUnlock;
-        if (this.tarottUnlock == null)
+        questsCompleted = gameData.questsCompleted;
+        steps = gameData.steps;
+        curLocation = gameData.curLocation;
+        curLocation = "Town";
+        enteredForestCount = gameData.enteredForestCount;
+        enteredCavernCount = gameData.enteredCavernCount;
+        tarottUnlock = gameData.tarottUnlock;
+        if (tarottUnlock == null)
         {
-            this.tarottUnlock = new int[24];
+            tarottUnlock = new int[24];
         }
         poemString = gameData.poemString;
         if (poemString == null)
@@ -107,225 +107,225 @@ public partial class GameScript : MonoBehaviour
             poemString = new string[5];
         }
         townBeautyLvl = gameData.townBeautyLvl;
-        this.usedSlotMachineThisWeek = gameData.usedSlotMachineThisWeek;
-        this.casinoSlotId = gameData.casinoSlotId;
-        this.casinoSpinId = gameData.casinoSpinId;
-        this.didEventToday = gameData.didEventToday;
-        this.newEventScore = gameData.newEventScore;
-        this.showedEventCutsceneToday = gameData.showedEventCutsceneToday;
-        this.exploredForestToday = gameData.exploredForestToday;
-        this.exploredCavernToday = gameData.exploredCavernToday;
-        this.itemsGathered = gameData.itemsGathered;
-        this.oresMined = gameData.oresMined;
-        this.treesChopped = gameData.treesChopped;
-        this.bugsCaught = gameData.bugsCaught;
-        this.fishCaught = gameData.fishCaught;
-        this.cropsHarvested = gameData.cropsHarvested;
-        this.itemsCrafted = gameData.itemsCrafted;
-        this.museumDonations = gameData.museumDonations;
-        this.townWishesMade = gameData.townWishesMade;
-        this.itemsSold = gameData.itemsSold;
-        this.dewdropsEarned = gameData.dewdropsEarned;
-        this.structureDonations = gameData.structureDonations;
-        this.eventsExperienced = gameData.eventsExperienced;
-        this.passiveReward = gameData.passiveReward;
-        this.passiveQ = gameData.passiveQ;
-        this.eventInfoInt = gameData.eventInfoInt;
-        this.eventInfoInt2 = gameData.eventInfoInt2;
-        this.eventInfoString = gameData.eventInfoString;
+        usedSlotMachineThisWeek = gameData.usedSlotMachineThisWeek;
+        casinoSlotId = gameData.casinoSlotId;
+        casinoSpinId = gameData.casinoSpinId;
+        didEventToday = gameData.didEventToday;
+        newEventScore = gameData.newEventScore;
+        showedEventCutsceneToday = gameData.showedEventCutsceneToday;
+        exploredForestToday = gameData.exploredForestToday;
+        exploredCavernToday = gameData.exploredCavernToday;
+        itemsGathered = gameData.itemsGathered;
+        oresMined = gameData.oresMined;
+        treesChopped = gameData.treesChopped;
+        bugsCaught = gameData.bugsCaught;
+        fishCaught = gameData.fishCaught;
+        cropsHarvested = gameData.cropsHarvested;
+        itemsCrafted = gameData.itemsCrafted;
+        museumDonations = gameData.museumDonations;
+        townWishesMade = gameData.townWishesMade;
+        itemsSold = gameData.itemsSold;
+        dewdropsEarned = gameData.dewdropsEarned;
+        structureDonations = gameData.structureDonations;
+        eventsExperienced = gameData.eventsExperienced;
+        passiveReward = gameData.passiveReward;
+        passiveQ = gameData.passiveQ;
+        eventInfoInt = gameData.eventInfoInt;
+        eventInfoInt2 = gameData.eventInfoInt2;
+        eventInfoString = gameData.eventInfoString;
         if (gameData.decorShopItemID == null)
         {
-            this.decorShopItemID = new int[6];
+            decorShopItemID = new int[6];
         }
         else
         {
-            this.decorShopItemID = gameData.decorShopItemID;
+            decorShopItemID = gameData.decorShopItemID;
         }
         if (gameData.decorShopType == null)
         {
-            this.decorShopType = new int[6];
+            decorShopType = new int[6];
         }
         else
         {
-            this.decorShopType = gameData.decorShopType;
+            decorShopType = gameData.decorShopType;
         }
-        this.museumMilestone = gameData.museumMilestone;
+        museumMilestone = gameData.museumMilestone;
         if (gameData.hobbyMilestone == null)
         {
-            this.hobbyMilestone = new int[20];
+            hobbyMilestone = new int[20];
         }
         else
         {
-            this.hobbyMilestone = gameData.hobbyMilestone;
+            hobbyMilestone = gameData.hobbyMilestone;
         }
         if (gameData.townsfolkMilestone == null)
         {
-            this.townsfolkMilestone = new int[20];
+            townsfolkMilestone = new int[20];
         }
         else
         {
-            this.townsfolkMilestone = gameData.townsfolkMilestone;
+            townsfolkMilestone = gameData.townsfolkMilestone;
         }
         if (gameData.timesFlirted == null)
         {
-            this.timesFlirted = new int[20];
+            timesFlirted = new int[20];
         }
         else
         {
-            this.timesFlirted = gameData.timesFlirted;
+            timesFlirted = gameData.timesFlirted;
         }
         if (gameData.timesDated == null)
         {
-            this.timesDated = new int[20];
+            timesDated = new int[20];
         }
         else
         {
-            this.timesDated = gameData.timesDated;
+            timesDated = gameData.timesDated;
         }
         if (gameData.spawnedDelucaFishPos == null)
         {
-            this.spawnedDelucaFishPos = new Vector2[9];
+            spawnedDelucaFishPos = new Vector2[9];
         }
         else
         {
-            this.spawnedDelucaFishPos = gameData.spawnedDelucaFishPos;
+            spawnedDelucaFishPos = gameData.spawnedDelucaFishPos;
         }
         if (gameData.farmAnimalLevel == null)
         {
-            this.farmAnimalLevel = new int[12];
+            farmAnimalLevel = new int[12];
         }
         else
         {
-            this.farmAnimalLevel = gameData.farmAnimalLevel;
+            farmAnimalLevel = gameData.farmAnimalLevel;
         }
         if (gameData.farmAnimalWant == null)
         {
-            this.farmAnimalWant = new int[12];
+            farmAnimalWant = new int[12];
         }
         else
         {
-            this.farmAnimalWant = gameData.farmAnimalWant;
+            farmAnimalWant = gameData.farmAnimalWant;
         }
         if (gameData.farmAnimalDrop == null)
         {
-            this.farmAnimalDrop = new int[12];
+            farmAnimalDrop = new int[12];
         }
         else
         {
-            this.farmAnimalDrop = gameData.farmAnimalDrop;
+            farmAnimalDrop = gameData.farmAnimalDrop;
         }
         if (gameData.delucaItemShopId == null)
         {
-            this.delucaItemShopId = new int[5];
+            delucaItemShopId = new int[5];
         }
         else
         {
-            this.delucaItemShopId = gameData.delucaItemShopId;
+            delucaItemShopId = gameData.delucaItemShopId;
         }
         if (gameData.auctionHouseId == null)
         {
-            this.auctionHouseId = new int[4];
+            auctionHouseId = new int[4];
         }
         else
         {
-            this.auctionHouseId = gameData.auctionHouseId;
+            auctionHouseId = gameData.auctionHouseId;
         }
         if (gameData.delucaFurnitureShopId == null)
         {
-            this.delucaFurnitureShopId = new int[5];
+            delucaFurnitureShopId = new int[5];
         }
         else
         {
-            this.delucaFurnitureShopId = gameData.delucaFurnitureShopId;
+            delucaFurnitureShopId = gameData.delucaFurnitureShopId;
         }
-        this.delucaAnimalShopId = gameData.delucaAnimalShopId;
+        delucaAnimalShopId = gameData.delucaAnimalShopId;
         if (gameData.eventScore == null)
         {
-            this.eventScore = new int[200];
+            eventScore = new int[200];
         }
         else
         {
-            this.eventScore = gameData.eventScore;
+            eventScore = gameData.eventScore;
         }
         if (gameData.calendarEvents == null)
         {
-            this.calendarEvents = new int[112];
+            calendarEvents = new int[112];
         }
         else
         {
-            this.calendarEvents = gameData.calendarEvents;
+            calendarEvents = gameData.calendarEvents;
         }
         if (gameData.townWish == null)
         {
-            this.townWish = new int[4];
+            townWish = new int[4];
         }
         else
         {
-            this.townWish = gameData.townWish;
+            townWish = gameData.townWish;
         }
         if (gameData.townWishLevel == null)
         {
-            this.townWishLevel = new int[200];
+            townWishLevel = new int[200];
         }
         else
         {
-            this.townWishLevel = gameData.townWishLevel;
+            townWishLevel = gameData.townWishLevel;
         }
         if (gameData.questId == null)
         {
-            this.questId = new int[3];
+            questId = new int[3];
         }
         else
         {
-            this.questId = gameData.questId;
+            questId = gameData.questId;
         }
         if (gameData.questQ == null)
         {
-            this.questQ = new int[3];
+            questQ = new int[3];
         }
         else
         {
-            this.questQ = gameData.questQ;
+            questQ = gameData.questQ;
         }
         if (gameData.questQCompleted == null)
         {
-            this.questQCompleted = new int[3];
+            questQCompleted = new int[3];
         }
         else
         {
-            this.questQCompleted = gameData.questQCompleted;
+            questQCompleted = gameData.questQCompleted;
         }
         if (gameData.questTownsfolk == null)
         {
-            this.questTownsfolk = new int[3];
+            questTownsfolk = new int[3];
         }
         else
         {
-            this.questTownsfolk = gameData.questTownsfolk;
+            questTownsfolk = gameData.questTownsfolk;
         }
         if (gameData.questType == null)
         {
-            this.questType = new int[3];
+            questType = new int[3];
         }
         else
         {
-            this.questType = gameData.questType;
+            questType = gameData.questType;
         }
         if (gameData.questNeedToActivate == null)
         {
-            this.questNeedToActivate = new int[3];
+            questNeedToActivate = new int[3];
         }
         else
         {
-            this.questNeedToActivate = gameData.questNeedToActivate;
+            questNeedToActivate = gameData.questNeedToActivate;
         }
         if (gameData.alreadyDonatedToday == null)
         {
-            this.alreadyDonatedToday = new bool[60];
+            alreadyDonatedToday = new bool[60];
         }
         else
         {
-            this.alreadyDonatedToday = gameData.alreadyDonatedToday;
+            alreadyDonatedToday = gameData.alreadyDonatedToday;
         }
         if (gameData.structureUpgradeEXP == null)
         {
@@ -335,21 +335,21 @@ public partial class GameScript : MonoBehaviour
         {
             structureUpgradeEXP = gameData.structureUpgradeEXP;
         }
-        this.generalShopLevel = gameData.generalShopLevel;
+        generalShopLevel = gameData.generalShopLevel;
         if (gameData.generalShopItemID == null)
         {
-            this.generalShopItemID = new int[6];
-            this.generalShopType = new int[6];
+            generalShopItemID = new int[6];
+            generalShopType = new int[6];
             for (int i = 0; i < 6; i++)
             {
-                this.generalShopItemID[i] = -1;
-                this.generalShopType[i] = 0;
+                generalShopItemID[i] = -1;
+                generalShopType[i] = 0;
             }
         }
         else
         {
-            this.generalShopItemID = gameData.generalShopItemID;
-            this.generalShopType = gameData.generalShopType;
+            generalShopItemID = gameData.generalShopItemID;
+            generalShopType = gameData.generalShopType;
         }
         if (gameData.townsfolkTalkedTo == null)
         {
@@ -359,8 +359,8 @@ public partial class GameScript : MonoBehaviour
         {
             townsfolkTalkedTo = gameData.townsfolkTalkedTo;
         }
-        this.curMuseumWing = gameData.curMuseumWing;
-        this.curMuseumRoom = gameData.curMuseumRoom;
+        curMuseumWing = gameData.curMuseumWing;
+        curMuseumRoom = gameData.curMuseumRoom;
         if (gameData.townsfolkLevel == null)
         {
             townsfolkLevel = new int[50];
@@ -389,7 +389,7 @@ public partial class GameScript : MonoBehaviour
         {
             gameData.daysPlayed = 1;
         }
-        this.complimentedToday = gameData.complimentedToday;
+        complimentedToday = gameData.complimentedToday;
         canHangOutToday = gameData.canHangOutToday;
         curHouse = gameData.curHouse;
         dayEXP = gameData.dayEXP;
@@ -400,41 +400,41 @@ public partial class GameScript : MonoBehaviour
         year = gameData.year;
         playerPos = gameData.playerPos;
         PlayerController.pos = new Vector3(playerPos.x, playerPos.y, playerPos.y * 0.001f);
-        this.debugSquare.position = PlayerController.pos;
-        this.playerTransform.position = new Vector3(playerPos.x, playerPos.y, playerPos.y * 0.001f);
-        this.mapData = gameData.mapString;
-        this.mapDataObjectString = gameData.mapObjectString;
-        this.indoorMapDataObjectString = gameData.indoorMapObjectString;
-        this.toolLevel = gameData.toolLevel;
+        debugSquare.position = PlayerController.pos;
+        playerTransform.position = new Vector3(playerPos.x, playerPos.y, playerPos.y * 0.001f);
+        mapData = gameData.mapString;
+        mapDataObjectString = gameData.mapObjectString;
+        indoorMapDataObjectString = gameData.indoorMapObjectString;
+        toolLevel = gameData.toolLevel;
         cutsceneLevel = gameData.cutsceneLevel;
-        this.inventory = gameData.inventory;
-        this.itemStandValue = gameData.itemStandValue;
-        this.itemStand = gameData.itemStand;
-        this.isMyItemInItemStand = gameData.isMyItemInItemStand;
-        this.chestRewardID = gameData.chestRewardID;
-        this.chestRewardQ = gameData.chestRewardQ;
-        this.hobbyEXP = gameData.hobbyEXP;
-        this.hobbyEXPTemp = gameData.hobbyEXPTemp;
-        this.townsfolkHeartEXP = gameData.townsfolkHeartEXP;
-        this.townsfolkHeartEXPTemp = gameData.townsfolkHeartEXPTemp;
-        this.townsfolkTomorrowLevel = gameData.townsfolkTomorrowLevel;
+        inventory = gameData.inventory;
+        itemStandValue = gameData.itemStandValue;
+        itemStand = gameData.itemStand;
+        isMyItemInItemStand = gameData.isMyItemInItemStand;
+        chestRewardID = gameData.chestRewardID;
+        chestRewardQ = gameData.chestRewardQ;
+        hobbyEXP = gameData.hobbyEXP;
+        hobbyEXPTemp = gameData.hobbyEXPTemp;
+        townsfolkHeartEXP = gameData.townsfolkHeartEXP;
+        townsfolkHeartEXPTemp = gameData.townsfolkHeartEXPTemp;
+        townsfolkTomorrowLevel = gameData.townsfolkTomorrowLevel;
         if (gameData.wallpaper != null)
         {
-            this.wallpaper = gameData.wallpaper;
+            wallpaper = gameData.wallpaper;
         }
         if (gameData.flooring != null)
         {
-            this.flooring = gameData.flooring;
+            flooring = gameData.flooring;
         }
-        if (this.hobbyEXP == null)
+        if (hobbyEXP == null)
         {
-            this.hobbyEXP = new int[10];
-            this.hobbyEXPTemp = new int[10];
+            hobbyEXP = new int[10];
+            hobbyEXPTemp = new int[10];
         }
-        if (this.townsfolkHeartEXP == null)
+        if (townsfolkHeartEXP == null)
         {
-            this.townsfolkHeartEXP = new int[50];
-            this.townsfolkHeartEXPTemp = new int[50];
+            townsfolkHeartEXP = new int[50];
+            townsfolkHeartEXPTemp = new int[50];
         }
         if (gameData.discoverLevel != null)
         {
@@ -446,45 +446,45 @@ public partial class GameScript : MonoBehaviour
         }
         if (gameData.museumDonatedItem == null)
         {
-            this.museumDonatedItem = new bool[400];
+            museumDonatedItem = new bool[400];
         }
         else
         {
-            this.museumDonatedItem = gameData.museumDonatedItem;
+            museumDonatedItem = gameData.museumDonatedItem;
         }
-        if (this.townsfolkTomorrowLevel == null)
+        if (townsfolkTomorrowLevel == null)
         {
-            this.townsfolkTomorrowLevel = new int[50];
+            townsfolkTomorrowLevel = new int[50];
         }
         for (int j = 0; j < 10; j++)
         {
-            this.hobbyEXPPackage[j] = this.GetHeartExpPackage(this.hobbyEXP[j]);
+            hobbyEXPPackage[j] = GetHeartExpPackage(hobbyEXP[j]);
         }
         for (int k = 0; k < 20; k++)
         {
-            this.townsfolkHeartExpPackage[k] = this.GetHeartExpPackage(this.townsfolkHeartEXP[k]);
+            townsfolkHeartExpPackage[k] = GetHeartExpPackage(townsfolkHeartEXP[k]);
         }
         if (gameData.bloomLevel != null)
         {
-            this.bloomLevel = gameData.bloomLevel;
+            bloomLevel = gameData.bloomLevel;
         }
-        if (this.mapData == string.Empty)
+        if (mapData == string.Empty)
         {
-            this.mapData = this.GetStartingMap();
+            mapData = GetStartingMap();
         }
-        this.tilledSoilCollider.enabled = true;
-        this.passiveBonusArray = new PassiveBonus[3];
+        tilledSoilCollider.enabled = true;
+        passiveBonusArray = new PassiveBonus[3];
         if (gameData.passiveBonusIds != null)
         {
             for (int l = 0; l < 3; l++)
             {
                 if (gameData.passiveBonusIds[l] != -1)
                 {
-                    this.passiveBonusArray[l] = new PassiveBonus(gameData.passiveBonusIds[l], gameData.passiveBonusExp[l]);
+                    passiveBonusArray[l] = new PassiveBonus(gameData.passiveBonusIds[l], gameData.passiveBonusExp[l]);
                 }
                 else
                 {
-                    this.passiveBonusArray[l] = new PassiveBonus(-1, 0);
+                    passiveBonusArray[l] = new PassiveBonus(-1, 0);
                     gameData.passiveBonusIds[l] = -1;
                     gameData.passiveBonusExp[l] = 0;
                 }
@@ -494,131 +494,131 @@ public partial class GameScript : MonoBehaviour
         {
             for (int m = 0; m < 3; m++)
             {
-                this.passiveBonusArray[m] = new PassiveBonus(-1, 0);
+                passiveBonusArray[m] = new PassiveBonus(-1, 0);
             }
         }
-        this.coffeesHadToday = gameData.coffeesHadToday;
+        coffeesHadToday = gameData.coffeesHadToday;
         if (gameData.townsfolkRequestLvl != null)
         {
-            this.townsfolkRequestLvl = this.ArrayToArray2D(gameData.townsfolkRequestLvl);
+            townsfolkRequestLvl = ArrayToArray2D(gameData.townsfolkRequestLvl);
         }
         if (gameData.townsfolkRequestLvlFirstTime != null)
         {
-            this.townsfolkRequestLvlFirstTime = this.ArrayToArray2D(gameData.townsfolkRequestLvlFirstTime);
+            townsfolkRequestLvlFirstTime = ArrayToArray2D(gameData.townsfolkRequestLvlFirstTime);
         }
         if (gameData.townsfolkPositions != null)
         {
-            this.townsfolkPositions = gameData.townsfolkPositions;
+            townsfolkPositions = gameData.townsfolkPositions;
         }
         else
         {
-            this.townsfolkPositions = new Vector2[50];
+            townsfolkPositions = new Vector2[50];
             for (int l = 0; l < 50; l++)
             {
-                this.townsfolkPositions[l] = new Vector2(-999f, -999f);
+                townsfolkPositions[l] = new Vector2(-999f, -999f);
             }
         }
         if (gameData.farmAnimalPositions != null)
         {
-            this.farmAnimalPositions = gameData.farmAnimalPositions;
+            farmAnimalPositions = gameData.farmAnimalPositions;
         }
         else
         {
-            this.farmAnimalPositions = new Vector2[24];
+            farmAnimalPositions = new Vector2[24];
             for (int l = 0; l < 24; l++)
             {
-                this.farmAnimalPositions[l] = new Vector2(-999f, -999f);
+                farmAnimalPositions[l] = new Vector2(-999f, -999f);
             }
         }
         if (gameData.gobbyPositions != null)
         {
-            this.gobbyPositions = gameData.gobbyPositions;
-            this.gobbyIds = gameData.gobbyIds;
-            this.gobbyRewards = gameData.gobbyRewards;
+            gobbyPositions = gameData.gobbyPositions;
+            gobbyIds = gameData.gobbyIds;
+            gobbyRewards = gameData.gobbyRewards;
         }
         else
         {
-            this.gobbyPositions = new Vector2[20];
-            this.gobbyIds = new int[20];
-            this.gobbyRewards = new int[20];
+            gobbyPositions = new Vector2[20];
+            gobbyIds = new int[20];
+            gobbyRewards = new int[20];
             for (int l = 0; l < 20; l++)
             {
-                this.gobbyPositions[l] = new Vector2(-999f, -999f);
+                gobbyPositions[l] = new Vector2(-999f, -999f);
             }
         }
         if (gameData.bubblePotRecipeUnlocked != null)
         {
-            this.bubblePotRecipeUnlocked = gameData.bubblePotRecipeUnlocked;
+            bubblePotRecipeUnlocked = gameData.bubblePotRecipeUnlocked;
         }
         if (gameData.sizzlePanRecipeUnlocked != null)
         {
-            this.sizzlePanRecipeUnlocked = gameData.sizzlePanRecipeUnlocked;
+            sizzlePanRecipeUnlocked = gameData.sizzlePanRecipeUnlocked;
         }
         if (gameData.chopBoardRecipeUnlocked != null)
         {
-            this.chopBoardRecipeUnlocked = gameData.chopBoardRecipeUnlocked;
+            chopBoardRecipeUnlocked = gameData.chopBoardRecipeUnlocked;
         }
         if (gameData.pantryItem != null)
         {
-            this.pantryItem = gameData.pantryItem;
+            pantryItem = gameData.pantryItem;
         }
         if (gameData.activeIngredients != null)
         {
-            this.activeIngredients = gameData.activeIngredients;
+            activeIngredients = gameData.activeIngredients;
         }
         if (gameData.bubblePotRecipeUnlocked != null)
         {
-            this.recipeTimesCooked = gameData.recipeTimesCooked;
+            recipeTimesCooked = gameData.recipeTimesCooked;
         }
         else
         {
-            this.recipeTimesCooked = new int[120];
+            recipeTimesCooked = new int[120];
         }
         if (gameData.sizzlePanRecipeUnlocked != null)
         {
-            this.recipeMasterpiecesCooked = gameData.recipeMasterpiecesCooked;
+            recipeMasterpiecesCooked = gameData.recipeMasterpiecesCooked;
         }
         else
         {
-            this.recipeMasterpiecesCooked = new int[120];
+            recipeMasterpiecesCooked = new int[120];
         }
         if (gameData.isMasterpiece != null)
         {
-            this.isMasterpiece = gameData.isMasterpiece;
+            isMasterpiece = gameData.isMasterpiece;
         }
         else
         {
-            this.isMasterpiece = new bool[18];
+            isMasterpiece = new bool[18];
         }
-        this.curPersonalGoalBook = gameData.curPersonalGoalBook;
-        this.curPersonalGoalPage = gameData.curPersonalGoalPage;
+        curPersonalGoalBook = gameData.curPersonalGoalBook;
+        curPersonalGoalPage = gameData.curPersonalGoalPage;
         if (gameData.personalGoalExp == null)
         {
-            this.personalGoalExp = new int[5];
+            personalGoalExp = new int[5];
         }
         else
         {
-            this.personalGoalExp = gameData.personalGoalExp;
+            personalGoalExp = gameData.personalGoalExp;
         }
         if (gameData.personalGoalExpCap == null)
         {
-            this.personalGoalExpCap = new int[5];
+            personalGoalExpCap = new int[5];
         }
         else
         {
-            this.personalGoalExpCap = gameData.personalGoalExpCap;
+            personalGoalExpCap = gameData.personalGoalExpCap;
         }
         if (gameData.tempPersonalGoalExp == null)
         {
-            this.tempPersonalGoalExp = new int[5];
+            tempPersonalGoalExp = new int[5];
         }
         else
         {
-            this.tempPersonalGoalExp = gameData.tempPersonalGoalExp;
+            tempPersonalGoalExp = gameData.tempPersonalGoalExp;
         }
-        this.InitPersonalGoals();
+        InitPersonalGoals();
         yield return new WaitForSeconds(0.01f);
-        this.BeginGame();
+        BeginGame();
         yield break;
     }
 
@@ -776,50 +776,50 @@ public partial class GameScript : MonoBehaviour
     public void Donate()
     {
         bool canAfford = false;
-        if (this.curDonationID == 999)
+        if (curDonationID == 999)
         {
-            if (actualDew >= this.curDonationQ)
+            if (actualDew >= curDonationQ)
             {
                 canAfford = true;
             }
         }
         else
         {
-            if (this.inventory[this.curDonationID] >= this.curDonationQ)
+            if (inventory[curDonationID] >= curDonationQ)
             {
                 canAfford = true;
             }
         }
         if (canAfford)
         {
-            this.audio.PlayOneShot(this.clickSelect, MenuScript.soundEffectsVolume);
-            this.doneDonating = false;
-            this.eventSystem.SetSelectedGameObject(null);
-            this.bDonate.SetActive(false);
-            this.alreadyDonatedToday[this.curDonatingStructure] = true;
-            if (this.curDonationID == 999)
+            audio.PlayOneShot(clickSelect, MenuScript.soundEffectsVolume);
+            doneDonating = false;
+            eventSystem.SetSelectedGameObject(null);
+            bDonate.SetActive(false);
+            alreadyDonatedToday[curDonatingStructure] = true;
+            if (curDonationID == 999)
             {
-                this.RemoveDewdrops(this.curDonationQ);
+                RemoveDewdrops(curDonationQ);
             }
             else
             {
-                this.inventory[this.curDonationID] -= this.curDonationQ;
+                inventory[curDonationID] -= curDonationQ;
             }
-            this.structureDonations++;
-            base.StartCoroutine(this.AnimateDonate());
+            structureDonations++;
+            StartCoroutine(AnimateDonate());
         }
         else
         {
-            this.doneDonating = true;
-            this.ErrorMessage("捐赠不起！");
+            doneDonating = true;
+            ErrorMessage("捐赠不起！");
         }
     }
 
     private IEnumerator AnimateDonate()
     {
-        this.audio.PlayOneShot(this.upgradeSound, MenuScript.soundEffectsVolume);
-        int[] info = this.GetUpgradeLevelAndRemainder(structureUpgradeEXP[this.curDonatingStructure]);
-        int[] newInfo = this.GetUpgradeLevelAndRemainder(structureUpgradeEXP[this.curDonatingStructure] + 1);
+        audio.PlayOneShot(upgradeSound, MenuScript.soundEffectsVolume);
+        int[] info = GetUpgradeLevelAndRemainder(structureUpgradeEXP[curDonatingStructure]);
+        int[] newInfo = GetUpgradeLevelAndRemainder(structureUpgradeEXP[curDonatingStructure] + 1);
         float startX = 0f;
         float endX = 0f;
         bool levelUp = false;
@@ -849,135 +849,135 @@ public partial class GameScript : MonoBehaviour
         int counter = 3;
         while (startX < endX)
         {
-            this.donateBar.localScale = new Vector2(startX, 1f);
+            donateBar.localScale = new Vector2(startX, 1f);
             startX += 0.01f;
             if (counter % 3 == 0)
             {
-                this.audio.PlayOneShot(this.expTick, MenuScript.soundEffectsVolume);
+                audio.PlayOneShot(expTick, MenuScript.soundEffectsVolume);
             }
             counter++;
             yield return new WaitForSeconds(0.01f);
         }
         startX += 0.01f;
-        structureUpgradeEXP[this.curDonatingStructure]++;
+        structureUpgradeEXP[curDonatingStructure]++;
         if (levelUp)
         {
-            this.audio.PlayOneShot(this.levelupSound, MenuScript.soundEffectsVolume);
-            this.donateBarAnim.Play();
+            audio.PlayOneShot(levelupSound, MenuScript.soundEffectsVolume);
+            donateBarAnim.Play();
             if (newInfo[0] == 10)
             {
-                this.donateBar.localScale = new Vector2(1f, 1f);
-                this.txtDonateLevel.text = "Level MAX";
-                this.txtEmptyDonate.text = "建筑100%完成";
+                donateBar.localScale = new Vector2(1f, 1f);
+                txtDonateLevel.text = "Level MAX";
+                txtEmptyDonate.text = "建筑100%完成";
             }
             else
             {
-                this.donateBar.localScale = new Vector2(0f, 1f);
-                this.txtDonateLevel.text = "等级" + newInfo[0];
-                this.txtEmptyDonate.text = "正 在 建 设 中 … … ";
+                donateBar.localScale = new Vector2(0f, 1f);
+                txtDonateLevel.text = "等级" + newInfo[0];
+                txtEmptyDonate.text = "正 在 建 设 中 … … ";
             }
             if (newInfo[0] == 3 && info[0] == 2)
             {
-                if (this.curDonatingStructure == 21)
+                if (curDonatingStructure == 21)
                 {
-                    this.RefreshMuseumFrontRoom();
+                    RefreshMuseumFrontRoom();
                 }
                 else
                 {
-                    if (this.curDonatingStructure == 28)
+                    if (curDonatingStructure == 28)
                     {
-                        this.InitDelucaShops();
+                        InitDelucaShops();
                     }
                 }
-                this.txtDonateNext.text = this.GetNextDonationUpgradeText(this.curDonatingStructure, newInfo[0]);
+                txtDonateNext.text = GetNextDonationUpgradeText(curDonatingStructure, newInfo[0]);
             }
             else
             {
                 if (newInfo[0] == 6 && info[0] == 5)
                 {
-                    if (this.curDonatingStructure == 21)
+                    if (curDonatingStructure == 21)
                     {
-                        this.SetResearcherReward();
-                        this.RefreshMuseumFrontRoom();
+                        SetResearcherReward();
+                        RefreshMuseumFrontRoom();
                     }
-                    this.txtDonateNext.text = this.GetNextDonationUpgradeText(this.curDonatingStructure, newInfo[0]);
+                    txtDonateNext.text = GetNextDonationUpgradeText(curDonatingStructure, newInfo[0]);
                 }
                 else
                 {
                     if (newInfo[0] == 10 && info[0] == 9)
                     {
-                        if (this.curDonatingStructure == 21)
+                        if (curDonatingStructure == 21)
                         {
-                            this.SetResearcherReward();
-                            this.RefreshMuseumFrontRoom();
+                            SetResearcherReward();
+                            RefreshMuseumFrontRoom();
                         }
-                        this.txtDonateNext.text = this.GetNextDonationUpgradeText(this.curDonatingStructure, newInfo[0]);
+                        txtDonateNext.text = GetNextDonationUpgradeText(curDonatingStructure, newInfo[0]);
                     }
                 }
             }
-            this.starImage[newInfo[0] - 1].sprite = this.fullStar;
-            this.starImage[newInfo[0] - 1].GetComponent<Animation>().Play();
+            starImage[newInfo[0] - 1].sprite = fullStar;
+            starImage[newInfo[0] - 1].GetComponent<Animation>().Play();
             yield return new WaitForSeconds(0.2f);
-            yield return base.StartCoroutine(this.ShowStructureUpgrade(newInfo[0]));
-            this.doneDonating = true;
+            yield return StartCoroutine(ShowStructureUpgrade(newInfo[0]));
+            doneDonating = true;
         }
         else
         {
             yield return new WaitForSeconds(0.2f);
-            this.doneDonating = true;
+            doneDonating = true;
         }
         yield break;
     }
 
     private IEnumerator UpgradeStructure()
     {
-        bool hasHouse = this.townsfolkHouseObj[this.curDonatingStructure] != null;
+        bool hasHouse = townsfolkHouseObj[curDonatingStructure] != null;
         if (hasHouse)
         {
-            this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("CloseDoor", SendMessageOptions.DontRequireReceiver);
+            townsfolkHouseObj[curDonatingStructure].SendMessage("CloseDoor", SendMessageOptions.DontRequireReceiver);
             CameraScript.followingPlayer = false;
-            Camera.main.transform.position = new Vector3(this.townsfolkHouseObj[this.curDonatingStructure].transform.position.x + 0.2f, this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y + 0.5f, -5f);
+            Camera.main.transform.position = new Vector3(townsfolkHouseObj[curDonatingStructure].transform.position.x + 0.2f, townsfolkHouseObj[curDonatingStructure].transform.position.y + 0.5f, -5f);
         }
-        if (dayEXP >= this.maxDayEXP - 20)
+        if (dayEXP >= maxDayEXP - 20)
         {
-            this.nightLightObj.SetActive(true);
+            nightLightObj.SetActive(true);
         }
         else
         {
-            this.dayLightObj.SetActive(true);
+            dayLightObj.SetActive(true);
         }
-        this.menuDonate.SetActive(false);
-        this.menuActiveIngredients.SetActive(false);
-        this.menuSaw.SetActive(false);
-        this.menuForge.SetActive(false);
-        this.FadeInFast();
-        while (hasHouse && Camera.main.transform.position.y > this.townsfolkHouseObj[this.curDonatingStructure].transform.position.y)
+        menuDonate.SetActive(false);
+        menuActiveIngredients.SetActive(false);
+        menuSaw.SetActive(false);
+        menuForge.SetActive(false);
+        FadeInFast();
+        while (hasHouse && Camera.main.transform.position.y > townsfolkHouseObj[curDonatingStructure].transform.position.y)
         {
             Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y - 0.01f, Camera.main.transform.position.z);
             yield return new WaitForSeconds(0.005f);
         }
         yield return new WaitForSeconds(0.02f);
-        this.audio.PlayOneShot(this.levelupSound, MenuScript.soundEffectsVolume);
+        audio.PlayOneShot(levelupSound, MenuScript.soundEffectsVolume);
         if (hasHouse)
         {
-            this.townsfolkHouseObj[this.curDonatingStructure].SendMessage("SetSprite", structureUpgradeEXP[this.curDonatingStructure]);
+            townsfolkHouseObj[curDonatingStructure].SendMessage("SetSprite", structureUpgradeEXP[curDonatingStructure]);
         }
         yield return new WaitForSeconds(0.4f);
-        this.FadeOutFast();
+        FadeOutFast();
         yield return new WaitForSeconds(0.4f);
         CameraScript.followingPlayer = true;
-        Camera.main.transform.position = this.playerTransform.position;
-        if (dayEXP >= this.maxDayEXP - 20)
+        Camera.main.transform.position = playerTransform.position;
+        if (dayEXP >= maxDayEXP - 20)
         {
-            this.nightLightObj.SetActive(false);
+            nightLightObj.SetActive(false);
         }
         else
         {
-            this.dayLightObj.SetActive(false);
+            dayLightObj.SetActive(false);
         }
         yield return new WaitForSeconds(0.4f);
-        this.FadeInFast();
-        this.DonationMenu();
+        FadeInFast();
+        DonationMenu();
         yield break;
     }
 }
