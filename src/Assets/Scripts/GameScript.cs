@@ -478,7 +478,7 @@ public partial class GameScript : MonoBehaviour
     [HideInInspector]
     public AudioClip chopCookSound;
     [HideInInspector]
-    public UnityEngine.UI.GraphicRaycaster graphicRaycaster;
+    public GraphicRaycaster graphicRaycaster;
     [HideInInspector]
     public Animation cursorAnim;
     [HideInInspector]
@@ -1195,7 +1195,7 @@ public partial class GameScript : MonoBehaviour
     [HideInInspector]
     public GameObject panelEvent;
     [HideInInspector]
-    public UnityEngine.UI.Image panelEventImage;
+    public Image panelEventImage;
     [HideInInspector]
     public TMP_Text txtPanelEvent;
     int gobbyCounter;
