@@ -224,7 +224,7 @@ public partial class GameScript : MonoBehaviour
 	{
 		if(canSkipDialogue){
 			canSkipDialogue = false;
-			StopCoroutine(ShowDialogueCoroutine);
+			StopCoroutine(showDialogueCoroutine);
 			Dialogue_Arrow.gameObject.SetActive(true);
 			txtDialogueText.maxVisibleCharacters = 200;
 			txtSelfDialogueText.maxVisibleCharacters = 200;
@@ -367,8 +367,8 @@ public partial class GameScript : MonoBehaviour
 	
     void ErrorMessage(string s)
     {
-		if(errorMessageObj.activeSelf && (ErrorMessageCoroutine != null)){
-			StopCoroutine(ErrorMessageCoroutine);
+		if(errorMessageObj.activeSelf && (errorMessageCoroutine != null)){
+			StopCoroutine(errorMessageCoroutine);
 			errorMessageObj.SetActive(false);
 		}
 		pointerHandParentAnim.Play();
@@ -378,15 +378,15 @@ public partial class GameScript : MonoBehaviour
 
 		if(givingAnimalFood){}
 		else{
-			ErrorMessageCoroutine = HideErrorMessage();
-			StartCoroutine(ErrorMessageCoroutine);
+			errorMessageCoroutine = HideErrorMessage();
+			StartCoroutine(errorMessageCoroutine);
 		}
     }
 	
     void NotificationMessage(string s)
     {
-		if(errorMessageObj.activeSelf && (ErrorMessageCoroutine != null)){
-			StopCoroutine(ErrorMessageCoroutine);
+		if(errorMessageObj.activeSelf && (errorMessageCoroutine != null)){
+			StopCoroutine(errorMessageCoroutine);
 			errorMessageObj.SetActive(false);
 		}
 		pointerHandParentAnim.Play();
@@ -395,8 +395,8 @@ public partial class GameScript : MonoBehaviour
 		
 		if(givingAnimalFood){}
 		else{
-			ErrorMessageCoroutine = HideErrorMessage();
-			StartCoroutine(ErrorMessageCoroutine);
+			errorMessageCoroutine = HideErrorMessage();
+			StartCoroutine(errorMessageCoroutine);
 		}
 
     }

@@ -32,7 +32,7 @@ public partial class GameScript : MonoBehaviour
         yield return new WaitForSeconds(0.65f);
 
         int todaysEvent = GetTodaysEvent();
-        Current_Event = todaysEvent;
+        currentEvent = todaysEvent;
         if (!showedEventCutsceneToday && todaysEvent > 0 && (townsfolkHouseObj[30] != null) && (townsfolkHouseObj[30].activeSelf))
         {
             canHangOutToday = false;
@@ -118,7 +118,7 @@ public partial class GameScript : MonoBehaviour
     bool CheckForEventToday()
     {
         int todaysEvent = GetTodaysEvent();
-        Current_Event = todaysEvent;
+        currentEvent = todaysEvent;
         if (todaysEvent > 0)
         {
             audio.PlayOneShot(eventSound, MenuScript.soundEffectsVolume);

@@ -173,7 +173,7 @@ public partial class GameScript : MonoBehaviour
         hairSpriteObj.GetComponent<ReSkinAnimation>().enabled = true;
 
         //Start Event
-        Current_Event = GetTodaysEvent();
+        currentEvent = GetTodaysEvent();
         canPlaceTile = true;
 
         if (townsfolkLevel[4] > 20 && discoverLevel[208] == 0)
@@ -340,7 +340,7 @@ public partial class GameScript : MonoBehaviour
         }
 
         //Start Event
-        Current_Event = GetTodaysEvent();
+        currentEvent = GetTodaysEvent();
         canPlaceTile = true;
     }
 
@@ -516,7 +516,7 @@ public partial class GameScript : MonoBehaviour
     {
 
         interacting = true;
-        InCutscene = true;
+        inCutscene = true;
 
         //Reposition NPCs
         Vector3 lilithStartPos = new Vector3(-0.2f, -0.1f, -0.0001f);
@@ -673,7 +673,7 @@ public partial class GameScript : MonoBehaviour
         if (hangingOut) { QuickStopHangout(); }
 
         interacting = true;
-        InCutscene = true;
+        inCutscene = true;
 
         InitSpinMachine();
         InitSlotMachine();

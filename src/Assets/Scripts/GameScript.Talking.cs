@@ -112,8 +112,8 @@ public partial class GameScript : MonoBehaviour
 		Dialogue_Arrow.GetComponent<RectTransform>().localPosition = new Vector2(0.63f, -0.09f);
 		Dialogue_Arrow.SetActive(false);
 		yield return new WaitForSeconds(0.05f);
-		ShowDialogueCoroutine = SelfShowDialogue(s);
-		StartCoroutine(ShowDialogueCoroutine);
+		showDialogueCoroutine = SelfShowDialogue(s);
+		StartCoroutine(showDialogueCoroutine);
 		yield return new WaitForSeconds(0.2f);
 		canContinueWithConversation = true;
 	}
@@ -330,9 +330,9 @@ public partial class GameScript : MonoBehaviour
 				QuickResumeHangout();
 				interacting = false;
 			}
-			else if (InDateCutscene)
+			else if (inDateCutscene)
 			{
-				InDateCutscene = false;
+				inDateCutscene = false;
 				StartCoroutine(EndDateCutscene());
 			}
 			else
@@ -438,7 +438,7 @@ public partial class GameScript : MonoBehaviour
 			curTownsfolkName = name;
 		}
 
-		if (InCutscene)
+		if (inCutscene)
 		{
 			ResetPortrait();
 		}
@@ -502,8 +502,8 @@ public partial class GameScript : MonoBehaviour
 			}
 			else
 			{
-				ShowDialogueCoroutine = ShowDialogue(curDialogueText);
-				StartCoroutine(ShowDialogueCoroutine);
+				showDialogueCoroutine = ShowDialogue(curDialogueText);
+				StartCoroutine(showDialogueCoroutine);
 				yield return new WaitForSeconds(0.4f);
 				canContinueWithConversation = true;
 			}
@@ -512,7 +512,7 @@ public partial class GameScript : MonoBehaviour
 		{
 			if (curDialogueText == "*" || curDialogueText == string.Empty)
 			{
-				if (!InCutscene)
+				if (!inCutscene)
 				{
 					DoneTalking();
 				}
@@ -541,7 +541,7 @@ public partial class GameScript : MonoBehaviour
 			}
 			else if (curDialogueText == "#END")
 			{
-				InCutscene = false;
+				inCutscene = false;
 				if (name == "Lilith")
 				{
 					StartCoroutine(EndLilithCutscene());
@@ -735,8 +735,8 @@ public partial class GameScript : MonoBehaviour
 			} 
 			else
 			{
-				ShowDialogueCoroutine = ShowDialogue(curDialogueText);
-				StartCoroutine(ShowDialogueCoroutine);
+				showDialogueCoroutine = ShowDialogue(curDialogueText);
+				StartCoroutine(showDialogueCoroutine);
 				yield return new WaitForSeconds(0.4f);
 				canContinueWithConversation = true;
 			}
@@ -746,7 +746,7 @@ public partial class GameScript : MonoBehaviour
 
 	private IEnumerator DateCutscene()
 	{ 
-		InDateCutscene = true;
+		inDateCutscene = true;
 		menuTalk.SetActive(false);
 		hangingOut = false;
 		playerController.StopHangout();

@@ -227,7 +227,7 @@ public partial class GameScript : MonoBehaviour
     public AudioClip kissSound;
     public static bool placingPainting;
     bool overEdge;
-    private bool InDateCutscene;
+    private bool inDateCutscene;
     public GameObject menuEventAdded;
     public Image eventAddedImage;
     public TMP_Text txtEventAddedName;
@@ -395,7 +395,7 @@ public partial class GameScript : MonoBehaviour
     private GameObject sceneAshObj;
     private bool knockedOutToday;
     private bool currentlyImmobilized;
-    private bool InCutscene;
+    private bool inCutscene;
     public GameObject wadsworthObj;
     public GameObject hamiltonObj;
     public GameObject fionaObj;
@@ -1318,7 +1318,7 @@ public partial class GameScript : MonoBehaviour
     private RaycastHit2D shoppingDistrictRayHit;
     private bool comingFromBottom;
     private bool showingDialogue;
-    private IEnumerator ShowDialogueCoroutine;
+    private IEnumerator showDialogueCoroutine;
     private string curDialogueText;
     private string curTownsfolkName;
     private int curInventoryPage;
@@ -1327,7 +1327,7 @@ public partial class GameScript : MonoBehaviour
     private bool refreshingDew;
     private GameObject willowObj;
     private int startingChestCounter;
-    private IEnumerator ErrorMessageCoroutine;
+    private IEnumerator errorMessageCoroutine;
     private IEnumerator disableExclamationCoroutine;
     private PlayerController playerController;
     public bool debugMode;
