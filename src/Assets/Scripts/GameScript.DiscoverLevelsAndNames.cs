@@ -8,7 +8,7 @@ using UnityEngine.Audio;
 
 public partial class GameScript : MonoBehaviour {
 
-	int GetDiscoverLevel (string name) {
+	int GetBuildItemID (string name) {
 		int built_level = 0;
 		switch (name) {
 			case "Dirt Road":

@@ -274,7 +274,7 @@ public partial class GameScript : MonoBehaviour
         pickedUpObj.transform.SetParent(playerTransform);
         pickedUpObj.transform.localPosition = new Vector3(0f, 0f, 0f - 0.00001f);
 
-        int id = GetDiscoverLevel(pickedUpObj.name);
+        int id = GetBuildItemID(pickedUpObj.name);
         placingPainting = isIndoor && id >= 600 && id < 640;
         pickingUpObject = true;
 
@@ -625,12 +625,12 @@ public partial class GameScript : MonoBehaviour
         for (int i = 0; i < 40; i++)
         {
             if (townsfolkHouseObj[i] != null && townsfolkHouseObj[i].activeSelf)
-                beauty += GetBuildItemValue(GetDiscoverLevel(townsfolkHouseObj[i].name)) / 5;
+                beauty += GetBuildItemValue(GetBuildItemID(townsfolkHouseObj[i].name)) / 5;
         }
         for (int i = 0; i < 60; i++)
         {
             if (spawnedTownDecorObj[i] != null)
-                beauty += GetBuildItemValue(GetDiscoverLevel(spawnedTownDecorObj[i].name)) / 5;
+                beauty += GetBuildItemValue(GetBuildItemID(spawnedTownDecorObj[i].name)) / 5;
         }
         return beauty;
     }

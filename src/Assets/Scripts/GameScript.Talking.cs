@@ -912,7 +912,7 @@ public partial class GameScript : MonoBehaviour
 		else if (miniQuestionType == 1) //when you want to destroy something
 		{
 			audio.PlayOneShot(destroySound, MenuScript.soundEffectsVolume);
-			int itemID = GetDiscoverLevel(objectToDestroy.name);
+			int itemID = GetBuildItemID(objectToDestroy.name);
 			RefundMaterials(GetBuildItemCost(itemID));
 			if (objectToDestroy.name == "Marketplace")
 			{
