@@ -9,811 +9,811 @@ using UnityEngine.Audio;
 public partial class GameScript : MonoBehaviour {
 
 	int GetBuildItemID (string name) {
-		int built_level = 0;
+		int id = 0;
 		switch (name) {
 			case "Dirt Road":
-				built_level = 0;
+				id = 0;
 				break;
 			case "Tilled Soil":
-				built_level = 1;
+				id = 1;
 				break;
 			case "Cobblestone Road":
-				built_level = 2;
+				id = 2;
 				break;
 			case "Slimeapple Tree":
-				built_level = 40;
+				id = 40;
 				break;
 			case "Plumberry Tree":
-				built_level = 41;
+				id = 41;
 				break;
 			case "Peachot Tree":
-				built_level = 42;
+				id = 42;
 				break;
 			case "Goldenbell Tree":
-				built_level = 43;
+				id = 43;
 				break;
 			case "Sourpuck Tree":
-				built_level = 44;
+				id = 44;
 				break;
 			case "Goop Tree":
-				built_level = 45;
+				id = 45;
 				break;
 			case "Papayapa Tree":
-				built_level = 46;
+				id = 46;
 				break;
 			case "Crescent Tree":
-				built_level = 47;
+				id = 47;
 				break;
 			case "Ghost Tree":
-				built_level = 48;
+				id = 48;
 				break;
 			case "Perfect Tree":
-				built_level = 49;
+				id = 49;
 				break;
 			case "Tree Stump":
-				built_level = 60;
+				id = 60;
 				break;
 			case "Magic Stump":
-				built_level = 61;
+				id = 61;
 				break;
 			case "Golden Stump":
-				built_level = 62;
+				id = 62;
 				break;
 			case "Stone Deposit":
-				built_level = 63;
+				id = 63;
 				break;
 			case "Magicite Deposit":
-				built_level = 64;
+				id = 64;
 				break;
 			case "Orichalcum Deposit":
-				built_level = 65;
+				id = 65;
 				break;
 			case "Carrot":
-				built_level = 80;
+				id = 80;
 				break;
 			case "Cabbage":
-				built_level = 81;
+				id = 81;
 				break;
 			case "Potato":
-				built_level = 82;
+				id = 82;
 				break;
 			case "Corn":
-				built_level = 83;
+				id = 83;
 				break;
 			case "Motato":
-				built_level = 84;
+				id = 84;
 				break;
 			case "Eggplant":
-				built_level = 85;
+				id = 85;
 				break;
 			case "Onion":
-				built_level = 86;
+				id = 86;
 				break;
 			case "Kacoomba":
-				built_level = 87;
+				id = 87;
 				break;
 			case "Bloccoli":
-				built_level = 88;
+				id = 88;
 				break;
 			case "Golden Carrot":
-				built_level = 89;
+				id = 89;
 				break;
 			case "My House":
-				built_level = 120;
+				id = 120;
 				break;
 			case "Willow's House":
-				built_level = 121;
+				id = 121;
 				break;
 			case "Dalton's House":
-				built_level = 122;
+				id = 122;
 				break;
 			case "Dudley's House":
-				built_level = 123;
+				id = 123;
 				break;
 			case "Laura's House":
-				built_level = 124;
+				id = 124;
 				break;
 			case "Bubsy's House":
-				built_level = 125;
+				id = 125;
 				break;
 			case "Ash's House":
-				built_level = 126;
+				id = 126;
 				break;
 			case "Lilith's House":
-				built_level = 127;
+				id = 127;
 				break;
 			case "Zana's House":
-				built_level = 128;
+				id = 128;
 				break;
 			case "Terric's House":
-				built_level = 129;
+				id = 129;
 				break;
 			case "Mel's House":
-				built_level = 130;
+				id = 130;
 				break;
 			case "Maximilian's House":
-				built_level = 131;
+				id = 131;
 				break;
 			case "Iris's House":
-				built_level = 132;
+				id = 132;
 				break;
 			case "Stranger's House":
-				built_level = 133;
+				id = 133;
 				break;
 			case "Tavern":
-				built_level = 160;
+				id = 160;
 				break;
 			case "Museum":
-				built_level = 161;
+				id = 161;
 				break;
 			case "Lumber Mill":
-				built_level = 162;
+				id = 162;
 				break;
 			case "My Office":
-				built_level = 163;
+				id = 163;
 				break;
 			case "Marketplace":
-				built_level = 164;
+				id = 164;
 				break;
 			case "General Shop":
-				built_level = 165;
+				id = 165;
 				break;
 			case "Quarry":
-				built_level = 166;
+				id = 166;
 				break;
 			case "Smelter":
-				built_level = 167;
+				id = 167;
 				break;
 			case "Air Balloon Platform":
-				built_level = 168;
+				id = 168;
 				break;
 			case "Coffee Shop":
-				built_level = 169;
+				id = 169;
 				break;
 			case "Town Square":
-				built_level = 170;
+				id = 170;
 				break;
 			case "Decor Shop":
-				built_level = 171;
+				id = 171;
 				break;
 			case "Chicken Pasture":
-				built_level = 172;
+				id = 172;
 				break;
 			case "Cow Pasture":
-				built_level = 173;
+				id = 173;
 				break;
 			case "Pig Pasture":
-				built_level = 174;
+				id = 174;
 				break;
 			case "Sheep Pasture":
-				built_level = 175;
+				id = 175;
 				break;
 			case "Wood Fence":
-				built_level = 200;
+				id = 200;
 				break;
 			case "Magic Fence":
-				built_level = 201;
+				id = 201;
 				break;
 			case "Golden Fence":
-				built_level = 202;
+				id = 202;
 				break;
 			case "Dark Fence":
-				built_level = 203;
+				id = 203;
 				break;
 			case "Picket Fence":
-				built_level = 204;
+				id = 204;
 				break;
 			case "Mailbox":
-				built_level = 205;
+				id = 205;
 				break;
 			case "Well":
-				built_level = 206;
+				id = 206;
 				break;
 			case "Calendar":
-				built_level = 207;
+				id = 207;
 				break;
 			case "Quest Board":
-				built_level = 208;
+				id = 208;
 				break;
 			case "Dew Orb":
-				built_level = 209;
+				id = 209;
 				break;
 			case "Alm Totem":
-				built_level = 210;
+				id = 210;
 				break;
 			case "Leif Totem":
-				built_level = 211;
+				id = 211;
 				break;
 			case "Moonstone":
-				built_level = 212;
+				id = 212;
 				break;
 			case "Sunstone":
-				built_level = 213;
+				id = 213;
 				break;
 			case "White Lodestone":
-				built_level = 214;
+				id = 214;
 				break;
 			case "Clover Statue":
-				built_level = 220;
+				id = 220;
 				break;
 			case "Fossil Statue":
-				built_level = 221;
+				id = 221;
 				break;
 			case "Log Statue":
-				built_level = 222;
+				id = 222;
 				break;
 			case "Bee Statue":
-				built_level = 223;
+				id = 223;
 				break;
 			case "Anchor Statue":
-				built_level = 224;
+				id = 224;
 				break;
 			case "Carrot Statue":
-				built_level = 225;
+				id = 225;
 				break;
 			case "Slimeapple Statue":
-				built_level = 226;
+				id = 226;
 				break;
 			case "Hammer Statue":
-				built_level = 227;
+				id = 227;
 				break;
 			case "Dewdrop Statue":
-				built_level = 228;
+				id = 228;
 				break;
 			case "Monster Statue":
-				built_level = 229;
+				id = 229;
 				break;
 			case "Plain Bed":
-				built_level = 320;
+				id = 320;
 				break;
 			case "Leafy Bed":
-				built_level = 321;
+				id = 321;
 				break;
 			case "Ocean Bed":
-				built_level = 322;
+				id = 322;
 				break;
 			case "Wayfarer Bed":
-				built_level = 323;
+				id = 323;
 				break;
 			case "Teacup Bed":
-				built_level = 324;
+				id = 324;
 				break;
 			case "Vibrant Bed":
-				built_level = 325;
+				id = 325;
 				break;
 			case "Furnace Bed":
-				built_level = 326;
+				id = 326;
 				break;
 			case "Lightning Bed":
-				built_level = 327;
+				id = 327;
 				break;
 			case "Moody Bed":
-				built_level = 328;
+				id = 328;
 				break;
 			case "Knight's Bed":
-				built_level = 329;
+				id = 329;
 				break;
 			case "Spirit Bed":
-				built_level = 330;
+				id = 330;
 				break;
 			case "Airship Bed":
-				built_level = 331;
+				id = 331;
 				break;
 			case "Fluffy Bed":
-				built_level = 332;
+				id = 332;
 				break;
 			case "Dark Bed":
-				built_level = 333;
+				id = 333;
 				break;
 			case "Traveler Bed":
-				built_level = 340;
+				id = 340;
 				break;
 			case "Merchant Bed":
-				built_level = 341;
+				id = 341;
 				break;
 			case "Heroic Bed":
-				built_level = 342;
+				id = 342;
 				break;
 			case "Townsfolk Bed":
-				built_level = 343;
+				id = 343;
 				break;
 			case "Researcher Bed":
-				built_level = 344;
+				id = 344;
 				break;
 			case "Deciduous Bed":
-				built_level = 345;
+				id = 345;
 				break;
 			case "Grotto Bed":
-				built_level = 346;
+				id = 346;
 				break;
 			case "Affluent Bed":
-				built_level = 347;
+				id = 347;
 				break;
 			case "Plain Table":
-				built_level = 360;
+				id = 360;
 				break;
 			case "Dainty Table":
-				built_level = 361;
+				id = 361;
 				break;
 			case "Cobalt Table":
-				built_level = 362;
+				id = 362;
 				break;
 			case "Shanty Table":
-				built_level = 363;
+				id = 363;
 				break;
 			case "Historian Table":
-				built_level = 364;
+				id = 364;
 				break;
 			case "Birdnest Table":
-				built_level = 365;
+				id = 365;
 				break;
 			case "Stone Table":
-				built_level = 366;
+				id = 366;
 				break;
 			case "Wizard Table":
-				built_level = 367;
+				id = 367;
 				break;
 			case "Modern Table":
-				built_level = 368;
+				id = 368;
 				break;
 			case "Round Table":
-				built_level = 369;
+				id = 369;
 				break;
 			case "Windswept Table":
-				built_level = 370;
+				id = 370;
 				break;
 			case "Duel Table":
-				built_level = 371;
+				id = 371;
 				break;
 			case "Princess Table":
-				built_level = 372;
+				id = 372;
 				break;
 			case "Grayscale Table":
-				built_level = 373;
+				id = 373;
 				break;
 			case "Traveler Table":
-				built_level = 380;
+				id = 380;
 				break;
 			case "Merchant Table":
-				built_level = 381;
+				id = 381;
 				break;
 			case "Heroic Table":
-				built_level = 382;
+				id = 382;
 				break;
 			case "Townsfolk Table":
-				built_level = 383;
+				id = 383;
 				break;
 			case "Researcher Table":
-				built_level = 384;
+				id = 384;
 				break;
 			case "Deciduous Table":
-				built_level = 385;
+				id = 385;
 				break;
 			case "Grotto Table":
-				built_level = 386;
+				id = 386;
 				break;
 			case "Affluent Table":
-				built_level = 387;
+				id = 387;
 				break;
 			case "Plain Chair":
-				built_level = 400;
+				id = 400;
 				break;
 			case "Grand Oak Chair":
-				built_level = 401;
+				id = 401;
 				break;
 			case "Adventurer's Chair":
-				built_level = 402;
+				id = 402;
 				break;
 			case "Zen Chair":
-				built_level = 403;
+				id = 403;
 				break;
 			case "Petal Chair":
-				built_level = 404;
+				id = 404;
 				break;
 			case "Olive Chair":
-				built_level = 405;
+				id = 405;
 				break;
 			case "Rocket Chair":
-				built_level = 406;
+				id = 406;
 				break;
 			case "Lemon Chair":
-				built_level = 407;
+				id = 407;
 				break;
 			case "Obsidian Chair":
-				built_level = 408;
+				id = 408;
 				break;
 			case "Knight's Chair":
-				built_level = 409;
+				id = 409;
 				break;
 			case "Creativity Chair":
-				built_level = 410;
+				id = 410;
 				break;
 			case "Fireball Chair":
-				built_level = 411;
+				id = 411;
 				break;
 			case "Cotton Candy Chair":
-				built_level = 412;
+				id = 412;
 				break;
 			case "Grayscale Chair":
-				built_level = 413;
+				id = 413;
 				break;
 			case "Traveler Chair":
-				built_level = 420;
+				id = 420;
 				break;
 			case "Merchant Chair":
-				built_level = 421;
+				id = 421;
 				break;
 			case "Heroic Chair":
-				built_level = 422;
+				id = 422;
 				break;
 			case "Townsfolk Chair":
-				built_level = 423;
+				id = 423;
 				break;
 			case "Researcher Chair":
-				built_level = 424;
+				id = 424;
 				break;
 			case "Deciduous Chair":
-				built_level = 425;
+				id = 425;
 				break;
 			case "Grotto Chair":
-				built_level = 426;
+				id = 426;
 				break;
 			case "Affluent Chair":
-				built_level = 427;
+				id = 427;
 				break;
 			case "Plain Lamp":
-				built_level = 440;
+				id = 440;
 				break;
 			case "Rose Lamp":
-				built_level = 441;
+				id = 441;
 				break;
 			case "Aqua Lamp":
-				built_level = 442;
+				id = 442;
 				break;
 			case "Mahogany Lamp":
-				built_level = 443;
+				id = 443;
 				break;
 			case "Candy Lamp":
-				built_level = 444;
+				id = 444;
 				break;
 			case "Tranquil Lamp":
-				built_level = 445;
+				id = 445;
 				break;
 			case "Lava Lamp":
-				built_level = 446;
+				id = 446;
 				break;
 			case "Tower Lamp":
-				built_level = 447;
+				id = 447;
 				break;
 			case "Tribal Lamp":
-				built_level = 448;
+				id = 448;
 				break;
 			case "Heirloom Lamp":
-				built_level = 449;
+				id = 449;
 				break;
 			case "Elegant Lamp":
-				built_level = 450;
+				id = 450;
 				break;
 			case "Victory Lamp":
-				built_level = 451;
+				id = 451;
 				break;
 			case "Bubblegum Lamp":
-				built_level = 452;
+				id = 452;
 				break;
 			case "Monotone Lamp":
-				built_level = 453;
+				id = 453;
 				break;
 			case "Traveler Lamp":
-				built_level = 460;
+				id = 460;
 				break;
 			case "Merchant Lamp":
-				built_level = 461;
+				id = 461;
 				break;
 			case "Heroic Lamp":
-				built_level = 462;
+				id = 462;
 				break;
 			case "Townsfolk Lamp":
-				built_level = 463;
+				id = 463;
 				break;
 			case "Researcher Lamp":
-				built_level = 464;
+				id = 464;
 				break;
 			case "Deciduous Lamp":
-				built_level = 465;
+				id = 465;
 				break;
 			case "Grotto Lamp":
-				built_level = 466;
+				id = 466;
 				break;
 			case "Affluent Lamp":
-				built_level = 467;
+				id = 467;
 				break;
 			case "Bookshelf":
-				built_level = 480;
+				id = 480;
 				break;
 			case "Nightstand":
-				built_level = 481;
+				id = 481;
 				break;
 			case "Dresser":
-				built_level = 482;
+				id = 482;
 				break;
 			case "Desk":
-				built_level = 483;
+				id = 483;
 				break;
 			case "Solemn Clock":
-				built_level = 484;
+				id = 484;
 				break;
 			case "Alchemy Set":
-				built_level = 485;
+				id = 485;
 				break;
 			case "Plant Research Set":
-				built_level = 486;
+				id = 486;
 				break;
 			case "Fish Tank":
-				built_level = 487;
+				id = 487;
 				break;
 			case "Toy Bear":
-				built_level = 488;
+				id = 488;
 				break;
 			case "Slime Plush":
-				built_level = 489;
+				id = 489;
 				break;
 			case "Onion Plush":
-				built_level = 490;
+				id = 490;
 				break;
 			case "Desert Cactus":
-				built_level = 491;
+				id = 491;
 				break;
 			case "Red Pansy":
-				built_level = 492;
+				id = 492;
 				break;
 			case "Yellow Pansy":
-				built_level = 493;
+				id = 493;
 				break;
 			case "Blue Pansy":
-				built_level = 494;
+				id = 494;
 				break;
 			case "Obsidian Shrine":
-				built_level = 495;
+				id = 495;
 				break;
 			case "Glamorous Mirror":
-				built_level = 496;
+				id = 496;
 				break;
 			case "Stack of Donuts":
-				built_level = 497;
+				id = 497;
 				break;
 			case "Golden Harp":
-				built_level = 498;
+				id = 498;
 				break;
 			case "Little Sprout":
-				built_level = 499;
+				id = 499;
 				break;
 			case "Kokonut Statue":
-				built_level = 500;
+				id = 500;
 				break;
 			case "Odd Mask":
-				built_level = 501;
+				id = 501;
 				break;
 			case "Paper Plane":
-				built_level = 502;
+				id = 502;
 				break;
 			case "Weird Wardrobe":
-				built_level = 503;
+				id = 503;
 				break;
 			case "Living Lamp":
-				built_level = 504;
+				id = 504;
 				break;
 			case "Fancy Piano":
-				built_level = 505;
+				id = 505;
 				break;
 			case "Hammock":
-				built_level = 506;
+				id = 506;
 				break;
 			case "Deluca Circus Ball":
-				built_level = 507;
+				id = 507;
 				break;
 			case "Glowing Rock":
-				built_level = 508;
+				id = 508;
 				break;
 			case "Arts and Crafts":
-				built_level = 509;
+				id = 509;
 				break;
 			case "Fire Chest":
-				built_level = 510;
+				id = 510;
 				break;
 			case "Princess Wardrobe":
-				built_level = 511;
+				id = 511;
 				break;
 			case "White Pillar":
-				built_level = 512;
+				id = 512;
 				break;
 			case "Pet Cave Spider":
-				built_level = 520;
+				id = 520;
 				break;
 			case "Mighty Ficus":
-				built_level = 521;
+				id = 521;
 				break;
 			case "Sword of Legend":
-				built_level = 522;
+				id = 522;
 				break;
 			case "Fisherman Trophy":
-				built_level = 523;
+				id = 523;
 				break;
 			case "Dragon Egg":
-				built_level = 524;
+				id = 524;
 				break;
 			case "Hot Tub":
-				built_level = 525;
+				id = 525;
 				break;
 			case "Dumbbell":
-				built_level = 526;
+				id = 526;
 				break;
 			case "Grandwizard Wand":
-				built_level = 527;
+				id = 527;
 				break;
 			case "Celestial Slug":
-				built_level = 528;
+				id = 528;
 				break;
 			case "House Crest":
-				built_level = 529;
+				id = 529;
 				break;
 			case "Candy Case":
-				built_level = 530;
+				id = 530;
 				break;
 			case "Epic Card Display":
-				built_level = 531;
+				id = 531;
 				break;
 			case "Pink Orchid":
-				built_level = 532;
+				id = 532;
 				break;
 			case "Dark Golem":
-				built_level = 533;
+				id = 533;
 				break;
 			case "Crossroads Post":
-				built_level = 540;
+				id = 540;
 				break;
 			case "Golden Dewdrop":
-				built_level = 541;
+				id = 541;
 				break;
 			case "Suit of Armor":
-				built_level = 542;
+				id = 542;
 				break;
 			case "Calm Bonsai":
-				built_level = 543;
+				id = 543;
 				break;
 			case "Sparkly Geode":
-				built_level = 544;
+				id = 544;
 				break;
 			case "Forest Fairy":
-				built_level = 545;
+				id = 545;
 				break;
 			case "Sealed Dust":
-				built_level = 546;
+				id = 546;
 				break;
 			case "Tree of Riches":
-				built_level = 547;
+				id = 547;
 				break;
 			case "Dark Orchid":
-				built_level = 560;
+				id = 560;
 				break;
 			case "Wamagotchi":
-				built_level = 561;
+				id = 561;
 				break;
 			case "Purple Bookshelf":
-				built_level = 562;
+				id = 562;
 				break;
 			case "Spirit Saxophone":
-				built_level = 563;
+				id = 563;
 				break;
 			case "Beachy Sunset":
-				built_level = 600;
+				id = 600;
 				break;
 			case "Blossoming Tulips":
-				built_level = 601;
+				id = 601;
 				break;
 			case "Scroll of Victory":
-				built_level = 602;
+				id = 602;
 				break;
 			case "Fisherman's Tale":
-				built_level = 603;
+				id = 603;
 				break;
 			case "Solemn Map":
-				built_level = 604;
+				id = 604;
 				break;
 			case "Abstract Art":
-				built_level = 605;
+				id = 605;
 				break;
 			case "Ore Guide":
-				built_level = 606;
+				id = 606;
 				break;
 			case "Magic Spell":
-				built_level = 607;
+				id = 607;
 				break;
 			case "Peaceful Sky":
-				built_level = 608;
+				id = 608;
 				break;
 			case "Pillar of Light":
-				built_level = 609;
+				id = 609;
 				break;
 			case "Cute Rabbit":
-				built_level = 610;
+				id = 610;
 				break;
 			case "Fire Tarott Card":
-				built_level = 611;
+				id = 611;
 				break;
 			case "Cherry Blossom":
-				built_level = 612;
+				id = 612;
 				break;
 			case "Weird Hieroglyph":
-				built_level = 620;
+				id = 620;
 				break;
 			case "Chicken Lord":
-				built_level = 621;
+				id = 621;
 				break;
 			case "Sassy Cow":
-				built_level = 622;
+				id = 622;
 				break;
 			case "Pondering Piggy":
-				built_level = 623;
+				id = 623;
 				break;
 			case "Fluffy Sheep":
-				built_level = 624;
+				id = 624;
 				break;
 			case "Wizard Statue":
-				built_level = 640;
+				id = 640;
 				break;
 			case "Cleric Statue":
-				built_level = 641;
+				id = 641;
 				break;
 			case "Frog Statue":
-				built_level = 642;
+				id = 642;
 				break;
 			case "Abyssal Shroomcap":
-				built_level = 643;
+				id = 643;
 				break;
 			case "Heart Shroomcap":
-				built_level = 644;
+				id = 644;
 				break;
 			case "Golden Shroomcap":
-				built_level = 645;
+				id = 645;
 				break;
 			case "Blue Lily":
-				built_level = 646;
+				id = 646;
 				break;
 			case "Red Lily":
-				built_level = 647;
+				id = 647;
 				break;
 			case "Yellow Lily":
-				built_level = 648;
+				id = 648;
 				break;
 			case "Treasure Chest":
-				built_level = 649;
+				id = 649;
 				break;
 			case "Barrel":
-				built_level = 650;
+				id = 650;
 				break;
 			case "Crate":
-				built_level = 651;
+				id = 651;
 				break;
 			case "Dew Palm":
-				built_level = 680;
+				id = 680;
 				break;
 			case "Goldfern":
-				built_level = 681;
+				id = 681;
 				break;
 			case "Blue Corral":
-				built_level = 682;
+				id = 682;
 				break;
 			case "Red Corral":
-				built_level = 683;
+				id = 683;
 				break;
 			case "Square Hedge":
-				built_level = 684;
+				id = 684;
 				break;
 			case "Round Hedge":
-				built_level = 685;
+				id = 685;
 				break;
 		}
-		return built_level;
+		return id;
 	}
 
 	int GetHouseNum (string s) {
