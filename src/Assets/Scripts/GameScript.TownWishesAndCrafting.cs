@@ -365,14 +365,14 @@ public partial class GameScript : MonoBehaviour
 		{
 			slot -= 10;
 		}
-		bool can = false;
+		bool hasMaterials = false;
 		int lootID = 0;
 		if (slot == 0)
 		{
 			if (inventory[40] >= 2)
 			{
 				lootID = 60;
-				can = true;
+				hasMaterials = true;
 			}
 		}
 		else if (slot == 1)
@@ -380,15 +380,15 @@ public partial class GameScript : MonoBehaviour
 			if (inventory[41] >= 2)
 			{
 				lootID = 61;
-				can = true;
+				hasMaterials = true;
 			}
 		}
 		else if (inventory[42] >= 2)
 		{
 			lootID = 62;
-			can = true;
+			hasMaterials = true;
 		}
-		if (can)
+		if (hasMaterials)
 		{
 			skinSpriteObj.GetComponent<Animator>().enabled = false;
 			hairSpriteObj.GetComponent<Animator>().enabled = false;
@@ -460,14 +460,14 @@ public partial class GameScript : MonoBehaviour
 		{
 			slot -= 10;
 		}
-		bool can = false;
+		bool hasMaterials = false;
 		int lootID = 0;
 		if (slot == 0)
 		{
 			if (inventory[80] >= 2)
 			{
 				lootID = 100;
-				can = true;
+				hasMaterials = true;
 			}
 		}
 		else if (slot == 1)
@@ -475,15 +475,15 @@ public partial class GameScript : MonoBehaviour
 			if (inventory[81] >= 2)
 			{
 				lootID = 101;
-				can = true;
+				hasMaterials = true;
 			}
 		}
 		else if (inventory[82] >= 2)
 		{
 			lootID = 102;
-			can = true;
+			hasMaterials = true;
 		}
-		if (can)
+		if (hasMaterials)
 		{
 			skinSpriteObj.GetComponent<Animator>().enabled = false;
 			hairSpriteObj.GetComponent<Animator>().enabled = false;
@@ -555,14 +555,14 @@ public partial class GameScript : MonoBehaviour
 		{
 			slot -= 10;
 		}
-		bool can = false;
+		bool hasMaterials = false;
 		int lootID = 0;
 		if (slot == 0)
 		{
 			if (inventory[43] >= 2)
 			{
 				lootID = 63;
-				can = true;
+				hasMaterials = true;
 			}
 		}
 		else if (slot == 1)
@@ -570,7 +570,7 @@ public partial class GameScript : MonoBehaviour
 			if (inventory[44] >= 2)
 			{
 				lootID = 64;
-				can = true;
+				hasMaterials = true;
 			}
 		}
 		else if (slot == 2)
@@ -578,15 +578,15 @@ public partial class GameScript : MonoBehaviour
 			if (inventory[83] >= 2)
 			{
 				lootID = 103;
-				can = true;
+				hasMaterials = true;
 			}
 		}
 		else if (inventory[84] >= 2)
 		{
 			lootID = 104;
-			can = true;
+			hasMaterials = true;
 		}
-		if (can)
+		if (hasMaterials)
 		{
 			skinSpriteObj.GetComponent<Animator>().enabled = false;
 			hairSpriteObj.GetComponent<Animator>().enabled = false;
