@@ -5,7 +5,7 @@ public partial class Dialogue : MonoBehaviour
 {
     public string GetComplimentText(string name)
     {
-		string moda="";
+		string reply="";
         curTownsfolk = 0;
         int cases = 3;
         switch (name)
@@ -15,22 +15,22 @@ public partial class Dialogue : MonoBehaviour
                 switch (Random.Range(0, cases + 2))
                 {
                     case 0:
-						moda="骗人，我今天的发型很难看啊！你人真好，"+N()+".";
+						reply="骗人，我今天的发型很难看啊！你人真好，"+N()+".";
 						break;
                     case 1:
-						moda="你真这么认为？我想我是相当得心应手的！";
+						reply="你真这么认为？我想我是相当得心应手的！";
 						break;
 					case 2:
-						moda="噢，你是认真的？谢谢，"+N()+"!";
+						reply="噢，你是认真的？谢谢，"+N()+"!";
 						break;
 					case 3:
-						moda="别说了，你会让我脸红的！";
+						reply="别说了，你会让我脸红的！";
 						break;
 					case 4:
-						moda="噢，你是认真的？你也很好，"+N()+".";
+						reply="噢，你是认真的？你也很好，"+N()+".";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -40,16 +40,16 @@ public partial class Dialogue : MonoBehaviour
                 switch (Random.Range(0, cases))
                 {
                     case 0:
-						moda="哇，你真的认为我是最酷的吗？！";
+						reply="哇，你真的认为我是最酷的吗？！";
 						break;
 					case 1:
-						moda="喔，谢谢！说实话，我只是想像你一样";
+						reply="喔，谢谢！说实话，我只是想像你一样";
 						break;
 					case 2:
-						moda="我敢肯定我是整个索伦里最棒的捕虫者！！！";
+						reply="我敢肯定我是整个索伦里最棒的捕虫者！！！";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -58,16 +58,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="我一直都知道你会成为一个好人。";
+						reply="我一直都知道你会成为一个好人。";
 						break;
 					case 1:
-						moda="现在我都不怎么出门了，所以你的话真的让我有种与众不同的感觉。";
+						reply="现在我都不怎么出门了，所以你的话真的让我有种与众不同的感觉。";
 						break;
 					case 2:
-						moda="真的吗？你觉得我的帽子很漂亮？";
+						reply="真的吗？你觉得我的帽子很漂亮？";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -76,22 +76,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases + 2))
 				{
 					case 0:
-						moda="什么？你-你……觉得我很漂亮？";
+						reply="什么？你-你……觉得我很漂亮？";
 						break;
 					case 1:
-						moda="谢 谢 ， "+N()+"！我今天真的需要你的夸奖。";
+						reply="谢 谢 ， "+N()+"！我今天真的需要你的夸奖。";
 						break;
 					case 2:
-						moda="你喜欢我的眼镜？我在刀城买的，那座黄金之城！";
+						reply="你喜欢我的眼镜？我在刀城买的，那座黄金之城！";
 						break;
 					case 3:
-						moda="噢，你真是太好了，"+N()+"!";
+						reply="噢，你真是太好了，"+N()+"!";
 						break;
 					case 4:
-						moda="谢谢，你今天看起来也很棒！";
+						reply="谢谢，你今天看起来也很棒！";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -100,16 +100,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="是的。我的眉毛确实是所有眉毛中最好的"+TN()+".";
+						reply="是的。我的眉毛确实是所有眉毛中最好的"+TN()+".";
 						break;
 					case 1:
-						moda="我每天整理我的羽毛。这就是我这么漂亮的原因。";
+						reply="我每天整理我的羽毛。这就是我这么漂亮的原因。";
 						break;
 					case 2:
-						moda="嗯……你真是太好了。也许有一天我会赞美你的。";
+						reply="嗯……你真是太好了。也许有一天我会赞美你的。";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -118,16 +118,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -136,16 +136,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -154,16 +154,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -172,16 +172,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -190,16 +190,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -208,16 +208,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -226,16 +226,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -244,27 +244,27 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 1:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					case 2:
-						moda="谢谢夸奖！（临时文字）";
+						reply="谢谢夸奖！（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
 			}
 
-		return moda;
+		return reply;
 	}
 
 	public string GetFlirtText(string name)
 	{
-		string moda="";
+		string reply="";
 		int cases = 5;
 		curTownsfolk = 0;
 		switch(name)
@@ -274,22 +274,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="哦……你是认真的？你今天特别好，"+N()+".";
+						reply="哦……你是认真的？你今天特别好，"+N()+".";
 						break;
 					case 1:
-						moda="是啊，我觉得你也很棒，"+N()+".";
+						reply="是啊，我觉得你也很棒，"+N()+".";
 						break;
 					case 2:
-						moda="我想我们有很多共同点，不是吗？";
+						reply="我想我们有很多共同点，不是吗？";
 						break;
 					case 3:
-						moda="我真的很喜欢和你在一起，"+N()+".";
+						reply="我真的很喜欢和你在一起，"+N()+".";
 						break;
 					case 4:
-						moda="天啊，现在我脸红了……我真的好尴尬！";
+						reply="天啊，现在我脸红了……我真的好尴尬！";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -299,22 +299,22 @@ public partial class Dialogue : MonoBehaviour
                 switch (Random.Range(0, cases))
                 {
                     case 0:
-						moda="我不擅长这个！呃……呃……你今天看起来不错。";
+						reply="我不擅长这个！呃……呃……你今天看起来不错。";
 						break;
 					case 1:
-						moda="噢，谢谢！你呃……今天味道不错。";
+						reply="噢，谢谢！你呃……今天味道不错。";
 						break;
 					case 2:
-						moda="你是我在索伦第三喜欢的事！";
+						reply="你是我在索伦第三喜欢的事！";
 						break;
 					case 3:
-						moda="来啊道顿，说点情话！";
+						reply="来啊道顿，说点情话！";
 						break;
 					case 4:
-						moda="我……我不知道该说什么！你是认真的？";
+						reply="我……我不知道该说什么！你是认真的？";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -323,22 +323,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -347,22 +347,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -371,22 +371,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -395,22 +395,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -419,22 +419,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -443,22 +443,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -467,22 +467,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -491,22 +491,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -515,22 +515,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -539,22 +539,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -563,32 +563,32 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 1:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 2:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 3:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					case 4:
-						moda="你在跟我调情吗！？（临时文字）";
+						reply="你在跟我调情吗！？（临时文字）";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
 		}
-		return moda;
+		return reply;
 	}
 
 	public string GetDateText(string name)
 	{
-		string moda="";
+		string reply="";
 		int cases = 3;
 		curTownsfolk = 0;
 		switch(name)
@@ -598,16 +598,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="你想去约会吗？我非常乐意！";
+						reply="你想去约会吗？我非常乐意！";
 						break;
 					case 1:
-						moda="我当然会和你约会，"+N()+"!";
+						reply="我当然会和你约会，"+N()+"!";
 						break;
 					case 2:
-						moda="我们约个日子！只有你和我！";
+						reply="我们约个日子！只有你和我！";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -617,16 +617,16 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases))
 				{
 					case 0:
-						moda="哇哦！约会听起来超级有趣！";
+						reply="哇哦！约会听起来超级有趣！";
 						break;
 					case 1:
-						moda="约会！？和你！？算我一个！";
+						reply="约会！？和你！？算我一个！";
 						break;
 					case 2:
-						moda="不，谢谢，我不和最棒的人约会……";
+						reply="不，谢谢，我不和最棒的人约会……";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -636,22 +636,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases + 2))
 				{
 					case 0:
-						moda="我一直都知道你会成为一个好人。";
+						reply="我一直都知道你会成为一个好人。";
 						break;
 					case 1:
-						moda="现在我都不怎么出门了，所以你的话真的让我有种与众不同的感觉。";
+						reply="现在我都不怎么出门了，所以你的话真的让我有种与众不同的感觉。";
 						break;
 					case 2:
-						moda="真的吗？你觉得我的帽子很漂亮？";
+						reply="真的吗？你觉得我的帽子很漂亮？";
 						break;
 					case 3:
-						moda="谢 谢 ， "+N()+"。对我来说很有意义！";
+						reply="谢 谢 ， "+N()+"。对我来说很有意义！";
 						break;
 					case 4:
-						moda="嗯……我想就我的年龄来说，我看起来不错。谢谢，"+N()+".";
+						reply="嗯……我想就我的年龄来说，我看起来不错。谢谢，"+N()+".";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -661,22 +661,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases + 2))
 				{
 					case 0:
-						moda="什么？你-你……觉得我很漂亮？";
+						reply="什么？你-你……觉得我很漂亮？";
 						break;
 					case 1:
-						moda="谢 谢 ， "+N()+"！我今天真的需要你的夸奖。";
+						reply="谢 谢 ， "+N()+"！我今天真的需要你的夸奖。";
 						break;
 					case 2:
-						moda="你喜欢我的眼镜？我在刀城买的，那座黄金之城！";
+						reply="你喜欢我的眼镜？我在刀城买的，那座黄金之城！";
 						break;
 					case 3:
-						moda="噢，你真是太好了，"+N()+"!";
+						reply="噢，你真是太好了，"+N()+"!";
 						break;
 					case 4:
-						moda="谢谢，你今天看起来也很棒！";
+						reply="谢谢，你今天看起来也很棒！";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -686,19 +686,19 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, cases + 1))
 				{
 					case 0:
-						moda="哇，我想我的眉毛真的很漂亮。谢谢！";
+						reply="哇，我想我的眉毛真的很漂亮。谢谢！";
 						break;
 					case 1:
-						moda="你是认真的！？你真是太好了，"+N()+".";
+						reply="你是认真的！？你真是太好了，"+N()+".";
 						break;
 					case 2:
-						moda="我每天整理我的羽毛。很高兴你注意到了！";
+						reply="我每天整理我的羽毛。很高兴你注意到了！";
 						break;
 					case 3:
-						moda="不，你是镇上最好的人！";
+						reply="不，你是镇上最好的人！";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -707,22 +707,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -731,22 +731,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -755,22 +755,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -779,22 +779,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -804,22 +804,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -828,22 +828,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -852,22 +852,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -877,22 +877,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -901,22 +901,22 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
@@ -925,26 +925,26 @@ public partial class Dialogue : MonoBehaviour
 				switch (Random.Range(0, 6))
 				{
 					case 0:
-						moda="";
+						reply="";
 						break;
 					case 1:
-						moda="";
+						reply="";
 						break;
 					case 2:
-						moda="";
+						reply="";
 						break;
 					case 3:
-						moda="";
+						reply="";
 						break;
 					case 4:
-						moda="";
+						reply="";
 						break;
 					default:
-						moda="*";
+						reply="*";
 						break;
 				}
 				break;
 		}
-		return moda;
+		return reply;
 	}
 }
